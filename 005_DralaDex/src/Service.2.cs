@@ -14,69 +14,6 @@ namespace DralaDex
 {
     public partial class Service : Form
     {
-        private MainSolution.ServiceFormInterface formInterface;
-        private ServiceTabs current_tab;
-        private CheckBox chkCalibration;
-        private GroupBox grpBoxMain;
-        private Label lblMainUnit3;
-        private Label lblMainUnit2;
-        private Label lblMainValue2;
-        private Label lblMainValue3;
-        private Label lblMainUnit1;
-        private Label lblMainValue1;
-        private GroupBox grpBoxCalib;
-        private Label lblCalibGetMk0Unit;
-        private Label lblCalibGetValueMk0;
-        private Label lblCalibChkMk0Warning;
-        private Label lblCalibIf2TxtWarning;
-        private Label lblCalibTxtWarning;
-        private Label lblCalibIf2GetUnit;
-        private Label lblCalibIf2GetValue;
-        private Button btnTxtCalibIf2ValueEnter;
-        private TextBox txtCalibIf2Value;
-        private Label lblCalibUnit_10;
-        private Label lblCalibValue_10;
-        private Label lblCalibUnit9;
-        private Label lblCalibValue9;
-        private Label lblCalibUnit12;
-        private Label lblCalibValue12;
-        private Label lblCalibUnit11;
-        private Label lblCalibValue11;
-        private Label lblCalibUnit8;
-        private Label lblCalibValue8;
-        private Label lblCalibUnit7;
-        private Label lblCalibValue7;
-        private Label lblCalibUnit6;
-        private Label lblCalibValue6;
-        private Label lblCalibUnit5;
-        private Label lblCalibValue5;
-        private Label lblCalibUnit4;
-        private Label lblCalibValue4;
-        private CheckBox chkUseMk0;
-        private Label lblCalibGetUnit;
-        private Label lblCalibGetValue;
-        private Label lblCalibUnit3;
-        private Button btnCalibGet;
-        private Label lblCalibValue3;
-        private Label lblCalibUnit2;
-        private TextBox txtCalibValue;
-        private Label lblCalibValue2;
-        private Label lblCalibUnit10;
-        private Label lblCalibValue10;
-        private Button btnCalibSet;
-        private Button btnCalibRead;
-        private Button btnCalibWrite;
-        private Label lblCalibUnit_11;
-        private Label lblCalibValue_11;
-        private List<FrontEndObj> tableFrontEnd;
-        private ServiceValue centerFrequency;
-        private ServiceValue CalibIf2Frequency;
-        private ServiceValue spanFrequency;
-        private ServiceValue mainReferenceLevel;
-        private string calibValueStr;
-        private bool isDeltaValue;
-        private int calibIndex;
-        private TuningTableRecord current_row;
 
         public void UpdateCalibration()
         {

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using System.Threading;
-using DataAccessLayer.DataCollection;
 using MainSolution;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Runtime.Remoting.Proxies;
-using Excel = Microsoft.Office.Interop.Excel;
 using DralaDex.Properties;
 
 namespace DralaDex

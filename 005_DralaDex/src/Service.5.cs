@@ -6,8 +6,6 @@ using System.Reflection.Emit;
 using System.Data.SqlClient;
 using System.Security.AccessControl;
 using LorneVanDllInterface;
-using LorneVanDllInterface.CommonStuff;
-using DralaDex.SvrPanadapter;
 using MainSolution;
 
 namespace DralaDex

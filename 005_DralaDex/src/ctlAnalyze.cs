@@ -1,6 +1,5 @@
 using DataAccessLayer;
 using MainSolution;
-using PdfiumViewer;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

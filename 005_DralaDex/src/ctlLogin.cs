@@ -193,7 +193,7 @@ namespace DralaDex
         /// <summary>
         /// The fields are static, so they hold whatever the last getInfo call stored.
         /// </summary>
-        class infoComputer
+        internal class infoComputer
         {
             public static string CPUID;
             public static string DSN;        // HD serial number
@@ -206,7 +206,7 @@ namespace DralaDex
             public static string pcname;     // name of the PC
         }
 
-		void getInfo(string actCode)
+		internal void getInfo(string actCode)
         {
             try
             {

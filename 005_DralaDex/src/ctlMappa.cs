@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Net;
 using System.Net.Sockets;
-using fBandwidth;
 using MainSolution;
 using System.Threading;
 using System.Reflection;

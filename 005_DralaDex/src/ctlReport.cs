@@ -13,7 +13,6 @@ using System.Drawing.Imaging;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Data.SQLite;
-using LORNEVAN.Classes;
 using BusinessEntityLayer;
 using static DataAccessLayer.DALUtility;
 

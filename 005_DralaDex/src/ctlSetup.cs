@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using MainSolution;
 using BusinessEntityLayer;
-using PdfiumViewer;
 using DataAccessLayer;
 
 namespace DralaDex

@@ -15,7 +15,6 @@ using BusinessEntityLayer;
 using DataAccessLayer;
 using Microsoft.Win32;
 using MainSolution;
-using PdfiumViewer;
 using File = System.IO.File;
 using Timer = System.Windows.Forms.Timer;
 

@@ -18,7 +18,6 @@ using System.Deployment;
 
 using CrystalDecisions.ReportSource;
 using System.ServiceModel.Configuration;
-using PdfiumViewer;
 using MainSolution;
 using BusinessEntityLayer;
 

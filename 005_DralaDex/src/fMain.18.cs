@@ -12,21 +12,7 @@ namespace DralaDex
 {
     public partial class fMain : System.Windows.Forms.Form
     {
-        ctlMain uc_M = null;
-        ctlAnalyze uc_A = null;
 
-        /// <summary>
-        /// Also used as a statePPMCommand value that allows new commands to be queued, and as the
-        /// poll interval in ms.
-        /// </summary>
-        private const int OCTA_CMD_LOAD_PRESET_CALIB = (10);
-        /// <summary>
-        /// Also used as the length of the frequency field in an "FM" command.
-        /// </summary>
-        private const int OCTA_CMD_GET_MIN_MEAS_TIME = (11);
-        private const int OCTA_CMD_GET_SPECTRUM = (15);
-        private const int OCTA_SET_EXTIO_SERVICE = (18);
-        private const int OCTA_CMD_GET_MAIN_SPECTRUM = 19;
 
         /// <summary>
         /// Reads marker 0 in the requested unit: Hz, kHz or MHz for the abscissa, "dB" for the real
@@ -1022,18 +1008,6 @@ namespace DralaDex
 
         #region PPM Decoder
 
-        PPMClass ppmDecoder = null;
-        /// <summary>
-        /// Never set in the code shown here, so GetClockFsCorrection returns 0 unless it is set
-        /// somewhere else.
-        /// </summary>
-        int ClockFrequency = 0;
-        IntParameter EnablePPMCommand;
-        List<string> PPMcommands;
-        int PPMcommandsIndex;
-        long PPMsweepCount = 0;
-        long PPMsweepLockedCount = 0;
-        IntParameter statePPMCommand;
 
         /// <summary>
         /// Only sets the flag; the decoder reads it elsewhere.
@@ -1070,8 +1044,6 @@ namespace DralaDex
             return 0;
         }
 
-        bool updatePlotlbl;
-        bool updatePlotlbl_A;
 
         /// <summary>
         /// Builds one character per field, in the order Locked, Power, HwInit, CalibLine. A

@@ -11,7 +11,6 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Threading;
 using MainSolution;
-using PdfiumViewer;
 using CrystalDecisions.ReportSource;
 using System.Drawing;
 using System.Diagnostics;

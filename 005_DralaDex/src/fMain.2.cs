@@ -15,7 +15,6 @@ using System.Management;
 using System.Diagnostics;
 
 using Octa4TekDllInterface;
-using PdfiumViewer;
 
 using System.Data.SQLite;
 

@@ -41,17 +41,6 @@ namespace DralaDex
             PanFdmS2
         }
 
-        /// <summary>
-        /// Marshals the four strings as ANSI char pointers when passed to native code.
-        /// </summary>
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-        private struct btStrings
-        {
-            public string shortDes;
-            public string longDes;
-            public string orgShortDes;
-            public string orgLongDes;
-        }
 
         #endregion
 
@@ -59,16 +48,11 @@ namespace DralaDex
 
         private delegate void FlagChanged(bool f);
 
-        private delegate void SetIdxAndUpdateDelegate(int param, bool flag);
 
-        private delegate void SetNumValueDelegate(int param);
-        private delegate void SetSpanValueDelegate(string param);
 
         private delegate void SetTxtAndColorDbg(string str, int ret);
 
-        private delegate void SetTxtAndUpdateCalibDelegate(string param, bool flag, bool flag1);
 
-        private delegate void SetTxtAndUpdateDelegate(string param, bool flag);
 
         private delegate void SetTxtDbg(string str);
 

@@ -9,17 +9,14 @@ using MainSolution;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using OctaPrnLibStatic;
 using System.Management;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 
-using DataAccessLayer.Resources;
 using System.Security.AccessControl;
 using System.Diagnostics;
 using static MainSolution.GlobalVar;
-using PdfiumViewer;
 using System.Text.RegularExpressions;
 using System.Net.NetworkInformation;
 using System.ServiceModel;

@@ -9,7 +9,6 @@ using System.IO;
 using System.Management;
 
 using MainSolution;
-using OCTA4TEK;
 using Octa4TekDllInterface;
 
 namespace DralaDex

@@ -19,7 +19,6 @@ namespace DralaDex
         /// <summary>
         /// Read Gps Data
         /// </summary>
-        private const Int32 OCTA_CMD_GET_GPS_INFO = 41;
         private int CmdReadGpsData(ref string gpsh)
         {
             Int32 retVal = 0;
@@ -111,7 +110,6 @@ namespace DralaDex
         /// <summary>
         /// Write I2C
         /// </summary>
-        private const Int32 OCTA_CMD_EXTIO_SEND_I2C = 12;
         private int WriteI2C(byte control, Byte[] payload)
         {
             Int32 retVal = 0;
@@ -204,7 +202,6 @@ namespace DralaDex
         /// <summary>
         /// Read I2C
         /// </summary>
-        private const Int32 OCTA_CMD_EXTIO_RECV_I2C = 13;
         private int ReadI2C(byte control, ref Byte[] payload)
         {
             Int32 retVal = 0;
@@ -299,7 +296,6 @@ namespace DralaDex
         /// <summary>
         /// Write data to EEPROM M95M02 external
         /// </summary>
-        private const Int32 OCTA_CMD_EXTIO_EE_WR = 44;
         private int CmdWriteDataToEEprom(int nbyteInLine, byte control, byte bytexaddr, UInt16 addr, Byte[] payload)
         {
             UInt16 tx_len = 0;
@@ -411,7 +407,6 @@ namespace DralaDex
         /// <summary>
         /// Read data from EEPROM M95M02 external
         /// </summary>
-        private const Int32 OCTA_CMD_EXTIO_EE_RD = 45;
         private int CmdReadDataToEEprom(int nbyteInLine, byte chipsel, byte bytexaddr, UInt16 addr, ref UInt16 payloadLen, ref Byte[] payload)
         {
             UInt16 tx_len = 0;
@@ -524,7 +519,6 @@ namespace DralaDex
             return retVal;
         }
 
-        private const Int32 OCTA_CMD_EXTIO_CY_CONTROL_XFER = 46;
         private int CmdCyControlXfer(byte drequest, byte crequest, UInt16 value, UInt16 index, ref Byte[] payload)
         {
             UInt16 ptsLen = 0;
@@ -671,7 +665,6 @@ namespace DralaDex
         /// <summary>
         /// Gps Recv On
         /// </summary>
-        private const Int32 OCTA_CMD_EXTIO_TOGGLE_GPS_ON = 47;
         private int CmdGpsRecvOn()
         {
             Int32 retVal = 0;
@@ -703,7 +696,6 @@ namespace DralaDex
         /// <summary>
         /// Gps Recv Off
         /// </summary>
-        private const Int32 OCTA_CMD_EXTIO_TOGGLE_GPS_OFF = 48;
         private int CmdGpsRecvOff()
         {
             Int32 retVal = 0;
@@ -733,18 +725,12 @@ namespace DralaDex
 
         //v2.36: aggiunta il parametro cpBandwidth
         //v3.01
-        private const Int32 OCTA_CMD_GET_MIN_MEAS_TIME = 11;
         //v2.25
         //v2.30
-        private const Int32 OCTA_CMD_GET_SPECTRUM = 15;
         //v2.30
-        private const Int32 OCTA_GET_TETRA_DECODE = 17;
         //v3.01
-        private const Int32 OCTA_CMD_GET_MAIN_SPECTRUM = 19;
         //v2.2
-        private const Int32 OCTA_CMD_GET_STATISTICS_TETRA = 24;
         //v2.30
-        private const Int32 OCTA_CMD_GET_CONSTELLATION = 39;
         //v2.36
         private int CmdReadTetraSpectrum(UInt32 tFreq, int cpBandwidth, UInt16 ptsSize, 
             ref Int32 MeasCount, ref float[] MeasData, ref int tetraChan, ref float chanPwr)

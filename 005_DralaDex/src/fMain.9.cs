@@ -10,21 +10,14 @@ using MainSolution;
 
 using System.Xml.Serialization;
 using DataAccessLayer;
-using MainSolution.I2Cv2;
 using System.ServiceModel;
-using MainSolution.Interfaces;
-using MainSolution.Services;
 
-using BusinessEntityLayer.ReportEntity;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 using BusinessEntityLayer;
-using PdfiumViewer;
 using System.Management;
 using System.Security.Cryptography;
-using MainSolution.Services.GpsProviders;
-using MainSolution.EESettings;
 using System.IO.Ports;
 using System.Diagnostics.Contracts;
 

@@ -1,4 +1,4 @@
-namespace FENBENIX.Properties {
+namespace DralaDex.Properties {
     /// <summary>
     ///   Classe di risorse fortemente tipizzata per la ricerca di stringhe localizzate e così via.
     /// </summary>

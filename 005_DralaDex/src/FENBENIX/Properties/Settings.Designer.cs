@@ -1,4 +1,4 @@
-namespace FENBENIX.Properties {
+namespace DralaDex.Properties {
     using System.CodeDom.Compiler;
     using System.Configuration;
 

@@ -1,0 +1,15 @@
+// Stand-in for the C++/CLI runtime's ModuleLoadException, the base of the wrapper's
+// ModuleLoadExceptionHandlerException (001_Zalrotor/src/b).
+using System;
+using System.Runtime.Serialization;
+
+namespace b
+{
+	[Serializable]
+	public class ModuleLoadException : Exception
+	{
+		public ModuleLoadException(string message, Exception innerException) : base(message, innerException) { }
+
+		protected ModuleLoadException(SerializationInfo info, StreamingContext context) : base(info, context) { }
+	}
+}
