@@ -35,6 +35,9 @@ case "${1:-}" in
       echo "Part 005 (DralaDex) does not build yet, so there is no program to start (see README)."
       exit 1
     fi
+    # the licence-server stand-in listens at the endpoint of the program's config until the end
+    mono stubs/LicenseServer/bin/"$CONFIG"/LicenseServer.exe "$exe.config" & lic=$!
+    trap 'kill $lic 2>/dev/null' EXIT
     if [ -n "${DISPLAY:-}" ]; then mono "$exe"; else xvfb-run -a mono "$exe"; fi
     ;;
   *)

@@ -860,7 +860,7 @@ namespace DralaDex
 
         #region Scan-button section
 
-        private void btn_startScan_Click(object sender, EventArgs e)
+        internal void btn_startScan_Click(object sender, EventArgs e)
         {
             if (GlobalVar.isSweepMode.UiVal == 0)
             {
