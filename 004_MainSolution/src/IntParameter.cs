@@ -105,7 +105,7 @@ namespace MainSolution
                 incr = MinStep;
             if (incr > MaxStep)
                 incr = MaxStep;
-            if (IncrDir == IncrDirection.Rise)
+            if (IncrDir == IncrDirection.Up)
                 UiVal += incr;
             else
                 UiVal -= incr;

@@ -19,7 +19,14 @@ namespace MainSolution
         S21,
         S12,
         S22,
-        Z
+        Z,
+        // spectrum trace modes (fMain.7.cs sends tmMax/tmMedia/tmAverage/tmClear as trace bits)
+        TraceMeasContinuous,
+        TRACE_MIN,
+        tmMax,
+        tmMedia,
+        tmAverage,
+        tmClear
     }
     public enum TraceFormat
     {
@@ -46,7 +53,8 @@ namespace MainSolution
     public enum Sweep_Mode
     {
         CPsearch,
-        LISTsearch
+        LISTsearch,
+        Sweep_TowardInfo      // tunes the channels around TetraChannel (fMain.20.cs)
     };
     public enum TracePwrUnits
     {
@@ -57,7 +65,8 @@ namespace MainSolution
         dBµV,
         dBµV_m,
         CPdBm,
-        percent
+        percent,
+        PLOT_CNR
     };
     public enum MODEPAN
     {
@@ -74,7 +83,8 @@ namespace MainSolution
     public enum CP_Mode
     {
         MAX,
-        AVG2
+        AVG2,
+        Rotor = 1             // 0 not selected, 1 rotor, 2 stepper (ctlSetup.3.cs)
     }
     public enum CP_Table
     {
@@ -125,6 +135,8 @@ namespace MainSolution
         /// </summary>
         ENC_NO_ENCODING = 1,
         ENC_ASCII7BIT = 2,
+        Unicode = 3,
+        ENCODING_UTF32 = 4
     }
     public struct StationContact
     {
@@ -141,7 +153,13 @@ namespace MainSolution
         Assigned,
         Control,
         Reserved,
-        Traffic
+        Traffic,
+        // usage codes of the decoded cell, in the order of the FLAGS bits 4..64 (fMain.6.cs)
+        T_MOBILE_VOICE,
+        T_MOBILE_DATA,
+        T_TMO,
+        T_DMO,
+        T_GATEWAY
     }
     public enum EditType
     {
@@ -204,7 +222,8 @@ namespace MainSolution
     public enum PowerPlotStarPosition
     {
         Begin,
-        End
+        End,
+        Original
     }
     public enum ProjectOperation
     {

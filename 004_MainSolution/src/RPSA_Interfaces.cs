@@ -487,7 +487,7 @@ namespace MainSolution
 				temp = MinStep;
 			if (temp > MaxStep)
 				temp = MaxStep;
-			if (IncrDir == IncrDirection.UP)
+			if (IncrDir == IncrDirection.Up)
 				UiVal += temp;
 			else
 				UiVal -= temp;
@@ -520,7 +520,7 @@ namespace MainSolution
 						// with {1, 10, 100, 1000} and step 50, UP gives 100 and DOWN gives 10.
 						if (incrStep > incrPresets[i] && incrStep < incrPresets[i + 1])
 						{
-							if (IncrDir == IncrDirection.UP)
+							if (IncrDir == IncrDirection.Up)
 							{
 								idx = i;
 								break;
@@ -535,7 +535,7 @@ namespace MainSolution
 					}
 				}
 
-			if (IncrDir == IncrDirection.UP)
+			if (IncrDir == IncrDirection.Up)
 			{
 				// Past either end, the step stops at the first or last preset.
 				if(idx + IncrCount < incrPresets.Length)
