@@ -14,12 +14,15 @@ build() {
 case "${1:-}" in
   test)
     build
-    runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+    runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48"
+    bin=tests/DralaDex.Tests/bin/"$CONFIG"
+    # the runner beside the tests: the program finds its databases and images at its start path
+    cp "$runner"/xunit.* "$bin"/
     home="$(mktemp -d)"
     out="$(mktemp)"
     status=0
     # a fresh HOME for every run: the program keeps its tree under ~/RENSARA/OCTA4TEK
-    HOME="$home" xvfb-run -a mono "$runner" tests/DralaDex.Tests/bin/"$CONFIG"/DralaDex.Tests.dll -noshadow 2>&1 | tee "$out" || status=$?
+    HOME="$home" xvfb-run -a mono "$bin"/xunit.console.exe "$bin"/DralaDex.Tests.dll -noshadow 2>&1 | tee "$out" || status=$?
     summary="$(grep -E 'Total: [0-9]+' "$out" | tail -1)"
     total="$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")"
     failed="$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")"

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace MainSolution
 {
@@ -27,24 +28,49 @@ namespace MainSolution
     }
 
     /// <summary>
-    /// One field of a section. IsNotAssigned stays true until a value is set, so after Clear it
-    /// tells whether the file held the field.
+    /// One field of a section. The value is kept once and read through any of the typed views
+    /// (a boolean field set true reads IValue 1, as SettingsXmlfile applies PREFILTERON).
+    /// IsNotAssigned stays true until a value is set, so after Clear it tells whether the file
+    /// held the field.
     /// </summary>
     public class SettingsXmlField
     {
-        private string value;
-        private int iValue;
-        private double fValue;
-        private bool bValue;
+        private string text;
+        private double number;
 
         public string Name { get; set; }
         public SettingsXmlFieldTypes ValueType { get; set; }
         public bool IsNotAssigned { get; private set; }
 
-        public string Value { get { return value; } set { this.value = value; IsNotAssigned = false; } }
-        public int IValue { get { return iValue; } set { iValue = value; IsNotAssigned = false; } }
-        public double FValue { get { return fValue; } set { fValue = value; IsNotAssigned = false; } }
-        public bool BValue { get { return bValue; } set { bValue = value; IsNotAssigned = false; } }
+        public string Value
+        {
+            get { return text; }
+            set
+            {
+                text = value;
+                if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                    number = 0;
+                IsNotAssigned = false;
+            }
+        }
+
+        public double FValue
+        {
+            get { return number; }
+            set { Value = value.ToString("R", CultureInfo.InvariantCulture); }
+        }
+
+        public int IValue
+        {
+            get { return (int)number; }
+            set { FValue = value; }
+        }
+
+        public bool BValue
+        {
+            get { return number != 0; }
+            set { FValue = value ? 1 : 0; }
+        }
 
         public SettingsXmlField(string name, SettingsXmlFieldTypes valueType)
         {
@@ -55,10 +81,8 @@ namespace MainSolution
 
         public void Clear()
         {
-            value = "";
-            iValue = 0;
-            fValue = 0;
-            bValue = false;
+            text = "";
+            number = 0;
             IsNotAssigned = true;
         }
     }

@@ -219,9 +219,11 @@ namespace MainSolution
             DataGridView dgv_new = new DataGridView();
             try
             {
+                // New unbound columns: under Mono a clone of a bound column stays marked as bound
+                // and the unbound copy then throws in Sort.
                 if (dgv_new.Columns.Count == 0)
                     foreach (DataGridViewColumn dc in dgv_org.Columns)
-                        dgv_new.Columns.Add(dc.Clone() as DataGridViewColumn);
+                        dgv_new.Columns.Add(new DataGridViewTextBoxColumn { Name = dc.Name, HeaderText = dc.HeaderText, ValueType = dc.ValueType });
                 DataGridViewRow row = new DataGridViewRow();
                 for (int i = 0; i < dgv_org.Rows.Count; i++)
                 {

@@ -260,11 +260,11 @@ namespace DralaDex
         private byte u8Spi_address;
         private uint u32Spi_value;
         MainSolution.PLLdownConverterClass dcfLO =
-            new MainSolution.PLLdownConverterClass(50000000, 392500000, 392500000, 1102500000, 1, MainSolution.pllMode.MODE_LO2INT_LOGEN, MainSolution.GlobalVar.pll1OpModeDefault);
+            new MainSolution.PLLdownConverterClass(50000000, 392500000, 392500000, 1102500000, 1, MainSolution.pllMode.cf_var, MainSolution.GlobalVar.pll1OpModeDefault);
                                                         //Struttura dati del downconverter doppio
                                                         //from 0.05GHz to 1.1GHz with 1Hz resolution for DownConv mode
         MainSolution.PLLdownConverterClass dcfLOold =
-            new MainSolution.PLLdownConverterClass(50000000, 392500000, 392500000, 1102500000, 1, MainSolution.pllMode.MODE_LO2INT_LOGEN, MainSolution.GlobalVar.pll1OpModeDefault);
+            new MainSolution.PLLdownConverterClass(50000000, 392500000, 392500000, 1102500000, 1, MainSolution.pllMode.cf_var, MainSolution.GlobalVar.pll1OpModeDefault);
         MainSolution.PLLfrequencyClass fLO =
             new MainSolution.PLLfrequencyClass(50000000, 1495000000, MainSolution.GlobalVar.pll1OpModeDefault);
                                                         //Struttura dati del PLL singolo

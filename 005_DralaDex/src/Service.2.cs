@@ -27,43 +27,43 @@ namespace DralaDex
             {
                 // INDEX_0 fills three labels: labels 10 and 11 come from table entries 0 and 1,
                 // and label 12 is display-only and stores nothing in the table.
-                case FrontEndIndex.INDEX_0:
+                case FrontEndIndex.BBandFreqOffset:
                     SetLblCalibValue10Cb(formInterface._calibGetValue10(), 0, formInterface._calibGetUnit10());
                     SetLblCalibValue11Cb(formInterface._calibGetValue11(), 1, formInterface._calibGetUnit11());
                     SetLblCalibValue12Cb(formInterface._calibGetValue12(), formInterface._calibGetUnit12());
                     break;
-                case FrontEndIndex.INDEX_2:
+                case FrontEndIndex.BBandGlobalOffset:
                     SetLblCalibValue2Cb(formInterface._calibGetValue2(), 2, formInterface._calibGetUnit2());
                     break;
-                case FrontEndIndex.INDEX_3:
+                case FrontEndIndex.If1Xosc1FreqOffset:
                     SetLblCalibValue3Cb(formInterface._calibGetValue3(), 3, formInterface._calibGetUnit3());
                     break;
-                case FrontEndIndex.INDEX_4:
+                case FrontEndIndex.If1Xosc1LevOffset:
                     SetLblCalibValue4Cb(formInterface._calibGetValue4(), 4, formInterface._calibGetUnit4());
                     break;
-                case FrontEndIndex.INDEX_5:
+                case FrontEndIndex.If1Xosc2FreqOffset:
                     SetLblCalibValue5Cb(formInterface._calibGetValue5(), 5, formInterface._calibGetUnit5());
                     break;
-                case FrontEndIndex.INDEX_6:
+                case FrontEndIndex.If1Xosc2LevOffset:
                     SetLblCalibValue6Cb(formInterface._calibGetValue6(), 6, formInterface._calibGetUnit6());
                     break;
                 // From here on the label number and the table index differ: label 7 stores entry
                 // 8, label 8 entry 9, label 9 entry 15, label _10 entry 16 and label _11 entry 19.
                 // The same pairs are repeated in the default branch and in DecodeSelectedIndex, so
                 // they must change together.
-                case FrontEndIndex.INDEX_8:
+                case FrontEndIndex.PreampOnLevOffset:
                     SetLblCalibValue7Cb(formInterface._calibGetValue7(), 8, formInterface._calibGetUnit7());
                     break;
-                case FrontEndIndex.INDEX_9:
+                case FrontEndIndex.PrefilLevOffset:
                     SetLblCalibValue8Cb(formInterface._calibGetValue8(), 9, formInterface._calibGetUnit8());
                     break;
-                case FrontEndIndex.INDEX_15:
+                case FrontEndIndex.If1PllFreqOffset:
                     SetLblCalibValue9Cb(formInterface._calibGetValue9(), 15, formInterface._calibGetUnit9());
                     break;
-                case FrontEndIndex.INDEX_16:
+                case FrontEndIndex.If1PllLevOffset:
                     SetLblCalibValue_10Cb(formInterface._calibGetValue_10(), 16, formInterface._calibGetUnit_10());
                     break;
-                case FrontEndIndex.INDEX_19:
+                case FrontEndIndex.AttenuatorOnLevOffset:
                     SetLblCalibValue_11Cb(formInterface._calibGetValue_11(), 19, formInterface._calibGetUnit_11());
                     break;
                 default:
@@ -711,10 +711,10 @@ namespace DralaDex
 
                     switch ((FrontEndIndex)calibIndex)
                     {
-                        case FrontEndIndex.INDEX_0:
-                        case FrontEndIndex.INDEX_3:
-                        case FrontEndIndex.INDEX_5:
-                        case FrontEndIndex.INDEX_15:
+                        case FrontEndIndex.BBandFreqOffset:
+                        case FrontEndIndex.If1Xosc1FreqOffset:
+                        case FrontEndIndex.If1Xosc2FreqOffset:
+                        case FrontEndIndex.If1PllFreqOffset:
                             {
                                 // Offset for these parameters = marker − centre frequency, with no
                                 // unit conversion, so both must already be in the same unit. For
@@ -728,10 +728,10 @@ namespace DralaDex
                             }
                             break;
 
-                        case FrontEndIndex.INDEX_2:
-                        case FrontEndIndex.INDEX_4:
-                        case FrontEndIndex.INDEX_6:
-                        case FrontEndIndex.INDEX_16:
+                        case FrontEndIndex.BBandGlobalOffset:
+                        case FrontEndIndex.If1Xosc1LevOffset:
+                        case FrontEndIndex.If1Xosc2LevOffset:
+                        case FrontEndIndex.If1PllLevOffset:
                             {
                                 // Offset for these parameters = marker − reference level. For
                                 // example, marker −18.5 with reference −20.0 gives 1.5.
@@ -864,39 +864,39 @@ namespace DralaDex
             switch (selectedIdx)
             {
                 case 1:
-                    calibIndex = (int)FrontEndIndex.INDEX_0;
+                    calibIndex = (int)FrontEndIndex.BBandFreqOffset;
                     break;
                 case 2:
-                    calibIndex = (int)FrontEndIndex.INDEX_2;
+                    calibIndex = (int)FrontEndIndex.BBandGlobalOffset;
                     break;
                 case 3:
-                    calibIndex = (int)FrontEndIndex.INDEX_3;
+                    calibIndex = (int)FrontEndIndex.If1Xosc1FreqOffset;
                     break;
                 case 4:
-                    calibIndex = (int)FrontEndIndex.INDEX_4;
+                    calibIndex = (int)FrontEndIndex.If1Xosc1LevOffset;
                     break;
                 case 5:
-                    calibIndex = (int)FrontEndIndex.INDEX_5;
+                    calibIndex = (int)FrontEndIndex.If1Xosc2FreqOffset;
                     break;
                 case 6:
-                    calibIndex = (int)FrontEndIndex.INDEX_6;
+                    calibIndex = (int)FrontEndIndex.If1Xosc2LevOffset;
                     break;
                 // Positions 7 to 11 skip front-end indices, matching the label-to-table pairs used
                 // in UpdateCalibration.
                 case 7:
-                    calibIndex = (int)FrontEndIndex.INDEX_8;
+                    calibIndex = (int)FrontEndIndex.PreampOnLevOffset;
                     break;
                 case 8:
-                    calibIndex = (int)FrontEndIndex.INDEX_9;
+                    calibIndex = (int)FrontEndIndex.PrefilLevOffset;
                     break;
                 case 9:
-                    calibIndex = (int)FrontEndIndex.INDEX_15;
+                    calibIndex = (int)FrontEndIndex.If1PllFreqOffset;
                     break;
                 case 10:
-                    calibIndex = (int)FrontEndIndex.INDEX_16;
+                    calibIndex = (int)FrontEndIndex.If1PllLevOffset;
                     break;
                 case 11:
-                    calibIndex = (int)FrontEndIndex.INDEX_19;
+                    calibIndex = (int)FrontEndIndex.AttenuatorOnLevOffset;
                     break;
                 default:
                     calibIndex = -1;

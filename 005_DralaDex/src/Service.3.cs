@@ -14,12 +14,12 @@ namespace DralaDex
             // that matches no case, or an operation a stage does not handle, does nothing.
             switch ((FrontEndIndex)calibrationIndex)
             {
-                case FrontEndIndex.DIGITAL_OL1:
+                case FrontEndIndex.BBandFreqOffset:
                 {
                     //Digital OL_1 - MK3
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             // Saves the current center frequency into centerFrequencyOld,
                             // converted to the unit matching that field's own display format. The
@@ -66,7 +66,7 @@ namespace DralaDex
                         }
                         // This stage has no set case, so btnCalibSet does nothing here; the button
                         // is hidden while this stage is enabled.
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             // Only DIGITAL_OL1, ATT_DIGITAL, ATT_IN_FIXED_2dB and PLL_1 pass
                             // isDeltaValue on write, and the last three also on set. These are the
@@ -74,7 +74,7 @@ namespace DralaDex
                             formInterface._calibWrite1.Invoke(calibValueStr, isDeltaValue);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead1.Invoke(isDeltaValue);
                             break;
@@ -84,12 +84,12 @@ namespace DralaDex
                     break;
                 }
 
-                case FrontEndIndex.NOISE_IN:
+                case FrontEndIndex.BBandGlobalOffset:
                 {
                     //Analog IN rumore interno
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             switch (centerFrequencyOld.Unit)
                             {
@@ -120,17 +120,17 @@ namespace DralaDex
                             formInterface._calibEn2.Invoke(chkCalibEnable2.Checked, enValue.ToString());
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet2.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite2.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead2.Invoke();
                             break;
@@ -140,14 +140,14 @@ namespace DralaDex
                     break;
                 }
 
-                case FrontEndIndex.ATT_DIGITAL:
+                case FrontEndIndex.If1Xosc1FreqOffset:
                 {
                     //Attenuatore ingresso digital device
                     switch (operation)
                     {
                         // For the stages from here on, en and disable make the identical call; the
                         // checkbox state alone tells the device which one it is.
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             formInterface._calibEn3.Invoke(chkCalibEnable3.Checked);
                             break;
@@ -157,17 +157,17 @@ namespace DralaDex
                             formInterface._calibEn3.Invoke(chkCalibEnable3.Checked);
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet3.Invoke(calibValueStr, isDeltaValue);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite3.Invoke(calibValueStr, isDeltaValue);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead3.Invoke();
                             break;
@@ -177,12 +177,12 @@ namespace DralaDex
                     break;
                 }
 
-                case FrontEndIndex.ATT_IN:
+                case FrontEndIndex.If1Xosc1LevOffset:
                 {
                     //Attenuatore in analogico
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             formInterface._calibEn4.Invoke(chkCalibEnable4.Checked);
                             break;
@@ -192,17 +192,17 @@ namespace DralaDex
                             formInterface._calibEn4.Invoke(chkCalibEnable4.Checked);
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet4.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite4.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead4.Invoke();
                             break;
@@ -212,12 +212,12 @@ namespace DralaDex
                     break;
                 }
 
-                case FrontEndIndex.ATT_IN_FIXED_2dB:
+                case FrontEndIndex.If1Xosc2FreqOffset:
                 {
                     //Correzione Attenuatore fisso ingresso analogico 2dB
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             formInterface._calibEn5.Invoke(chkCalibEnable5.Checked);
                             break;
@@ -227,17 +227,17 @@ namespace DralaDex
                             formInterface._calibEn5.Invoke(chkCalibEnable5.Checked);
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet5.Invoke(calibValueStr, isDeltaValue);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite5.Invoke(calibValueStr, isDeltaValue);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead5.Invoke();
                             break;
@@ -247,12 +247,12 @@ namespace DralaDex
                     break;
                 }
 
-                case FrontEndIndex.ATT_IN_FIXED_3dB:
+                case FrontEndIndex.If1Xosc2LevOffset:
                 {
                     //Correzione Attenuatore fisso ingresso analogico 3dB
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             formInterface._calibEn6.Invoke(chkCalibEnable6.Checked);
                             break;
@@ -262,17 +262,17 @@ namespace DralaDex
                             formInterface._calibEn6.Invoke(chkCalibEnable6.Checked);
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet6.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite6.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead6.Invoke();
                             break;
@@ -281,12 +281,12 @@ namespace DralaDex
 
                     break;
                 }
-                case FrontEndIndex.ATT_IN_FIXED_20dB:
+                case FrontEndIndex.PreampOnLevOffset:
                 {
                     //Correzione Attenuatore fisso ingresso analogico 20dB
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             formInterface._calibEn7.Invoke(chkCalibEnable7.Checked);
                             break;
@@ -296,17 +296,17 @@ namespace DralaDex
                             formInterface._calibEn7.Invoke(chkCalibEnable7.Checked);
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet7.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite7.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead7.Invoke();
                             break;
@@ -316,12 +316,12 @@ namespace DralaDex
                     break;
                 }
 
-                case FrontEndIndex.ATT_IN_FIXED_30dB:
+                case FrontEndIndex.PrefilLevOffset:
                 {
                     //Correzione Attenuatore fisso ingresso analogico 30dB
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             formInterface._calibEn8.Invoke(chkCalibEnable8.Checked);
                             break;
@@ -331,17 +331,17 @@ namespace DralaDex
                             formInterface._calibEn8.Invoke(chkCalibEnable8.Checked);
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet8.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite8.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead8.Invoke();
                             break;
@@ -351,12 +351,12 @@ namespace DralaDex
                     break;
                 }
 
-                case FrontEndIndex.PLL_1:
+                case FrontEndIndex.If1PllFreqOffset:
                 {
                     //PLL 1 Calibrazione LMX
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             formInterface._calibEn9.Invoke(chkCalibEnable9.Checked);
                             break;
@@ -366,17 +366,17 @@ namespace DralaDex
                             formInterface._calibEn9.Invoke(chkCalibEnable9.Checked);
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet9.Invoke(calibValueStr, isDeltaValue);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite9.Invoke(calibValueStr, isDeltaValue);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead9.Invoke();
                             break;
@@ -386,12 +386,12 @@ namespace DralaDex
                     break;
                 }
 
-                case FrontEndIndex.PLL_2:
+                case FrontEndIndex.If1PllLevOffset:
                 {
                     //PLL 2 Calibrazione riferimento LMX
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             formInterface._calibEn_10.Invoke(chkCalibEnable_10.Checked);
                             break;
@@ -401,17 +401,17 @@ namespace DralaDex
                             formInterface._calibEn_10.Invoke(chkCalibEnable_10.Checked);
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet_10.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite_10.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead_10.Invoke();
                             break;
@@ -421,12 +421,12 @@ namespace DralaDex
                     break;
                 }
 
-                case FrontEndIndex.DAC_A:
+                case FrontEndIndex.AttenuatorOnLevOffset:
                 {
                     //DAC calibrazione DAC attenuator 
                     switch (operation)
                     {
-                        case calibStatus.en:
+                        case calibStatus.enable:
                         {
                             formInterface._calibEn_11.Invoke(chkCalibEnable_11.Checked);
                             break;
@@ -436,17 +436,17 @@ namespace DralaDex
                             formInterface._calibEn_11.Invoke(chkCalibEnable_11.Checked);
                             break;
                         }
-                        case calibStatus.set:
+                        case calibStatus.set_op:
                         {
                             formInterface._calibSet_11.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.write:
+                        case calibStatus.write_op:
                         {
                             formInterface._calibWrite_11.Invoke(calibValueStr);
                             break;
                         }
-                        case calibStatus.read:
+                        case calibStatus.read_op:
                         {
                             formInterface._calibRead_11.Invoke();
                             break;
@@ -487,10 +487,10 @@ namespace DralaDex
                 // since a delta has no meaning there.
                 switch ((FrontEndIndex)calibIndex)
                 {
-                    case FrontEndIndex.DIGITAL_OL1:
-                    case FrontEndIndex.ATT_DIGITAL:
-                    case FrontEndIndex.ATT_IN_FIXED_2dB:
-                    case FrontEndIndex.PLL_1:
+                    case FrontEndIndex.BBandFreqOffset:
+                    case FrontEndIndex.If1Xosc1FreqOffset:
+                    case FrontEndIndex.If1Xosc2FreqOffset:
+                    case FrontEndIndex.If1PllFreqOffset:
                         break;
 
                     default:
@@ -504,7 +504,7 @@ namespace DralaDex
                 }
 
                 //Enable
-                DecodeCalibrationOperation(calibIndex, calibStatus.en);
+                DecodeCalibrationOperation(calibIndex, calibStatus.enable);
 
             }
             else
@@ -861,19 +861,19 @@ namespace DralaDex
             // Set, write and read all act on the stage last enabled. With none selected, the
             // dispatch matches no stage and nothing is sent.
             if (!chkCalibration.Checked) return;
-            DecodeCalibrationOperation(calibIndex, calibStatus.set);
+            DecodeCalibrationOperation(calibIndex, calibStatus.set_op);
         }
 
         private void btnCalibWrite_Click(object sender, EventArgs e)
         {
             if (!chkCalibration.Checked) return;
-            DecodeCalibrationOperation(calibIndex, calibStatus.write);
+            DecodeCalibrationOperation(calibIndex, calibStatus.write_op);
         }
 
         private void btnCalibRead_Click(object sender, EventArgs e)
         {
             if (!chkCalibration.Checked) return;
-            DecodeCalibrationOperation(calibIndex, calibStatus.read);
+            DecodeCalibrationOperation(calibIndex, calibStatus.read_op);
         }
 
         private void chkCalibration_CheckedChanged(object sender, EventArgs e)

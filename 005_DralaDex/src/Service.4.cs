@@ -34,10 +34,10 @@ namespace DralaDex
                 // Any mode other than fixed frequency is shown as "VAR".
                 switch (mode)
                 {
-                    case pllMode.fixFrequency:
+                    case pllMode.cf_fixed:
                         lbl_SrvPLLmode.Text = "FIX";
                         break;
-                    case pllMode.tracking:
+                    case pllMode.cf_var:
                         lbl_SrvPLLmode.Text = "VAR";
                         break;
                     default:
@@ -614,7 +614,7 @@ namespace DralaDex
         {
             try
             {
-                formInterface._enLO1ModePPM(pllMode.tracking);
+                formInterface._enLO1ModePPM(pllMode.cf_var);
             }
             catch (Exception ex)
             {
@@ -627,7 +627,7 @@ namespace DralaDex
         {
             try
             {
-                formInterface._enLO1ModePPM(pllMode.fixFrequency);
+                formInterface._enLO1ModePPM(pllMode.cf_fixed);
             }
             catch (Exception ex)
             {
@@ -718,7 +718,7 @@ namespace DralaDex
                     stepFreq = (long)Math.Floor(GlobalVar.FormatFromMHz(val, "Hz") + 0.5);
                     // Only tracking mode enforces the minimum step at the start frequency. In the
                     // other modes only the upper limit of 1000 MHz applies here.
-                    if (GlobalVar.pll1OpMode.UiVal == (int)pllMode.tracking)
+                    if (GlobalVar.pll1OpMode.UiVal == (int)pllMode.cf_var)
                         if (stepFreq < pllFreqMinMode.StepFreq)
                         {
                             String errorMsg = "Frequency step must be > " + GlobalVar.FormatFromHz(pllFreqMinMode.StepFreq, "MHz").ToString("###0.000000") + "MHz";

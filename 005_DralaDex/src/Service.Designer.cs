@@ -128,12 +128,12 @@ namespace DralaDex
 
             if (record.IsOL1fixed == 0)
             {
-                pllmode = new MainSolution.PLLModeString(MainSolution.pllMode.PLL1);
+                pllmode = new MainSolution.PLLModeString(MainSolution.pllMode.cf_var);
                 dwcPLL = new MainSolution.PLLdownConverterClass(pllReference, centerfrq, record.CFReference, record.IF1, record.SignOL1, pllmode.Get(), record.Unit, MainSolution.GlobalVar.pll1OpMode.UiVal);
             }
             else
             {
-                pllmode = new MainSolution.PLLModeString(MainSolution.pllMode.UL);
+                pllmode = new MainSolution.PLLModeString(MainSolution.pllMode.cf_fixed);
                 dwcOL1 = new MainSolution.OLdownConverterClass(record.CFReference, record.IF1, record.SignOL1, record.Unit, false);
             }
 
@@ -159,7 +159,7 @@ namespace DralaDex
 
             switch (pllmode.Mode)
             {
-                case MainSolution.pllMode.UL:
+                case MainSolution.pllMode.cf_fixed:
                     {
                         VisibleTxtCfRef(true);
                         lblTitleCfRef.Text = "CF REF";
@@ -210,7 +210,7 @@ namespace DralaDex
             {
                 switch (pllmode.Mode)
                 {
-                    case MainSolution.pllMode.UL:
+                    case MainSolution.pllMode.cf_fixed:
                         {
                             txtCfRef.Text = string.Format("{0}", record.CFReference.ToString(record.Format));
                         }
@@ -289,7 +289,7 @@ namespace DralaDex
             {
                 switch (pllmode.Mode)
                 {
-                    case MainSolution.pllMode.UL:
+                    case MainSolution.pllMode.cf_fixed:
                         {
                             deltafreq = (long)MainSolution.GlobalVar.FormatToHz(record.CFStart, record.Unit) - dwcPLL.CFreqReference;
                             startdeltafreq = (long)MainSolution.GlobalVar.FormatToHz(record.CFStop, record.Unit) - dwcPLL.CFreqReference;

@@ -540,19 +540,19 @@ namespace DralaDex
                 // ----- select which clock settings are enabled to be corrected -----
                 switch ((oscIndex)GlobalVar.EncodeXoscilltor())
                 {
-                    case oscIndex.SLAVE_10MHz:
+                    case oscIndex.xosc1:
                         EnableSelectedCalibrationControls(5, false);
                         EnableSelectedCalibrationControls(6, false);
                         EnableSelectedCalibrationControls(9, false);
                         EnableSelectedCalibrationControls(10, false);
                         break;
-                    case oscIndex.MASTER_10MHz:
+                    case oscIndex.xosc2:
                         EnableSelectedCalibrationControls(3, false);
                         EnableSelectedCalibrationControls(4, false);
                         EnableSelectedCalibrationControls(9, false);
                         EnableSelectedCalibrationControls(10, false);
                         break;
-                    case oscIndex.SLAVE_EXT_SMA:
+                    case oscIndex.pll:
                         EnableSelectedCalibrationControls(3, false);
                         EnableSelectedCalibrationControls(4, false);
                         EnableSelectedCalibrationControls(5, false);

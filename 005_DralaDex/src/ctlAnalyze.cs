@@ -86,14 +86,14 @@ namespace DralaDex
         {
             // In file playback and recording, the span, go-to and marker-to-centre controls are
             // locked. File mode also blanks the span text.
-            if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.DATAXFER_FILE_MODE)
+            if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.PLAY_FILE)
             {
                 comboSpan.Text = "";
                 btnMKtoCF.Enabled = false;
                 textGoTo.Enabled = false;
                 comboSpan.Enabled = false;
             }
-            else if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.DATAXFER_RECORDING_MODE)
+            else if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.REC_DATA)
             {
                 comboSpan.Enabled = false;
                 btnMKtoCF.Enabled = false;
@@ -1272,7 +1272,7 @@ namespace DralaDex
         {
             // Forwards only a real change, so filling the combo in LoadObjSettings with the stored
             // mode does not call back into reffMain.
-            if (GlobalVar.CP_ModeView != (CPmodeView)comboCPview.SelectedIndex)
+            if (GlobalVar.CP_ModeView != (CP_View)comboCPview.SelectedIndex)
             {
                 reffMain.SetCPmodeView(comboCPview.SelectedIndex);
             }
@@ -1393,7 +1393,7 @@ namespace DralaDex
 
             switch (GlobalVar.dllAcquisitionMode.UiVal)
             {
-                case (int)_OCTA_DATAXFER_MODE.DATAXFER_REALTIME_MODE: // REAL TIME
+                case (int)_OCTA_DATAXFER_MODE.STD_XFER: // REAL TIME
                     int idx = comboRecTime.SelectedIndex;
                     // A duration typed in rather than picked gives index -1, which falls back to
                     // the first entry.
@@ -1409,7 +1409,7 @@ namespace DralaDex
                     else
                     {
                         res = reffMain.CmdSetHwParamsToHwsFile((int)_OCTA_FW_PARAMS_HWS.FWCMD_HWS_SET_FW_REC_DURATION_MS, (double)GlobalVar.RecDurationTime_ms);
-                        GlobalVar.dllAcquisitionMode.UiVal = (int)_OCTA_DATAXFER_MODE.DATAXFER_RECORDING_MODE; // Recording Mode
+                        GlobalVar.dllAcquisitionMode.UiVal = (int)_OCTA_DATAXFER_MODE.REC_DATA; // Recording Mode
                         // Results are OR-ed, so the UI switches to recording only when both
                         // hardware commands returned 0.
                         res |= reffMain.CmdSetHwParamsToHwsFile((int)_OCTA_FW_PARAMS_HWS.FWCMD_HWS_SET_FW_DATAXFER_MODE, (double)GlobalVar.dllAcquisitionMode.UiVal);
@@ -1424,7 +1424,7 @@ namespace DralaDex
                         }
                     }
                     break;
-                case (int)_OCTA_DATAXFER_MODE.DATAXFER_FILE_MODE: //FILE MODE
+                case (int)_OCTA_DATAXFER_MODE.PLAY_FILE: //FILE MODE
                     MessageBox.Show(reffMain.Traduci("Please Stop Play File", "msg_0057") + "!", reffMain.Traduci("Warning", "msg_0111"),
                    System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                     break;
@@ -1445,7 +1445,7 @@ namespace DralaDex
                 string Name = string.Empty, path = string.Empty;
                 switch (GlobalVar.dllAcquisitionMode.UiVal)
                 {
-                    case (int)_OCTA_DATAXFER_MODE.DATAXFER_REALTIME_MODE: // REAL TIME
+                    case (int)_OCTA_DATAXFER_MODE.STD_XFER: // REAL TIME
 
                         using (OpenFileDialog openFileDialog1 = new OpenFileDialog())
                         {
@@ -1465,22 +1465,22 @@ namespace DralaDex
                                 filename_path += "\\";
                                 filename_path += path.Substring(openFileDialog1.InitialDirectory.Length + 1);
                                 GlobalVar.PathPlayFile = filename_path;
-                                res = reffMain.CmdSetStrings(_OCTA_STRINGS_TYPES.FWSTR_HWS_PLAY_WAV_FILE_PATH, EncodingTypes.Unicode, filename_path);
+                                res = reffMain.CmdSetStrings(_OCTA_STRINGS_TYPES.PLAY_FILE_NAME, EncodingTypes.Unicode, filename_path);
                                 // The file path is sent before the mode switch, and the mode
                                 // changes only when both commands return 0.
                                 if (res == 0)
                                 {
-                                    res = reffMain.CmdSetHwParamsToHwsFile((int)_OCTA_FW_PARAMS_HWS.FWCMD_HWS_SET_FW_DATAXFER_MODE, (double)((int)_OCTA_DATAXFER_MODE.DATAXFER_FILE_MODE));
+                                    res = reffMain.CmdSetHwParamsToHwsFile((int)_OCTA_FW_PARAMS_HWS.FWCMD_HWS_SET_FW_DATAXFER_MODE, (double)((int)_OCTA_DATAXFER_MODE.PLAY_FILE));
                                     if (res == 0)
                                     {
                                         GlobalVar.ReloadDSPlib = true;
                                         GlobalVar.ForceSendSweepTable = true;
-                                        SetButtonPlayFile(_OCTA_DATAXFER_MODE.DATAXFER_FILE_MODE);
+                                        SetButtonPlayFile(_OCTA_DATAXFER_MODE.PLAY_FILE);
                                         Thread.Sleep(1);
                                         // The shared mode is updated before
                                         // EnableDisableChangeFreq, which reads it to lock the span
                                         // and go-to controls.
-                                        GlobalVar.dllAcquisitionMode.UiVal = (int)_OCTA_DATAXFER_MODE.DATAXFER_FILE_MODE;
+                                        GlobalVar.dllAcquisitionMode.UiVal = (int)_OCTA_DATAXFER_MODE.PLAY_FILE;
                                         EnableDisableChangeFreq();
                                         reffMain.InitControls2();
                                     }
@@ -1488,7 +1488,7 @@ namespace DralaDex
                             }
                         }
                         break;
-                    case (int)_OCTA_DATAXFER_MODE.DATAXFER_RECORDING_MODE: //RECORDING MODE
+                    case (int)_OCTA_DATAXFER_MODE.REC_DATA: //RECORDING MODE
                         MessageBox.Show(reffMain.Traduci("Please Stop Recording", "msg_0055") + "!", reffMain.Traduci("Warning", "msg_0111"),
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                         break;
@@ -1503,7 +1503,7 @@ namespace DralaDex
 
         public void SetButtonPlayFile(_OCTA_DATAXFER_MODE mode)
         {
-            if (mode == _OCTA_DATAXFER_MODE.DATAXFER_FILE_MODE)
+            if (mode == _OCTA_DATAXFER_MODE.PLAY_FILE)
             {
                 buttonPlayFile.ForeColor = Color.White;
                 buttonPlayFile.BackColor = Color.Red;
@@ -1522,7 +1522,7 @@ namespace DralaDex
             // control's handle exists.
             this.Invoke((MethodInvoker)delegate
             {
-                if (m == _OCTA_DATAXFER_MODE.DATAXFER_RECORDING_MODE)
+                if (m == _OCTA_DATAXFER_MODE.REC_DATA)
                 {
                     buttonStartRec.ForeColor = Color.White;
                     buttonStartRec.BackColor = Color.Red;
@@ -1544,7 +1544,7 @@ namespace DralaDex
             // The buttons return to the real-time look only when StopRecording returns 0.
             if (reffMain.StopRecording() == 0)
             {
-                SetButtonPlayFile(_OCTA_DATAXFER_MODE.DATAXFER_REALTIME_MODE);
+                SetButtonPlayFile(_OCTA_DATAXFER_MODE.STD_XFER);
                 EnableDisableChangeFreq();
             }
         }

@@ -169,8 +169,8 @@ namespace DralaDex
         {
             if (EditPrj)
             {
-                ProjectSettings(EditType.EDIT_PROJECT);
-                this.reffMain.Edit_Project(EditType.EDIT_PROJECT, ref GlobalVar.IDloadProject);
+                ProjectSettings(EditType.Edit);
+                this.reffMain.Edit_Project(EditType.Edit, ref GlobalVar.IDloadProject);
                 DisableEditPrj();
 
                 CaricaTuttiProgetti();
@@ -227,7 +227,7 @@ namespace DralaDex
                     {
                         // Must run before the path is built, because the file name is taken from
                         // GlobalVar.prj_code.
-                        ProjectSettings(EditType.NEW_PROJECT);
+                        ProjectSettings(EditType.Create);
                         GlobalVar.DBinfoList li = new GlobalVar.DBinfoList();
                         li._codePrj = GlobalVar.prj_code;
                         li._day = DateTime.Now.Day;
@@ -246,7 +246,7 @@ namespace DralaDex
                         // run.
                         GlobalVar._idxDBlist = GlobalVar.DBlist.Count - 1;
 
-                        reffMain.Edit_Project(EditType.NEW_PROJECT, ref GlobalVar.IDloadProject);
+                        reffMain.Edit_Project(EditType.Create, ref GlobalVar.IDloadProject);
 
                         DisableEditPrj();
                         buttonApply.Visible = true;

@@ -1227,7 +1227,7 @@ namespace DralaDex
         {
             if (e.Button == MouseButtons.Left)
             {
-                IncrementStepDeg(MainSolution.IncrDirection.Increment);
+                IncrementStepDeg(MainSolution.IncrDirection.Up);
                 UpdateButtonDeg();
                 if (GlobalVar.rotor._rotEnabled && GlobalVar.rotor._rotOpened)
                 {
@@ -1247,7 +1247,7 @@ namespace DralaDex
             if (e.Button == MouseButtons.Left)
             {
 
-                IncrementStepDeg(MainSolution.IncrDirection.Decrement);
+                IncrementStepDeg(MainSolution.IncrDirection.Down);
                 UpdateButtonDeg();
                 if (GlobalVar.rotor._rotEnabled && GlobalVar.rotor._rotOpened)
                 {
@@ -1268,14 +1268,14 @@ namespace DralaDex
         /// </summary>
         private void IncrementStepDeg(MainSolution.IncrDirection dir)
         {
-            if (dir == MainSolution.IncrDirection.Increment)
+            if (dir == MainSolution.IncrDirection.Up)
             {
                 if ((GlobalVar.CP_Deg.UiVal + GlobalVar.CP_StepDeg.UiVal) >= 360)
                     GlobalVar.CP_Deg.UiVal = 0;
                 else
                     GlobalVar.CP_Deg.Incr(dir, GlobalVar.CP_StepDeg.UiVal);
             }
-            else if (dir == MainSolution.IncrDirection.Decrement)
+            else if (dir == MainSolution.IncrDirection.Down)
             {
                 if ((GlobalVar.CP_Deg.UiVal - GlobalVar.CP_StepDeg.UiVal) < 0)
                     GlobalVar.CP_Deg.UiVal = 360- GlobalVar.CP_StepDeg.UiVal;
@@ -1486,7 +1486,7 @@ namespace DralaDex
         {
             try
             {
-                OpenEditProjectWindow(EditType.New);
+                OpenEditProjectWindow(EditType.Create);
             }
             catch (Exception e1)
             {
@@ -1523,7 +1523,7 @@ namespace DralaDex
             EditProjectForm ff = new EditProjectForm(editType);
             ff.reffMain = reffMain;
 
-            if (editType == EditType.New)
+            if (editType == EditType.Create)
                 ff.descriptionLabel = reffMain.Traduci("Create new session","msg_0037");
             if (editType == EditType.Edit)
                 ff.descriptionLabel = reffMain.Traduci("Edit session settings for", "msg_0038") + " \"" + GlobalVar.session_name + "\"";
@@ -1550,13 +1550,13 @@ namespace DralaDex
                     reffMain.EditMapImage(EditType.Edit, ref GlobalVar.IDloadSessione, ref GlobalVar.IDloadMappa);
                     SetProjectInformationLabel();
                 }
-                else if (editType == EditType.New)
+                else if (editType == EditType.Create)
                 {
                     GlobalVar.session_name = ff.sessionName;
                     GlobalVar.session_level = ff.sessionLevel;
                     long vval = 0;
                     // EditMapImage returns the new session ID through vval.
-                    reffMain.EditMapImage(EditType.New, ref vval, ref GlobalVar.IDloadMappa);
+                    reffMain.EditMapImage(EditType.Create, ref vval, ref GlobalVar.IDloadMappa);
                     buttonEdit.Enabled = true;
                     CaricaTutteSessioni();
                     // Selecting the last item raises SelectedIndexChanged, which loads that
@@ -1919,7 +1919,7 @@ namespace DralaDex
             }
             else
             {
-                MainSolution.GlobalVar.ModeSweepSearch = MainSolution.Sweep_Mode.Custom;
+                MainSolution.GlobalVar.ModeSweepSearch = MainSolution.Sweep_Mode.LISTsearch;
                 reffMain.DecodeListSweep(outst);
                 GlobalVar.ListaSweepCH = outst;
             }

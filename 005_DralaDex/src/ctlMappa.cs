@@ -69,7 +69,7 @@ namespace DralaDex
         /// picture. The thread clears that flag, later writes cam_data and then raises cam_outFlag.
         /// </summary>
         private bool cam_bThreadRunning = false;
-        private MainSolution.CamTcpStatus cam_tcpStatus = MainSolution.CamTcpStatus.CA_StatusIdle;
+        private MainSolution.CamTcpStatus cam_tcpStatus = MainSolution.CamTcpStatus.Idle;
         private bool cam_bClientConnected = false;
         private bool cam_inFlag = false;
         private bool cam_outFlag = false;
@@ -188,7 +188,7 @@ namespace DralaDex
             // The name is read first because ClearMap empties prj_name.
             name = GlobalVar.prj_name;
 
-            SetProjectInformationLabel(MainSolution.ProjectOperation.PROJECT_CLOSE);
+            SetProjectInformationLabel(MainSolution.ProjectOperation.CloseProject);
             ClearMap();
 
 
@@ -203,12 +203,12 @@ namespace DralaDex
             EditProjectForm edProj = new EditProjectForm(editType);
             edProj.reffMain = reffMain;
 
-            if (editType == MainSolution.EditType.EDIT_NEW) edProj.descriptionLabel = reffMain.Traduci("Create new session", "msg_0037");
-            if (editType == MainSolution.EditType.EDIT_EDIT) edProj.descriptionLabel = reffMain.Traduci("Edit session settings for", "msg_0038") + " \"" + MainSolution.GlobalVar.session_name + "\"";
+            if (editType == MainSolution.EditType.Create) edProj.descriptionLabel = reffMain.Traduci("Create new session", "msg_0037");
+            if (editType == MainSolution.EditType.Edit) edProj.descriptionLabel = reffMain.Traduci("Edit session settings for", "msg_0038") + " \"" + MainSolution.GlobalVar.session_name + "\"";
 
 
             GlobalVar.prj_imageUsed = true;
-            if (editType == MainSolution.EditType.EDIT_EDIT)
+            if (editType == MainSolution.EditType.Edit)
             {
 
                 edProj.sessionName = GlobalVar.session_name;
@@ -228,7 +228,7 @@ namespace DralaDex
 
             if (DialogResult.OK == result)
             {
-                if (editType == MainSolution.EditType.EDIT_EDIT)
+                if (editType == MainSolution.EditType.Edit)
                 {
                     GlobalVar.session_name = edProj.sessionName;
                     GlobalVar.session_level = edProj.sessionLevel;
@@ -238,7 +238,7 @@ namespace DralaDex
                     try
                     {
                         // Errors are shown, but the labels below are still refreshed.
-                        reffMain.EditMapImage(MainSolution.EditType.EDIT_EDIT, ref GlobalVar.IDloadSessione, ref GlobalVar.IDloadMappa);
+                        reffMain.EditMapImage(MainSolution.EditType.Edit, ref GlobalVar.IDloadSessione, ref GlobalVar.IDloadMappa);
                     }
                     catch (Exception ex)
                     {
@@ -255,9 +255,9 @@ namespace DralaDex
                         MessageBox.Show(strErrorUser, GlobalVar.appAndCompanyName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    SetProjectInformationLabel(MainSolution.ProjectOperation.PROJECT_OPEN);
+                    SetProjectInformationLabel(MainSolution.ProjectOperation.LoadProject);
                 }
-                else if (editType == MainSolution.EditType.EDIT_NEW)
+                else if (editType == MainSolution.EditType.Create)
                 {
                     GlobalVar.session_name = edProj.sessionName;
                     GlobalVar.session_level = edProj.sessionLevel;
@@ -267,7 +267,7 @@ namespace DralaDex
                     GlobalVar.prj_imagesNumber = 1;
                     // Not wrapped here: an exception reaches buttonNew_Click, which logs it.
                     // EditMapImage receives both ids by ref.
-                    reffMain.EditMapImage(MainSolution.EditType.EDIT_NEW, ref GlobalVar.IDloadSessione, ref GlobalVar.IDloadMappa);
+                    reffMain.EditMapImage(MainSolution.EditType.Create, ref GlobalVar.IDloadSessione, ref GlobalVar.IDloadMappa);
 
 
                     if (edProj.bImageChosen)
@@ -314,7 +314,7 @@ namespace DralaDex
                     // comboPrjInLoad is false again, so selecting the last item runs
                     // comboPrj_SelectedIndexChanged and loads that session.
                     comboPrj.SelectedIndex = comboPrj.Items.Count - 1;
-                    SetProjectInformationLabel(MainSolution.ProjectOperation.PROJECT_NEW);
+                    SetProjectInformationLabel(MainSolution.ProjectOperation.NewProject);
                 }
             }
             else if (DialogResult.No == result)
@@ -325,13 +325,13 @@ namespace DralaDex
                 mapGrid.Refresh();
                 buttonEdit.Enabled = true;
                 CaricaTutteSessioni();
-                SetProjectInformationLabel(MainSolution.ProjectOperation.PROJECT_CLOSE);
+                SetProjectInformationLabel(MainSolution.ProjectOperation.CloseProject);
             }
         }
 
         private void SetProjectInformationLabel(MainSolution.ProjectOperation prjOp)
         {
-            if (prjOp == MainSolution.ProjectOperation.PROJECT_CLOSE)
+            if (prjOp == MainSolution.ProjectOperation.CloseProject)
             {
                 lblInfoPrj.Text = "";
                 lbblInfo.Text = "";
@@ -541,13 +541,13 @@ namespace DralaDex
                         //-------------------------
                         // STATUS WAIT FOR FLAG
                         //-------------------------
-                        case CamTcpStatus.CA_StatusIdle:
+                        case CamTcpStatus.Idle:
                             // The flag is consumed on this transition, so one raised flag yields
                             // one cycle. A flag raised while a cycle runs stays set and starts the
                             // next cycle once the thread is back in Idle.
                             if (cam_inFlag)
                             {
-                                cam_tcpStatus = CamTcpStatus.CA_StatusOpenConnection;
+                                cam_tcpStatus = CamTcpStatus.Connection;
                                 cam_inFlag = false;
                             }
                             break;
@@ -555,7 +555,7 @@ namespace DralaDex
                         //---------------------------
                         // STATUS OPEN CONNECTION
                         //---------------------------
-                        case CamTcpStatus.CA_StatusOpenConnection:
+                        case CamTcpStatus.Connection:
                             // A new connection is made for every request and closed after it, and
                             // each connect waits at most 3 s.
                             result = TcpCam_OpenConnection(GlobalVar.cfgCameraIpAddress, 7878);
@@ -563,14 +563,14 @@ namespace DralaDex
                             // publishing an "Error ..." answer.
                             if ((int)result != 0)
                             {
-                                cam_tcpStatus = CamTcpStatus.CA_StatusCloseConnection;
+                                cam_tcpStatus = CamTcpStatus.PushAnswer;
                                 answer = "Error Conn";
                                 logMessage = "Cam OpenConnection error: " + result.ToString();
                                 reffMain.Log(logMessage, "TCP");
                             }
                             else
                             {
-                                cam_tcpStatus = CamTcpStatus.CA_StatusGetToken;
+                                cam_tcpStatus = CamTcpStatus.GetToken;
                                 answer = "";
                                 logMessage = "Cam Client connected.";
                                 reffMain.Log(logMessage, "TCP");
@@ -580,7 +580,7 @@ namespace DralaDex
                         //--------------------
                         // STATUS GET TOKEN
                         //--------------------
-                        case CamTcpStatus.CA_StatusGetToken:
+                        case CamTcpStatus.GetToken:
                             // The first command carries token 0. The value parsed from the reply
                             // goes into the picture command of this connection.
                             tcpCommand = "{\"msg_id\":257,\"token\":0}";
@@ -588,7 +588,7 @@ namespace DralaDex
                             if ((int)result != 0)
                             {
                                 answer = "Error Send";
-                                cam_tcpStatus = CamTcpStatus.CA_StatusCloseConnection;
+                                cam_tcpStatus = CamTcpStatus.PushAnswer;
                                 logMessage = "Cam GetToken Send error: " + result.ToString() + ". Command: " + tcpCommand;
                                 reffMain.Log(logMessage, "TCP");
                                 break;
@@ -601,7 +601,7 @@ namespace DralaDex
                                 logMessage = "Cam GetToken Reception error: " + result.ToString() + ". Answer: " + answer;
                                 reffMain.Log(logMessage, "TCP");
                                 answer = "Error Recv";
-                                cam_tcpStatus = CamTcpStatus.CA_StatusCloseConnection;
+                                cam_tcpStatus = CamTcpStatus.PushAnswer;
                                 break;
                             }
 
@@ -610,25 +610,25 @@ namespace DralaDex
                                 logMessage = "Cam GetToken Answer error: " + answer;
                                 reffMain.Log(logMessage, "TCP");
                                 answer = "Error Answ";
-                                cam_tcpStatus = CamTcpStatus.CA_StatusCloseConnection;
+                                cam_tcpStatus = CamTcpStatus.PushAnswer;
                                 break;
                             }
 
                             logMessage = "Cam GetToken answer: " + answer;
                             reffMain.Log(logMessage, "TCP");
-                            cam_tcpStatus = CamTcpStatus.CA_StatusTakePicture;
+                            cam_tcpStatus = CamTcpStatus.TakePicture;
                             break;
 
                         //-----------------------
                         // STATUS TAKE PICTURE
                         //-----------------------
-                        case CamTcpStatus.CA_StatusTakePicture:
+                        case CamTcpStatus.TakePicture:
                             tcpCommand = "{\"msg_id\":769,\"token\":" + camToken.ToString() + "}";
                             result = TcpCam_SendCommand(tcpCommand);
                             if ((int)result != 0)
                             {
                                 answer = "Error Send";
-                                cam_tcpStatus = CamTcpStatus.CA_StatusCloseConnection;
+                                cam_tcpStatus = CamTcpStatus.PushAnswer;
                                 logMessage = "Cam TakePicture Send error: " + result.ToString() + ". Command: " + tcpCommand;
                                 reffMain.Log(logMessage, "TCP");
                                 break;
@@ -644,7 +644,7 @@ namespace DralaDex
                                 logMessage = "Cam TakePicture Reception error: " + result.ToString() + ". Answer: " + answer;
                                 reffMain.Log(logMessage, "TCP");
                                 answer = "Error Recv";
-                                cam_tcpStatus = CamTcpStatus.CA_StatusCloseConnection;
+                                cam_tcpStatus = CamTcpStatus.PushAnswer;
                                 break;
                             }
 
@@ -653,7 +653,7 @@ namespace DralaDex
                                 logMessage = "Cam TakePicture Answer error: " + answer;
                                 reffMain.Log(logMessage, "TCP");
                                 answer = "Error Answ";
-                                cam_tcpStatus = CamTcpStatus.CA_StatusCloseConnection;
+                                cam_tcpStatus = CamTcpStatus.PushAnswer;
                                 break;
                             }
 
@@ -662,7 +662,7 @@ namespace DralaDex
                             // The full path from the camera becomes the answer; ProcessCamAnswer
                             // later keeps only the part after the last '/'.
                             answer = picturePath;
-                            cam_tcpStatus = CamTcpStatus.CA_StatusCloseConnection;
+                            cam_tcpStatus = CamTcpStatus.PushAnswer;
 
                             break;
 
@@ -670,24 +670,24 @@ namespace DralaDex
                         //------------------------
                         // STATUS RETURN CAM DATA
                         //------------------------
-                        case CamTcpStatus.CA_StatusCloseConnection:
+                        case CamTcpStatus.PushAnswer:
                             // cam_data is written before cam_outFlag because the UI thread reads
                             // cam_data as soon as it sees the flag. Every error path of the states
                             // above lands here, so each request that reaches OpenConnection gets
                             // exactly one published answer.
                             cam_data = answer;
                             cam_outFlag = true;
-                            cam_tcpStatus = CamTcpStatus.CA_StatusClosingConnection;
+                            cam_tcpStatus = CamTcpStatus.Disconnection;
                             break;
 
                         //------------------------
                         // STATUS CLOSE CONNECTION
                         //------------------------
-                        case CamTcpStatus.CA_StatusClosingConnection:
+                        case CamTcpStatus.Disconnection:
                             // Closing comes one pass after publishing, so the UI is not held up by
                             // the socket close.
                             TcpCam_CloseConnection();
-                            cam_tcpStatus = CamTcpStatus.CA_StatusIdle;
+                            cam_tcpStatus = CamTcpStatus.Idle;
                             logMessage = "Cam Client disconnected.";
                             reffMain.Log(logMessage, "TCP");
                             break;
@@ -701,7 +701,7 @@ namespace DralaDex
                     reffMain.Log(logMessage, "EXC");
                     // An exception skips the publishing state, so that request gets no answer. The
                     // waiting click then ends on its own timeout with an empty string.
-                    cam_tcpStatus = CamTcpStatus.CA_StatusClosingConnection;
+                    cam_tcpStatus = CamTcpStatus.Disconnection;
                 }
 
                 // The 10 ms pause keeps the loop from spinning while it waits in Idle.
@@ -832,7 +832,7 @@ namespace DralaDex
             // sending or reading refuses to work without it. On a timeout the client is closed and
             // NoConnection is returned. A refused or failed connect surfaces in EndConnect and
             // returns Connection.
-            CamTcpResult result = CamTcpResult.CA_ResultOk;
+            CamTcpResult result = CamTcpResult.Ok;
             string logMessage;
 
             cam_tcpClient = new TcpClient();
@@ -845,7 +845,7 @@ namespace DralaDex
                 {
                     cam_tcpClient.Close();
 
-                    result = CamTcpResult.CA_ResultError_NoConnection;
+                    result = CamTcpResult.NoSignal;
                     logMessage = "Cam client closing. No signal.";
                     reffMain.Log(logMessage, "TCP");
                 }
@@ -862,7 +862,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                result = CamTcpResult.CA_ResultError_Connection;
+                result = CamTcpResult.CodeException;
 
                 logMessage = "Form1 (TcpCam_OpenConnection): " + ex.Message + "\n" + ex.StackTrace;
                 reffMain.Log(logMessage, "EXC");
@@ -884,7 +884,7 @@ namespace DralaDex
             // Leaves cam_bClientConnected false, so later sends and reads return NotConnected
             // until the next OpenConnection. The null checks allow a call before any connection
             // was made.
-            CamTcpResult result = CamTcpResult.CA_ResultOk;
+            CamTcpResult result = CamTcpResult.Ok;
 
             try
             {
@@ -894,7 +894,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                result = CamTcpResult.CA_ResultError_Connection;
+                result = CamTcpResult.CodeException;
                 logMessage = "Form1 (TcpCam_CloseConnection): " + ex.Message + "\n" + ex.StackTrace;
                 reffMain.Log(logMessage, "EXC");
             }
@@ -908,11 +908,11 @@ namespace DralaDex
         private CamTcpResult TcpCam_SendCommand(string data)
         {
             string logMessage;
-            CamTcpResult result = CamTcpResult.CA_ResultOk;
+            CamTcpResult result = CamTcpResult.Ok;
 
             if (!cam_bClientConnected)
             {
-                result = CamTcpResult.CA_ResultError_NotConnected;
+                result = CamTcpResult.ClientNotConnected;
             }
             else
             {
@@ -925,7 +925,7 @@ namespace DralaDex
                 }
                 catch (Exception ex)
                 {
-                    result = CamTcpResult.CA_ResultError_Connection;
+                    result = CamTcpResult.CodeException;
 
                     logMessage = "Form1 (TcpCam_SendCommand): " + ex.Message + "\n" + ex.StackTrace;
                     reffMain.Log(logMessage, "EXC");
@@ -945,7 +945,7 @@ namespace DralaDex
             // data arrives or the timeout passes. With a nonzero bytesToRead, the count of the
             // last Read is compared with it.
             string logMessage;
-            CamTcpResult result = CamTcpResult.CA_ResultOk;
+            CamTcpResult result = CamTcpResult.Ok;
             StringBuilder completeMessage = new StringBuilder();
             Byte[] receiveBytes = new Byte[5000];
             int bytesRead = 0;
@@ -953,7 +953,7 @@ namespace DralaDex
             if (!cam_bClientConnected)
             {
                 readBuffer = "";
-                result = CamTcpResult.CA_ResultError_NotConnected;
+                result = CamTcpResult.ClientNotConnected;
             }
             else
             {
@@ -974,7 +974,7 @@ namespace DralaDex
                         {
                             if (bytesToRead != bytesRead)
                             {
-                                result = CamTcpResult.CA_ResultError_WrongAmount;
+                                result = CamTcpResult.WrongBytesNumber;
                                 logMessage = "Cam error. Received " + bytesRead + " bytes instead of " + bytesToRead + ".";
                                 reffMain.Log(logMessage, "TCP");
                             }
@@ -983,13 +983,13 @@ namespace DralaDex
                     else
                     {
                         readBuffer = "";
-                        result = CamTcpResult.CA_ResultError_CannotRead;
+                        result = CamTcpResult.StreamCannotRead;
                     }
                 }
                 catch (Exception ex)
                 {
                     readBuffer = "";
-                    result = CamTcpResult.CA_ResultError_Connection;
+                    result = CamTcpResult.CodeException;
 
                     logMessage = "Form1 (TcpCam_ReceiveData): " + ex.Message + "\n" + ex.StackTrace;
                     reffMain.Log(logMessage, "EXC");
@@ -1054,7 +1054,7 @@ namespace DralaDex
             int rightPosition = MainSolution.GlobalVar.refApp == "IHC" ? 353 : 353;
             try
             {
-                if (pos == MainSolution.SplitterPosition.TOGGLE)
+                if (pos == MainSolution.SplitterPosition.Change)
                 {
                     if (splitterPosition == true)
                     {
@@ -1067,12 +1067,12 @@ namespace DralaDex
                         splitterPosition = true;
                     }
                 }
-                else if (pos == MainSolution.SplitterPosition.HIDE)
+                else if (pos == MainSolution.SplitterPosition.Down)
                 {
                     splitContainer2.SplitterDistance = 120;
                     splitterPosition = true;
                 }
-                else if (pos == MainSolution.SplitterPosition.SHOW)
+                else if (pos == MainSolution.SplitterPosition.Up)
                 {
                     splitContainer2.SplitterDistance = rightPosition;
                     splitterPosition = false;
@@ -1242,7 +1242,7 @@ namespace DralaDex
                     comboInfo.SelectedIndex = (int)MainSolution.GlobalVar.PointInfoMap;
                     onload = false;
 
-                    SetProjectInformationLabel(MainSolution.ProjectOperation.PROJECT_OPEN);
+                    SetProjectInformationLabel(MainSolution.ProjectOperation.LoadProject);
                     UpdateImage_Grid_ctlMappa();
 
                     pictureBox1.Cursor = MainSolution.IHCDef.cursor_select;
@@ -1876,7 +1876,7 @@ namespace DralaDex
         #region// MOUSE CLICK EVENTS
         private void pictureBox2_Click(object sender, EventArgs e)
         {
-            ChangeSplitterPosition(MainSolution.SplitterPosition.TOGGLE);//create center rule
+            ChangeSplitterPosition(MainSolution.SplitterPosition.Change);//create center rule
         }
 
 
@@ -2236,7 +2236,7 @@ namespace DralaDex
         {
             try
             {
-                OpenEditProjectWindow(MainSolution.EditType.EDIT_NEW);
+                OpenEditProjectWindow(MainSolution.EditType.Create);
             }
             catch (Exception ex)
             {
@@ -2250,7 +2250,7 @@ namespace DralaDex
         {
             try
             {
-                OpenEditProjectWindow(MainSolution.EditType.EDIT_EDIT);
+                OpenEditProjectWindow(MainSolution.EditType.Edit);
                 // Reloads the list and reselects the session by its possibly changed name.
                 InitLoadSessioni();
             }

@@ -406,11 +406,11 @@ namespace DralaDex
         /// </summary>
         private void radioScanSogliaCP_CheckedChanged(object sender, EventArgs e)
         {
-            GlobalVar.ModeSweepSearch = Sweep_Mode.scanSoglia;
+            GlobalVar.ModeSweepSearch = Sweep_Mode.CPsearch;
         }      
         private void radioScanList_CheckedChanged(object sender, EventArgs e)
         {
-            GlobalVar.ModeSweepSearch = Sweep_Mode.scanList;
+            GlobalVar.ModeSweepSearch = Sweep_Mode.LISTsearch;
         }
 
         private void txtListCh_KeyDown(object sender, KeyEventArgs e)

@@ -404,7 +404,7 @@ namespace DralaDex
             GlobalVar.GloabalSpan.UiVal = 5 * 1000 * 1000;
             GlobalVar.CenterFreqManual.UiVal = 392.5125;
 
-            GlobalVar.ModeSweepSearch = Sweep_Mode.ChannelList;
+            GlobalVar.ModeSweepSearch = Sweep_Mode.LISTsearch;
             GlobalVar.ListaSweepCH = "";
             GlobalVar.SogliaSweepMode.UiVal = -95;
             GlobalVar.NeighboursSearch = true;
@@ -459,7 +459,7 @@ namespace DralaDex
             GlobalVar.GloabalSpan.UiVal = 5 * 1000 * 1000;
             GlobalVar.CenterFreqManual.UiVal = 392.5125;
 
-            GlobalVar.ModeSweepSearch = Sweep_Mode.ChannelList;
+            GlobalVar.ModeSweepSearch = Sweep_Mode.LISTsearch;
             GlobalVar.ListaSweepCH = "";
             GlobalVar.SogliaSweepMode.UiVal = -95;
             GlobalVar.NeighboursSearch = true;
@@ -506,7 +506,7 @@ namespace DralaDex
             GlobalVar.GloabalSpan.UiVal = 5 * 1000 * 1000;
             GlobalVar.CenterFreqManual.UiVal = 392.5125;
 
-            GlobalVar.ModeSweepSearch = Sweep_Mode.ChannelList;
+            GlobalVar.ModeSweepSearch = Sweep_Mode.LISTsearch;
             GlobalVar.ListaSweepCH = "";
             GlobalVar.SogliaSweepMode.UiVal = -95;
             GlobalVar.NeighboursSearch = true;
@@ -557,7 +557,7 @@ namespace DralaDex
             GlobalVar.GloabalSpan.UiVal = 5 * 1000 * 1000;
             GlobalVar.CenterFreqManual.UiVal = 392.5125;
 
-            GlobalVar.ModeSweepSearch = Sweep_Mode.ChannelList;
+            GlobalVar.ModeSweepSearch = Sweep_Mode.LISTsearch;
             GlobalVar.ListaSweepCH = "";
             GlobalVar.SogliaSweepMode.UiVal = -95;
             GlobalVar.NeighboursSearch = true;

@@ -462,7 +462,7 @@ namespace DralaDex
                 comboStepDeg.Text = GlobalVar.CP_StepDeg.UiVal.ToString();
 
                 // Any mode other than SOGLIA selects the channel-list option.
-                if (GlobalVar.ModeSweepSearch == Sweep_Mode.SOGLIA) radioScanSogliaCP.Checked = true;
+                if (GlobalVar.ModeSweepSearch == Sweep_Mode.CPsearch) radioScanSogliaCP.Checked = true;
                 else radioScanList.Checked = true;
                 txtListCh.Text = GlobalVar.ListaSweepCH;
 

@@ -233,7 +233,7 @@ namespace DralaDex
 
 			using (DALUtility dalut = new DALUtility())
 			{
-				retVal = dalut.GetScalarFromDbSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, _strSQL, DALUtility.eTipoParam.STRING);
+				retVal = dalut.GetScalarFromDbSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, _strSQL, DALUtility.eTipoParam.Stringa);
 			}
 
 			// A missing row gives null from the scalar query and is replaced by the caller's
@@ -282,7 +282,7 @@ namespace DralaDex
 
 			using (DALUtility dalut = new DALUtility())
 			{
-				retVal = dalut.GetScalarFromDbSQLite(GlobalVar.path_dBsettings, _strSQL, DALUtility.eTipoParam.STRING);
+				retVal = dalut.GetScalarFromDbSQLite(GlobalVar.path_dBsettings, _strSQL, DALUtility.eTipoParam.Stringa);
 			}
 
 			if (retVal == null)
@@ -325,7 +325,7 @@ namespace DralaDex
 
 				using (DALUtility dalut = new DALUtility())
 				{
-					_strSQL = dalut.GetScalarFromDbSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, _strSQL, DALUtility.eTipoParam.INT).ToString();
+					_strSQL = dalut.GetScalarFromDbSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, _strSQL, DALUtility.eTipoParam.Numero).ToString();
 
 					conto = Convert.ToInt32(_strSQL);
 
@@ -380,7 +380,7 @@ namespace DralaDex
 
 				using (DALUtility dalut = new DALUtility())
 				{
-					_strSQL = dalut.GetScalarFromDbSQLite(GlobalVar.path_dBsettings, _strSQL, DALUtility.eTipoParam.INT).ToString();
+					_strSQL = dalut.GetScalarFromDbSQLite(GlobalVar.path_dBsettings, _strSQL, DALUtility.eTipoParam.Numero).ToString();
 
 					conto = Convert.ToInt32(_strSQL);
 

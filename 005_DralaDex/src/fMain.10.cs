@@ -87,8 +87,8 @@ namespace DralaDex
                 {
                     // The high-gain entries are never handled alone; they are updated together
                     // with their low-gain partner, so they are skipped in both passes.
-                    if (i == (int)FrontEndIndex.BAND_EXP_IN_BAND_HIGHGAIN
-                        || i == (int)FrontEndIndex.BAND_EXP_MAIN_BAND_HIGHGAIN) continue;
+                    if (i == (int)FrontEndIndex.PreampOffLevOffset
+                        || i == (int)FrontEndIndex.AttenuatorOffLevOffset) continue;
 
                     // front-end is in global mode
                     if (GlobalVar.FrontendWork.enCalibration[i].HwVal == 0)
@@ -105,9 +105,9 @@ namespace DralaDex
                             calibStatus step = (calibStatus)GlobalVar.FrontendWork.state[i].HwVal;
                             switch (step)
                             {
-                                case calibStatus.NONE: // No command selected     OUTPUT: nothing                
+                                case calibStatus.disable: // No command selected     OUTPUT: nothing                
 
-                                    if (i == (int)FrontEndIndex.EE_CLOCK_REFERENCE_FREQ)
+                                    if (i == (int)FrontEndIndex.BBandFreqTuning)
                                     {
                                         // Enable Clock Frequency Correction
                                         bool enabled = GlobalVar.FrontendWork.enCalibration[i].HwVal == 1 ? true : false;
@@ -119,7 +119,7 @@ namespace DralaDex
                                         strComment = " ExtIO enable Clock Freq correction";
                                         printComment = true;
                                     }
-                                    else if (i == (int)FrontEndIndex.EE_BASE_BAND_LEVEL)
+                                    else if (i == (int)FrontEndIndex.BBandGlobalOffset)
                                     {
                                         // Disable Base Band level calibration
                                         bool enabled = GlobalVar.FrontendWork.enCalibration[i].HwVal == 1 ? true : false;
@@ -146,15 +146,15 @@ namespace DralaDex
                                             // whether anything is sent.
                                             bool retCmd = frontEndCommands[index].Update(false, GlobalVar.FrontendWork.frontEndInfo[i].command);
 
-                                            if (i == (int)FrontEndIndex.BAND_EXP_IN_BAND_LOWGAIN)
+                                            if (i == (int)FrontEndIndex.PreampOnLevOffset)
                                             {
                                                 // update also the high gain
-                                                retCmd = frontEndCommands[index].Update(true, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BAND_EXP_IN_BAND_HIGHGAIN].command);
+                                                retCmd = frontEndCommands[index].Update(true, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.PreampOffLevOffset].command);
                                             }
-                                            if (i == (int)FrontEndIndex.BAND_EXP_MAIN_BAND_LOWGAIN)
+                                            if (i == (int)FrontEndIndex.AttenuatorOnLevOffset)
                                             {
                                                 // update also the high gain
-                                                retCmd = frontEndCommands[index].Update(true, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BAND_EXP_MAIN_BAND_HIGHGAIN].command);
+                                                retCmd = frontEndCommands[index].Update(true, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.AttenuatorOffLevOffset].command);
                                             }
 
                                             if (retCmd)
@@ -218,8 +218,8 @@ namespace DralaDex
                 // read here.
                 for (int i = 0; i < GlobalVar.FrontendWork.frontEndInfo.Count; i++)
                 {
-                    if (i == (int)FrontEndIndex.BAND_EXP_IN_BAND_HIGHGAIN
-                        || i == (int)FrontEndIndex.BAND_EXP_MAIN_BAND_HIGHGAIN) continue;
+                    if (i == (int)FrontEndIndex.PreampOffLevOffset
+                        || i == (int)FrontEndIndex.AttenuatorOffLevOffset) continue;
 
                     // front-end is in calibration mode
                     if (GlobalVar.FrontendWork.enCalibration[i].HwVal == 1)
@@ -241,9 +241,9 @@ namespace DralaDex
                             calibStatus step = (calibStatus)GlobalVar.FrontendWork.state[i].HwVal;
                             switch (step)
                             {
-                                case calibStatus.DISABLED: // The command is Disabled     OUTPUT: nothing  
+                                case calibStatus.enable: // The command is Disabled     OUTPUT: nothing  
 
-                                    if (i == (int)FrontEndIndex.EE_CLOCK_REFERENCE_FREQ)
+                                    if (i == (int)FrontEndIndex.BBandFreqTuning)
                                     {
                                         // Disable Clock Frequency Correction
                                         bool enabled = GlobalVar.FrontendWork.enCalibration[i].HwVal == 1 ? true : false;
@@ -251,7 +251,7 @@ namespace DralaDex
                                         strComment = "ExtIO disable Clock Freq correction";
                                         printComment = true;
                                     }
-                                    else if (i == (int)FrontEndIndex.EE_BASE_BAND_LEVEL)
+                                    else if (i == (int)FrontEndIndex.BBandGlobalOffset)
                                     {
                                         // Enable Base Band level calibration
                                         bool enabled = GlobalVar.FrontendWork.enCalibration[i].HwVal == 1 ? true : false;
@@ -271,16 +271,16 @@ namespace DralaDex
                                             // high-gain one is switched off.
                                             bool retCmd = frontEndCommands[index].Update(true, GlobalVar.FrontendWork.frontEndInfo[i].command);
 
-                                            if (i == (int)FrontEndIndex.BAND_EXP_IN_BAND_LOWGAIN)
+                                            if (i == (int)FrontEndIndex.PreampOnLevOffset)
                                             {
                                                 // update also the high gain
-                                                retCmd = frontEndCommands[index].Update(false, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BAND_EXP_IN_BAND_HIGHGAIN].command);
+                                                retCmd = frontEndCommands[index].Update(false, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.PreampOffLevOffset].command);
                                             }
 
-                                            if (i == (int)FrontEndIndex.BAND_EXP_MAIN_BAND_LOWGAIN)
+                                            if (i == (int)FrontEndIndex.AttenuatorOnLevOffset)
                                             {
                                                 // update also the high gain
-                                                retCmd = frontEndCommands[index].Update(false, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BAND_EXP_MAIN_BAND_HIGHGAIN].command);
+                                                retCmd = frontEndCommands[index].Update(false, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.AttenuatorOffLevOffset].command);
                                             }
 
                                             if (retCmd)
@@ -324,11 +324,11 @@ namespace DralaDex
                                     }
                                     break;
 
-                                case calibStatus.DEFAULT: // The command is Default     OUTPUT: Access to EE to restore default values that are send to OCTA                                
+                                case calibStatus.set_op: // The command is Default     OUTPUT: Access to EE to restore default values that are send to OCTA                                
 
                                     // Only the base band level has a restore call; for other
                                     // entries DEFAULT just logs the entry and resets the state.
-                                    if (i == (int)FrontEndIndex.EE_BASE_BAND_LEVEL)
+                                    if (i == (int)FrontEndIndex.BBandGlobalOffset)
                                     {
                                         // restore the default global base band value into the FrontendWork global parameters and in the dll
                                         ret = CmdSetEepromBBandGlobalLevel(GlobalVar.FrontendWork.frontEndInfo[i].Value);
@@ -347,9 +347,9 @@ namespace DralaDex
                                     printComment = true;
                                     break;
 
-                                case calibStatus.WRITE: // The command is Write      OUTPUT: Access to EE to write current values
+                                case calibStatus.write_op: // The command is Write      OUTPUT: Access to EE to write current values
 
-                                    if (i == (int)FrontEndIndex.EE_CLOCK_REFERENCE_FREQ)
+                                    if (i == (int)FrontEndIndex.BBandFreqTuning)
                                     {                                        
                                         // The measured IF2 value and the entry value are both
                                         // turned into Hz before they are added, because each
@@ -362,14 +362,14 @@ namespace DralaDex
                                         // other. Here offset = sample + real ref, e.g. sample 10
                                         // Hz and ref 5 Hz give 15 Hz, and that sum is what gets
                                         // written.
-                                        GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_BASE_BAND_FREQUENCY_OFFSET].Value = GlobalVar.FormatFromHz(sampleClockFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_BASE_BAND_FREQUENCY_OFFSET].Unit)
-                                                                                                                                      + GlobalVar.FormatFromHz(realRefClockFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_BASE_BAND_FREQUENCY_OFFSET].Unit);
+                                        GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqOffset].Value = GlobalVar.FormatFromHz(sampleClockFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqOffset].Unit)
+                                                                                                                                      + GlobalVar.FormatFromHz(realRefClockFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqOffset].Unit);
 
                                         ret = CmdCalibClockFreqSampling(sampleClockFreq + realRefClockFreq);
 
                                         strComment = " Wr EE " + GlobalVar.FrontendWork.frontEndInfo[i].Descr;
                                     }
-                                    else if (i == (int)FrontEndIndex.EE_BASE_BAND_FREQUENCY_OFFSET)
+                                    else if (i == (int)FrontEndIndex.BBandFreqOffset)
                                     {
                                         double realRefClockFreq = GlobalVar.FormatToHz(GlobalVar.CalibrationIf2Frequency.Value, GlobalVar.CalibrationIf2Frequency.Unit);
                                         double sampleClockFreq = GlobalVar.FormatToHz(GlobalVar.FrontendWork.frontEndInfo[i].Value, GlobalVar.FrontendWork.frontEndInfo[i].Unit);
@@ -377,14 +377,14 @@ namespace DralaDex
                                         // This is the inverse relation: clock reference = offset −
                                         // real ref, e.g. offset 15 Hz and ref 5 Hz give 10 Hz. The
                                         // offset itself is written unchanged.
-                                        GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_CLOCK_REFERENCE_FREQ].Value = GlobalVar.FormatFromHz(sampleClockFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_CLOCK_REFERENCE_FREQ].Unit)
-                                                                                                                                    - GlobalVar.FormatFromHz(realRefClockFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_CLOCK_REFERENCE_FREQ].Unit);
+                                        GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqTuning].Value = GlobalVar.FormatFromHz(sampleClockFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqTuning].Unit)
+                                                                                                                                    - GlobalVar.FormatFromHz(realRefClockFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqTuning].Unit);
 
                                         ret = CmdCalibClockFreqSampling(sampleClockFreq);
 
                                         strComment = " Wr EE " + GlobalVar.FrontendWork.frontEndInfo[i].Descr;
                                     }
-                                    else if (i == (int)FrontEndIndex.EE_BASE_BAND_LEVEL)
+                                    else if (i == (int)FrontEndIndex.BBandGlobalOffset)
                                     {                                        
                                         // update the calibration
                                         ret = CmdWriteEepromBBandGlobalLevel(GlobalVar.FrontendWork.frontEndInfo[i].Value);
@@ -423,12 +423,12 @@ namespace DralaDex
                                     printComment = true;
                                     break;
 
-                                case calibStatus.READ: // The command is Read       OUTPUT: Access to EE to read and update current values
+                                case calibStatus.read_op: // The command is Read       OUTPUT: Access to EE to read and update current values
                                     // This extended error code is filled by the read but is not
                                     // checked here; only ret decides success.
                                     ushort errCodeExt = 0;
 
-                                    if (i == (int)FrontEndIndex.EE_CLOCK_REFERENCE_FREQ)
+                                    if (i == (int)FrontEndIndex.BBandFreqTuning)
                                     {
                                         int sampleFreq = 0;
                                         double calibFreqOffs = 0d;
@@ -440,11 +440,11 @@ namespace DralaDex
                                         ClockFrequency = sampleFreq;
 
                                         GlobalVar.FrontendWork.frontEndInfo[i].Value = GlobalVar.FormatFromHz(calibFreqOffs, GlobalVar.FrontendWork.frontEndInfo[i].Unit);
-                                        GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_BASE_BAND_FREQUENCY_OFFSET].Value = GlobalVar.FormatFromHz(calibClFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_BASE_BAND_FREQUENCY_OFFSET].Unit);
+                                        GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqOffset].Value = GlobalVar.FormatFromHz(calibClFreq, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqOffset].Unit);
 
                                         strComment = " Rd EE " + GlobalVar.FrontendWork.frontEndInfo[i].Descr + ", clock Fs = " + sampleFreq.ToString(GlobalVar.FrontendWork.frontEndInfo[i].Format) + GlobalVar.FrontendWork.frontEndInfo[i].Unit;
                                     }
-                                    else if (i == (int)FrontEndIndex.EE_BASE_BAND_FREQUENCY_OFFSET)
+                                    else if (i == (int)FrontEndIndex.BBandFreqOffset)
                                     {
                                         int sampleFreq = 0;
                                         double calibFreqOffs = 0d;
@@ -453,11 +453,11 @@ namespace DralaDex
                                         ClockFrequency = sampleFreq;
 
                                         GlobalVar.FrontendWork.frontEndInfo[i].Value = GlobalVar.FormatFromHz(calibClFreq, GlobalVar.FrontendWork.frontEndInfo[i].Unit);
-                                        GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_CLOCK_REFERENCE_FREQ].Value = GlobalVar.FormatFromHz(calibFreqOffs, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.EE_CLOCK_REFERENCE_FREQ].Unit);
+                                        GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqTuning].Value = GlobalVar.FormatFromHz(calibFreqOffs, GlobalVar.FrontendWork.frontEndInfo[(int)FrontEndIndex.BBandFreqTuning].Unit);
 
                                         strComment = " Rd EE " + GlobalVar.FrontendWork.frontEndInfo[i].Descr + ", clock Fs = " + sampleFreq.ToString(GlobalVar.FrontendWork.frontEndInfo[i].Format) + GlobalVar.FrontendWork.frontEndInfo[i].Unit;
                                     }
-                                    else if (i == (int)FrontEndIndex.EE_BASE_BAND_LEVEL)
+                                    else if (i == (int)FrontEndIndex.BBandGlobalOffset)
                                     {
                                         double baseBandLevel = 0d;
 
@@ -688,7 +688,7 @@ namespace DralaDex
 
                     switch ((pllStatus)statePPMCommand.HwVal)
                     {
-                        case pllStatus.ONETIME:
+                        case pllStatus.enable:
                             // FM commands are skipped; frequency is set through SetIf1FrequencyPPM
                             // instead.
                             foreach (string commandSingle in PPMcommands)
@@ -709,8 +709,8 @@ namespace DralaDex
                             statePPMCommand.HwVal = OCTA_CMD_LOAD_PRESET_CALIB;
                             break;
 
-                        case pllStatus.CONTINUOUS:
-                        case pllStatus.SWEEPING:
+                        case pllStatus.enable_continuos_pll_sweep:
+                        case pllStatus.enable_pll_sweep:
                             if (PPMcommandsIndex >= 0 && PPMcommandsIndex < PPMcommands.Count)
                             {
                                 if (!PPMcommands[PPMcommandsIndex].StartsWith("FM"))
@@ -734,7 +734,7 @@ namespace DralaDex
                             PPMsweepCount++;
                             // A sweep stops after the last command; continuous mode wraps around.
                             // For example, index 3 with a count of 3 wraps to 0.
-                            if (statePPMCommand.HwVal == (int)pllStatus.SWEEPING
+                            if (statePPMCommand.HwVal == (int)pllStatus.enable_pll_sweep
                                 && PPMcommandsIndex == PPMcommands.Count)
                             {
                                 System.Windows.Forms.MessageBox.Show("Sweep done.", "Sweep", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -755,7 +755,7 @@ namespace DralaDex
                                 statePPMCommand.HwVal = OCTA_CMD_LOAD_PRESET_CALIB;
                             }
                             break;
-                        case pllStatus.STOP:
+                        case pllStatus.disable_pll_sweep:
                             {
                                 System.Windows.Forms.MessageBox.Show("Sweep done.", "Sweep", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -808,7 +808,7 @@ namespace DralaDex
 
                     switch ((hwStatus)stateCyCommand.HwVal)
                     {
-                        case hwStatus.ONETIME:
+                        case hwStatus.enable:
                             foreach (CypressUsbCommand commandSingle in CyCommands)
                             {
                                 // Type 1 commands go to the EEPROM; a positive Direction means a
@@ -840,7 +840,7 @@ namespace DralaDex
                     }
 
                     // READ back command 
-                    if (stateCyCommand.UiVal == (int)hwStatus.END)
+                    if (stateCyCommand.UiVal == (int)hwStatus.end_op)
                     {
                         if (ret != 0) 
                             PrintMainDebug(">> Command to Cy failed\n");
@@ -876,19 +876,19 @@ namespace DralaDex
                 {
                     switch ((FrontEndIndex)i)
                     {
-                        case FrontEndIndex.IN_BAND_FREQUENCY_OFFSET:
+                        case FrontEndIndex.If1Xosc1FreqOffset:
                             // Any frequency correction clears the manual center frequency on the
                             // hardware side, so the next tuning pass sends it again.
                             tempCorrectionFreqPPM     = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
                             GlobalVar.CenterFreqManual.HwVal = 0;
                             break;
-                        case FrontEndIndex.MAIN_BAND_FREQUENCY_OFFSET:
+                        case FrontEndIndex.If1Xosc2FreqOffset:
                             tempCorrectionFreqPPM = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
                             GlobalVar.CenterFreqManual.HwVal = 0;
                             break;
-                        case FrontEndIndex.PPM_CORRECTION:
+                        case FrontEndIndex.If1PllFreqOffset:
                             tempCorrectionFreqPPM = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             // Only PPM correction and clock compensation turn the decoder on; the
                             // other enabled entries turn it off, and the last one in index order
@@ -896,27 +896,27 @@ namespace DralaDex
                             ppmDecoder.Enabled = true;
                             GlobalVar.CenterFreqManual.HwVal = 0;
                             break;
-                        case FrontEndIndex.IN_BAND_LEVEL_OFFSET:
+                        case FrontEndIndex.If1Xosc1LevOffset:
                             // The level offsets go into tempCorrectionFreqClock, which ends up in
                             // ofsLevels and never in the frequency offset.
                             tempCorrectionFreqClock = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
                             break;
-                        case FrontEndIndex.MAIN_BAND_LEVEL_OFFSET:
+                        case FrontEndIndex.If1Xosc2LevOffset:
                             tempCorrectionFreqClock = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
                             break;
-                        case FrontEndIndex.CLOCK_IN_COMPENSATION:
+                        case FrontEndIndex.If1PllLevOffset:
                             tempCorrectionFreqClock = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = true;
                             break;
-                        case FrontEndIndex.BAND_EXP_IN_BAND_LOWGAIN:
+                        case FrontEndIndex.PreampOnLevOffset:
                             tempLevels += GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             break;
-                        case FrontEndIndex.GAIN_EXP_IN_MAIN_BAND:
+                        case FrontEndIndex.PrefilLevOffset:
                             tempLevels += GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             break;
-                        case FrontEndIndex.BAND_EXP_MAIN_BAND_LOWGAIN:
+                        case FrontEndIndex.AttenuatorOnLevOffset:
                             tempLevels += GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             break;                            
                     }
@@ -925,13 +925,13 @@ namespace DralaDex
                 {
                     switch ((FrontEndIndex)i)
                     {
-                        case FrontEndIndex.IN_BAND_FREQUENCY_OFFSET:
+                        case FrontEndIndex.If1Xosc1FreqOffset:
                             GlobalVar.CenterFreqManual.HwVal = 0;
                             break;
-                        case FrontEndIndex.MAIN_BAND_FREQUENCY_OFFSET:
+                        case FrontEndIndex.If1Xosc2FreqOffset:
                             GlobalVar.CenterFreqManual.HwVal = 0;
                             break;
-                        case FrontEndIndex.PPM_CORRECTION:
+                        case FrontEndIndex.If1PllFreqOffset:
                             GlobalVar.CenterFreqManual.HwVal = 0;
                             break;
                     }

@@ -105,13 +105,13 @@ namespace DralaDex
 
             if (System.Enum.IsDefined(typeof(MainSolution.TraceState), MainSolution.GlobalVar.TraceStateOCTA) == false)
             {
-                MainSolution.GlobalVar.TraceStateOCTA = MainSolution.TraceState.TraceClear;
+                MainSolution.GlobalVar.TraceStateOCTA = MainSolution.TraceState.OFF;
             }
             if (System.Enum.IsDefined(typeof(MainSolution.TraceMeas), MainSolution.GlobalVar.TraceMeasOCTA) == false)
             {
-                MainSolution.GlobalVar.TraceMeasOCTA = MainSolution.TraceMeas.TraceMeasOFF;
+                MainSolution.GlobalVar.TraceMeasOCTA = MainSolution.TraceMeas.Unassigned;
             }
-            if (MainSolution.GlobalVar.TraceMeasOCTA == MainSolution.TraceMeas.TraceMeasOFF)
+            if (MainSolution.GlobalVar.TraceMeasOCTA == MainSolution.TraceMeas.Unassigned)
             {
                 MainSolution.GlobalVar.TraceMeasOCTA = MainSolution.TraceMeas.TraceMeasContinuous;
             }
@@ -317,7 +317,7 @@ namespace DralaDex
                 {
                     switch (MainSolution.GlobalVar.CP_ModeType)
                     {
-                        case MainSolution.CP_Mode.PEAK:
+                        case MainSolution.CP_Mode.MAX:
                             {
                                 if (powerCh[i] > GlobalPowerValues[i])
                                 {
@@ -325,7 +325,7 @@ namespace DralaDex
                                 }
                                 break;
                             }
-                        case MainSolution.CP_Mode.AVERAGE:
+                        case MainSolution.CP_Mode.AVG2:
                             {
                                 if (GlobalPowerValues[i] == -200)
                                 {
@@ -635,7 +635,7 @@ namespace DralaDex
         {
             if (MainSolution.GlobalVar.dllAcquisitionMode.UiVal == 1)
             {
-                int isOk = CmdSetStrings(MainSolution._OCTA_STRINGS_TYPES.DF_STR_WAV_FILE, MainSolution.EncodingTypes.ENCODING_UTF32, MainSolution.GlobalVar.PathPlayFile);
+                int isOk = CmdSetStrings(MainSolution._OCTA_STRINGS_TYPES.PLAY_FILE_NAME, MainSolution.EncodingTypes.ENCODING_UTF32, MainSolution.GlobalVar.PathPlayFile);
 
                 if (isOk == 0)
                 {
@@ -699,17 +699,17 @@ namespace DralaDex
         {
             if (MainSolution.GlobalVar.Units_dBm == true)
             {
-                MainSolution.GlobalVar.TracePwrUnitsOCTA = MainSolution.TracePwrUnits.TracePowerLogDBm;
+                MainSolution.GlobalVar.TracePwrUnitsOCTA = MainSolution.TracePwrUnits.dBm;
             }
             else // _Units_dBV == true
             {
                 if (MainSolution.GlobalVar.EnableAntennaFact == true)
                 {
-                    MainSolution.GlobalVar.TracePwrUnitsOCTA = MainSolution.TracePwrUnits.TracePowerLogDBV_m;
+                    MainSolution.GlobalVar.TracePwrUnitsOCTA = MainSolution.TracePwrUnits.dBµV_m;
                 }
                 else
                 {
-                    MainSolution.GlobalVar.TracePwrUnitsOCTA = MainSolution.TracePwrUnits.TracePowerLogDBuV;
+                    MainSolution.GlobalVar.TracePwrUnitsOCTA = MainSolution.TracePwrUnits.dBµV;
                 }
             }
 
@@ -838,7 +838,7 @@ namespace DralaDex
 
             val = val + "A:" + MainSolution.GlobalVar.TimeoutSweepMode.UiVal.ToString() + ";";
             val = val + "N:" + ConvertBoolTostring(MainSolution.GlobalVar.NeighboursSearch) + ";";
-            if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.SWEEP_BY_TABLE) tmpVal = "0";
+            if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.LISTsearch) tmpVal = "0";
             else tmpVal = "1";
             val = val + "R:" + tmpVal + ";";
 

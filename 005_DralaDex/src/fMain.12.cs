@@ -448,7 +448,7 @@ public partial class fMain : Form
                         // In low sweep mode, frequencies missing from FreqList (pos -1) and the
                         // first FreqList entry (pos 0) are not saved. In high sweep mode every
                         // frequency is saved.
-                        if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.MODE_LOW_DO &&
+                        if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.LISTsearch &&
                             pos > 0)
                         {
                             var qry = SaveOnTblMisurazioniQry(MainSolution.GlobalVar.FreqTable[cicloFreq],
@@ -457,7 +457,7 @@ public partial class fMain : Form
                             cmd.ExecuteNonQuery();
                         }
 
-                        if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.MODE_HIGH_UP)
+                        if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.CPsearch)
                         {
                             var qry = SaveOnTblMisurazioniQry(MainSolution.GlobalVar.FreqTable[cicloFreq],
                                 cp[cicloFreq], ber[cicloFreq]);
@@ -609,7 +609,7 @@ public partial class fMain : Form
             {
                 switch (operatio)
                 {
-                    case MainSolution.EditType.Nuovo:
+                    case MainSolution.EditType.Create:
                         var sSQL = "INSERT INTO tblProgetti(dscProgetto,note";
                         sSQL += ", azienda,utente,luogo";
                         sSQL += ") VALUES ('" + EscapeSqlText(MainSolution.GlobalVar.prj_name) + "', '" + EscapeSqlText(MainSolution.GlobalVar.prj_note);
@@ -621,8 +621,8 @@ public partial class fMain : Form
                         IDXproject = dalu.SaveDataToDbSQLite(
                             MainSolution.GlobalVar.DBlist[MainSolution.GlobalVar._idxDBlist]._path, sSQL);
                         break;
-                    case MainSolution.EditType.Modifica:
-                    case MainSolution.EditType.Loaded:
+                    case MainSolution.EditType.Edit:
+                    case MainSolution.EditType.EditInsert:
                         sSQL = "update tblProgetti";
                         sSQL += " set dscProgetto='" + EscapeSqlText(MainSolution.GlobalVar.prj_name);
                         sSQL += "', note='" + EscapeSqlText(MainSolution.GlobalVar.prj_note);
@@ -677,7 +677,7 @@ public partial class fMain : Form
             {
                 switch (operatio)
                 {
-                    case MainSolution.EditType.Modifica:
+                    case MainSolution.EditType.Edit:
 
                         var sSQL = "update tblSessioni";
                         sSQL += " set dscSessione='" + EscapeSqlText(MainSolution.GlobalVar.session_name);
@@ -687,7 +687,7 @@ public partial class fMain : Form
                             sSQL);
                         break;
 
-                    case MainSolution.EditType.Nuovo:
+                    case MainSolution.EditType.Create:
 
                         // The id is inserted unquoted into the session row, so a not-found "-1" is
                         // stored as -1.

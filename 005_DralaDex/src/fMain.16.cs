@@ -207,7 +207,7 @@ namespace DralaDex
             MainSolution.RxInfo tmp = null;
             int countMax = 0;
 
-            if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.Level)
+            if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.CPsearch)
             {
                 try
                 {
@@ -386,7 +386,7 @@ namespace DralaDex
                 MainSolution.GlobalVar.DecodedTetraCountSweep[idx] = 0;
                 MainSolution.GlobalVar.DecodedTetraSweep[idx] = false;
 
-                if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.Level)
+                if (MainSolution.GlobalVar.ModeSweepSearch == MainSolution.Sweep_Mode.CPsearch)
                 {
                     if (PointerFreqTable >= MainSolution.GlobalVar.FreqTable.Length)
                         EndSweep = true;

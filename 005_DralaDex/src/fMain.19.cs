@@ -737,14 +737,14 @@ namespace DralaDex
         /// </summary>
         public void GestCPplot(FastPlotter plot)
         {
-            if (GlobalVar.CP_ModeView == CP_View.View_OFF)
+            if (GlobalVar.CP_ModeView == CP_View.Disable)
             {
                 plot.EnableCP = false;
             }
             else
             {
                 plot.EnableCP = true;
-                if (GlobalVar.CP_ModeView == CP_View.View_CP)
+                if (GlobalVar.CP_ModeView == CP_View.Single)
                 {
                     plot.ViewMultiCP = false;
                 }

@@ -570,7 +570,7 @@ namespace DralaDex
         }
 
         //Print Debug
-        private void PrintMainDebug(string s, int r, bool logOnStatusbar)  // red is for error
+        private void PrintMainDebug(string s, int r, bool logOnStatusbar = false)  // red is for error
         {
             // The service window receives both the sent text and the answer, with r giving the
             // result level.
@@ -600,7 +600,7 @@ namespace DralaDex
         }
 
         //Print Debug
-        private void PrintMainDebug(string s, bool logOnStatusbar)
+        private void PrintMainDebug(string s, bool logOnStatusbar = false)
         {
             if (uc_D != null)
             {
@@ -811,7 +811,7 @@ namespace DralaDex
                 }
 
                 //Set Trace Mode on starting mode for OCTA and other device found
-                MainSolution.GlobalVar.TraceStateOCTA = MainSolution.TraceState.TRACE_A;
+                MainSolution.GlobalVar.TraceStateOCTA = MainSolution.TraceState.ON;
                 // Trace and marker defaults are set before the plots and the hardware are
                 // configured.
                 MainSolution.GlobalVar.TraceMeasOCTA = MainSolution.TraceMeas.TRACE_MIN;

@@ -610,7 +610,7 @@ namespace DralaDex
 					{
 						// File playback takes its centre frequency and span from the file and
 						// copies them into every span and centre control.
-						if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.OCTA_DATAXFER_FILEPLAY)
+						if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.PLAY_FILE)
 						{
 							GlobalVar.RecalculatePointCP = true;
 							GetPlayFileCfAndSpan();
@@ -624,7 +624,7 @@ namespace DralaDex
 							SetSpanValueSCb(fmf1);
 
 						}
-						else if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.OCTA_DATAXFER_FILERECD)
+						else if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.REC_DATA)
 						{
 							if (!GlobalVar.timerRec.IsRunning)
 							{
@@ -647,10 +647,10 @@ namespace DralaDex
 						{
 							GlobalVar.dllAcquisitionMode.UiVal = (int)Math.Floor(hwModeValue + 0.5);
 							if (uc_M != null)
-								if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.OCTA_DATAXFER_NORMAL)
+								if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.STD_XFER)
 									uc_M.SetButtonStartRecCb((_OCTA_DATAXFER_MODE)GlobalVar.dllAcquisitionMode.UiVal);
 							if (uc_A != null)
-								if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.OCTA_DATAXFER_NORMAL)
+								if (GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.STD_XFER)
 									uc_A.SetButtonStartRecCb((_OCTA_DATAXFER_MODE)GlobalVar.dllAcquisitionMode.UiVal);
 							GlobalVar.timerRec.Stop();
 							GlobalVar.timerRec.Reset();

@@ -94,7 +94,7 @@ namespace DralaDex
 
             // Trace-mode bits are added only while the trace is on. At most one of the four mode
             // bits is set, and an unlisted mode adds none.
-            if (TraceStateOCTA == TraceState.trAccesa)
+            if (TraceStateOCTA == TraceState.ON)
             {
                 switch (TraceMeasOCTA)
                 {
@@ -830,7 +830,7 @@ namespace DralaDex
             // is used.
             if (ppmDecoder != null && ppmDecoder.Enabled)
             {
-                CFreqHz = ppmDecoder.DownConverterFLO.Mode == pllMode.Main ? (double)ppmDecoder.DownConverterFLO.CFreq : (double)ppmDecoder.DownConverterFLO.CFreqReference;
+                CFreqHz = ppmDecoder.DownConverterFLO.Mode == pllMode.cf_var ? (double)ppmDecoder.DownConverterFLO.CFreq : (double)ppmDecoder.DownConverterFLO.CFreqReference;
                 IFreqHz = GlobalVar.FormatToHz(tuningRow.IF2, tuningRow.Unit);
                 IFreqHz += ppmDecoder.DownConverterFLO.DeltaOLFreq;
                 IFreqHz -= ppmDecoder.DownConverterFLO.ErrorFreq;

@@ -1194,17 +1194,17 @@ namespace DralaDex
                 {
                     switch ((MainSolution.oscIndex)GlobalVar.EncodeXoscilltor())
                     {
-                        case MainSolution.oscIndex.OSC_TCXO_10M:
+                        case MainSolution.oscIndex.xosc1:
                             freqIntOsc = GlobalVar.FormatToHz(GlobalVar.FrontendWork.frontEndInfo[3].Value,
                                 GlobalVar.FrontendWork.frontEndInfo[3].Unit);
                             amplAdattatore = GlobalVar.FrontendWork.frontEndInfo[4].Value;
                             break;
-                        case MainSolution.oscIndex.OSC_HardReference_10M:
+                        case MainSolution.oscIndex.xosc2:
                             freqIntOsc = GlobalVar.FormatToHz(GlobalVar.FrontendWork.frontEndInfo[5].Value,
                                 GlobalVar.FrontendWork.frontEndInfo[5].Unit);
                             amplAdattatore = GlobalVar.FrontendWork.frontEndInfo[6].Value;
                             break;
-                        case MainSolution.oscIndex.OSC_EXT_10M:
+                        case MainSolution.oscIndex.pll:
                             freqIntOsc = GlobalVar.FormatToHz(GlobalVar.FrontendWork.frontEndInfo[15].Value,
                                 GlobalVar.FrontendWork.frontEndInfo[15].Unit);
                             amplAdattatore = GlobalVar.FrontendWork.frontEndInfo[16].Value;

@@ -361,40 +361,40 @@ namespace DralaDex
                 {
                     switch ((FrontEndIndex)i)
                     {
-                        case FrontEndIndex.IF2_GAIN0:
+                        case FrontEndIndex.If1Xosc1FreqOffset:
                             ofsFrequenciesTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
                             GlobalVar.CenterFreqManual.HwVal = (int)0;  // @SPECIAL CASE : This parameter comes from EEPROM field
                             break;
-                        case FrontEndIndex.CLOCK_GAIN0:
+                        case FrontEndIndex.If1Xosc2FreqOffset:
                             ofsFrequenciesTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
                             GlobalVar.CenterFreqManual.HwVal = (int)0;  // @SPECIAL CASE : This parameter comes from EEPROM field
                             break;
-                        case FrontEndIndex.PPM:
+                        case FrontEndIndex.If1PllFreqOffset:
                             ofsFrequenciesTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = true;
                             GlobalVar.CenterFreqManual.HwVal = (int)0;  // @SPECIAL CASE : This parameter comes from EEPROM field
                             break;
-                        case FrontEndIndex.FILTER0:
+                        case FrontEndIndex.If1Xosc1LevOffset:
                             ofsLevelTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
                             break;
-                        case FrontEndIndex.FILTER1:
+                        case FrontEndIndex.If1Xosc2LevOffset:
                             ofsLevelTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
                             break;
-                        case FrontEndIndex.GNSS_PWR_AMP:
+                        case FrontEndIndex.If1PllLevOffset:
                             ofsLevelTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = true;
                             break;
-                        case FrontEndIndex.INTERNAL_ATTEN_ADJUST0:
+                        case FrontEndIndex.PreampOnLevOffset:
                             ofsLevelsTemp += GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             break;
-                        case FrontEndIndex.INTERNAL_ATTEN_ADJUST1:
+                        case FrontEndIndex.PrefilLevOffset:
                             ofsLevelsTemp += GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             break;
-                        case FrontEndIndex.RFBAND_GAIN0:
+                        case FrontEndIndex.AttenuatorOnLevOffset:
                             ofsLevelsTemp += GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             break;
                     }
@@ -404,13 +404,13 @@ namespace DralaDex
                     // enabled or not.
                     switch ((FrontEndIndex)i)
                     {
-                        case FrontEndIndex.IF2_GAIN0:
+                        case FrontEndIndex.If1Xosc1FreqOffset:
                             GlobalVar.CenterFreqManual.HwVal =0;  // @SPECIAL CASE : This parameter comes from EEPROM field
                             break;
-                        case FrontEndIndex.CLOCK_GAIN0:
+                        case FrontEndIndex.If1Xosc2FreqOffset:
                             GlobalVar.CenterFreqManual.HwVal = 0;  // @SPECIAL CASE : This parameter comes from EEPROM field
                             break;
-                        case FrontEndIndex.PPM:
+                        case FrontEndIndex.If1PllFreqOffset:
                             GlobalVar.CenterFreqManual.HwVal = 0;  // @SPECIAL CASE : This parameter comes from EEPROM field
                             break;
                     }

@@ -26,19 +26,19 @@ namespace DralaDex
                     //IHC
 
                     Col_ = Color.Black;
-                    GlobalVar.IHC_sogliaMap[0].UiVal = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev1_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-59|0,255,0"), out Col_);
+                    GlobalVar.IHC_sogliaMap[0].UiVal = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev1_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-59|0,255,0"), ref Col_);
                     GlobalVar.IHC_ColorMap[0] = Col_;
 
-                    GlobalVar.IHC_sogliaMap[1].UiVal = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev2_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-81|154,205,50"), out Col_);
+                    GlobalVar.IHC_sogliaMap[1].UiVal = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev2_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-81|154,205,50"), ref Col_);
                     GlobalVar.IHC_ColorMap[1] = Col_;
 
-                    GlobalVar.IHC_sogliaMap[2].UiVal = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev3_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-89|255,255,0"), out Col_);
+                    GlobalVar.IHC_sogliaMap[2].UiVal = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev3_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-89|255,255,0"), ref Col_);
                     GlobalVar.IHC_ColorMap[2] = Col_;
 
-                    GlobalVar.IHC_sogliaMap[3].UiVal = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev4_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-93|255,165,0"), out Col_);
+                    GlobalVar.IHC_sogliaMap[3].UiVal = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev4_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-93|255,165,0"), ref Col_);
                     GlobalVar.IHC_ColorMap[3] = Col_;
 
-                    IdxSubRx = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev5_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-93|255,0,0"), out Col_);
+                    IdxSubRx = GetValue_IHC_sogliaMap((string)GetSQLConfigurazioniG(global, "IHC_sogliaMap", "Lev5_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_String, "-93|255,0,0"), ref Col_);
                     GlobalVar.IHC_ColorMap[4] = Col_;
 
                     //tetra

@@ -808,7 +808,7 @@ namespace DralaDex
 
                 using (DALUtility dal = new DALUtility())
                 {
-                    int _cnt = Convert.ToInt32(dal.GetScalarFromDbSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT COUNT(*) FROM tblSysApplicazioni", DALUtility.eTipoParam.STR, null, null));
+                    int _cnt = Convert.ToInt32(dal.GetScalarFromDbSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT COUNT(*) FROM tblSysApplicazioni", DALUtility.eTipoParam.Stringa, null, null));
                     using (SQLiteCommand cmd = new SQLiteCommand(query, cnSQL))
                     {
                         using (SQLiteDataReader dr = cmd.ExecuteReader()) {
@@ -909,7 +909,7 @@ namespace DralaDex
 
                     using (DALUtility dal = new DALUtility())
                     {
-                        int _cnt = Convert.ToInt32(dal.GetScalarFromDbSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT COUNT(*) FROM tblSysApplicazioni", DALUtility.eTipoParam.STR, null, null));
+                        int _cnt = Convert.ToInt32(dal.GetScalarFromDbSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT COUNT(*) FROM tblSysApplicazioni", DALUtility.eTipoParam.Stringa, null, null));
                         using (SQLiteCommand cmd = new SQLiteCommand(query, cnSQL))
                             using (SQLiteDataReader dr = cmd.ExecuteReader()) {
 

@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MainSolution;
+using Xunit;
+
+// Windows Forms under Mono wants one UI thread: the test classes run one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DralaDex.Tests
+{
+    public class ProgramStartTests
+    {
+        [Fact]
+        public void StartsOnAFreshHomeAndListsTheSimulatedReceiver()
+        {
+            // build.sh runs the tests with HOME set to a fresh temp folder
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            Assert.False(Directory.Exists(Path.Combine(home, "RENSARA")));
+            using (var main = new fMain())
+            {
+                // no error box while it starts
+                Assert.Empty(MainSolutionTests.RunClosingMessageBoxes(() =>
+                {
+                    main.Show();
+                    for (int i = 0; i < 20; i++) Application.DoEvents();
+                }));
+
+                Assert.True(File.Exists(Path.Combine(home, "RENSARA", "OCTA4TEK", "db", "dbSettings.db")));
+                Assert.True(File.Exists(Path.Combine(home, "RENSARA", "OCTA4TEK", "db", "Default", "octadb.db")));
+                var login = main.Controls.Find("uc_L", true).Single();
+                var list = login.Controls.OfType<ListBox>().Single();
+                Assert.Single(GlobalVar.DevicesFound);
+                Assert.Contains(list.Items.Cast<object>(), i => i.ToString().Contains("OCTA (SN "));
+                main.Close();
+            }
+        }
+    }
+}
