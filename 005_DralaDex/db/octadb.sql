@@ -53,7 +53,7 @@ CREATE TABLE tblSysAppXControlli (
     idSysApplicazione  INTEGER NOT NULL,   -- -> tblSysApplicazioni
     idSysControllo     INTEGER NOT NULL,   -- -> tblSysControlli
     Sequenza           INTEGER NOT NULL DEFAULT 0,
-    RecStatus          INTEGER NOT NULL DEFAULT 7  -- ASSUMED bit flags tested by GlobalVar.fRecStatus(...)
+    RecStatus          INTEGER NOT NULL DEFAULT 7  -- bit flags tested by GlobalVar.fRecStatus(...)
 );
 -- Column ORDER matters: reader[1] = alias (Tag), reader[2] = caption.
 CREATE VIEW viewAppXControlli AS
@@ -75,7 +75,7 @@ JOIN tblSysControlli    c ON c.idSysControllo    = ax.idSysControllo;
 CREATE TABLE tblTrad_Lingue (
     idTrad_Lingue INTEGER PRIMARY KEY,     -- = GlobalVar.idLanguage (app setting "Language", default 3)
     Lang          TEXT    NOT NULL,        -- combo text (ctlSetup.cs:275)
-    RecStatus     INTEGER NOT NULL DEFAULT 7  -- ASSUMED: fRecStatus(ACTIVE)
+    RecStatus     INTEGER NOT NULL DEFAULT 7  -- fRecStatus(ACTIVE)
 );
 CREATE TABLE tblTrad_Dizionario (
     idTrad_Dizionario INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -383,7 +383,7 @@ INSERT INTO tblSysControlli (idSysControllo, Controllo, Descrizione) VALUES
  (9,  'Setup',    'Setup'),
  (10, 'Collaudo', 'Test');
 
--- App x tab. RecStatus ASSUMED bit flags: 1=ACTIVE 2=STD_PROD_VIS 4=STD_TEST_VIS
+-- App x tab. RecStatus bit flags (GlobalVar.fRecStatus): 1=ACTIVE 2=STD_PROD_VIS 4=STD_TEST_VIS
 -- (7 = shown in normal and service mode, 5 = service/test mode only).
 INSERT INTO tblSysAppXControlli (idSysApplicazione, idSysControllo, Sequenza, RecStatus) VALUES
  (1, 1, 1, 7),                                                      -- PRJ: Project
@@ -398,14 +398,13 @@ INSERT INTO tblTrad_Lingue (idTrad_Lingue, Lang, RecStatus) VALUES
  (2, 'Español',  7),
  (3, 'English',  7);
 -- tblTrad_Dizionario / tblTrad_StringheTradotte may stay EMPTY: Traduci()
--- then returns the English literal from the code. (A full key list, 180 keys,
--- is in trad_keys.tsv; note key btn_0104 is used for two different texts.)
+-- then returns the English literal from the code.
 
--- Filter bandwidths: >= 7 rows (default BwFilterIdx = 6). Labels are
--- PLACEHOLDERS; they must mirror GlobalVar.FilterBwPreset[] (not in repo).
+-- Filter bandwidths: >= 7 rows (default BwFilterIdx = 6), labelled as
+-- GlobalVar.FilterBwPresetStr[] (004_MainSolution/src/GlobalVar.cs).
 INSERT INTO tblCPBandwidths (idCPBandwidth, dsc) VALUES
- (0, 'BW 0'), (1, 'BW 1'), (2, 'BW 2'), (3, 'BW 3'),
- (4, 'BW 4'), (5, 'BW 5'), (6, 'TETRA 25 kHz'), (7, 'BW 7');
+ (0, '1 kHz'), (1, '3 kHz'), (2, '6.25 kHz'), (3, '8.33 kHz'),
+ (4, '12.5 kHz'), (5, '20 kHz'), (6, 'TETRA 25 kHz'), (7, '200 kHz');
 
 -- Default antenna looked up by code in GetDefaultAntenna (fMain.12.cs:825).
 INSERT INTO tblAntenne (guidAntenna, codAntenna, dscAntenna, omni)

@@ -410,5 +410,31 @@ namespace DralaDex.Tests
         }
 
         #endregion
+        [Fact]
+        public void TetraChannelsAndFrequenciesConvertBothWays()
+        {
+            Assert.Equal(3700, GlobalVar.CalculateChannel(392.5125));
+            Assert.Equal(3700, GlobalVar.CalculateChannel(392.5200));   // nearest carrier
+            Assert.Equal(392512500u, GlobalVar.ConvertCHtoFreqHz(3700));
+            Assert.Equal(300.0125, GlobalVar.ConvertCHtoFreq(0), 9);
+
+            double old = GlobalVar.CenterFreqManual.UiVal;
+            try
+            {
+                // the centre is put on the raster inside the TETRA band and left alone outside it
+                GlobalVar.CenterFreqManual.UiVal = 392.52;
+                GlobalVar.ConvertCh_to_Freq(0);
+                Assert.Equal(392.5125, GlobalVar.CenterFreqManual.UiVal, 9);
+                Assert.Equal(3700, GlobalVar.TetraChannel.UiVal);
+                GlobalVar.CenterFreqManual.UiVal = 450.003;
+                GlobalVar.ConvertCh_to_Freq(0);
+                Assert.Equal(450.003, GlobalVar.CenterFreqManual.UiVal, 9);
+            }
+            finally
+            {
+                GlobalVar.CenterFreqManual.UiVal = old;
+            }
+        }
+
     }
 }
