@@ -22,7 +22,7 @@ case "${1:-}" in
     out="$(mktemp)"
     status=0
     # a fresh HOME for every run: the program keeps its tree under ~/RENSARA/OCTA4TEK
-    HOME="$home" xvfb-run -a mono "$bin"/xunit.console.exe "$bin"/DralaDex.Tests.dll -noshadow 2>&1 | tee "$out" || status=$?
+    HOME="$home" timeout 1800 xvfb-run -a mono "$bin"/xunit.console.exe "$bin"/DralaDex.Tests.dll -noshadow 2>&1 | tee "$out" || status=$?
     summary="$(grep -E 'Total: [0-9]+' "$out" | tail -1)"
     total="$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")"
     failed="$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")"

@@ -269,6 +269,8 @@ namespace Octa4TekDllInterface
                     return 0;
                 case 29: // base-band level: read from EEPROM
                     SimReceiver.EeRead(SimReceiver.EeCalibChip, SimReceiver.EeCalibAddr + 8, d, 4, 4);
+                    if (BitConverter.ToInt32(d, 4) == -1) // erased: no level stored yet
+                        Array.Clear(d, 4, 4);
                     len = 8;
                     return 0;
                 case 49: // WAV info: centre (8), sample rate, bandwidth, configuration words

@@ -11,7 +11,7 @@
 // TETRA channel numbers: ch = (f - 300.0125 MHz) / 25 kHz; uplink = downlink - 10 MHz.
 //
 // EEPROM: one 256 KB image per chip select in $HOME/.draladex-receiver/eeprom-<chip>.bin (blank =
-// zeros, i.e. no calibration offsets), rewritten on every EEPROM write, so values survive a restart.
+// erased, all 0xFF, as the program's EEPROM code expects; erased calibration values mean no offsets), rewritten on every EEPROM write, so values survive a restart.
 // The base-band calibration commands use the same EEPROM (chip 81, byte-address 1, 16 K + 32/36/40).
 // Recordings: 8-bit I/Q WAV files in <Documents>/<company>/OCTA4TEK/Recordings (or under the main
 // directory the program set), with a "tune" chunk holding centre frequency, sample rate, bandwidth
@@ -276,6 +276,8 @@ namespace Octa4TekDllInterface
             if (!eeprom.TryGetValue(chip, out img))
             {
                 img = new byte[EeSize];
+                for (int i = 0; i < EeSize; i++)
+                    img[i] = 0xff;
                 string f = EeFile(chip);
                 if (File.Exists(f))
                 {
@@ -308,7 +310,8 @@ namespace Octa4TekDllInterface
         {
             byte[] b = new byte[4];
             EeRead(EeCalibChip, EeCalibAddr + ofs, b, 0, 4);
-            return BitConverter.ToInt32(b, 0);
+            int v = BitConverter.ToInt32(b, 0);
+            return v == -1 ? 0 : v;
         }
 
         internal static float BBandLevel()
@@ -317,7 +320,7 @@ namespace Octa4TekDllInterface
             {
                 byte[] b = new byte[4];
                 EeRead(EeCalibChip, EeCalibAddr + 8, b, 0, 4);
-                BBandLevelDb = BitConverter.ToSingle(b, 0);
+                BBandLevelDb = BitConverter.ToInt32(b, 0) == -1 ? 0f : BitConverter.ToSingle(b, 0);
             }
             return BBandLevelDb.Value;
         }
