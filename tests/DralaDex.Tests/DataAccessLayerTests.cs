@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using DataAccessLayer;
 using MainSolution;
 using Xunit;
@@ -9,7 +10,8 @@ using Xunit;
 namespace DralaDex.Tests
 {
     /// <summary>
-    /// 002's own classes on a project database made from 005_DralaDex/db/octadb.sql in a temp folder.
+    /// 002's own classes on a copy, in a temp folder, of the octadb.db that the build makes from
+    /// 005_DralaDex/db/octadb.sql beside the tests.
     /// </summary>
     public class DataAccessLayerTests : IDisposable
     {
@@ -21,13 +23,7 @@ namespace DralaDex.Tests
         {
             Directory.CreateDirectory(dir);
             db = Path.Combine(dir, "octadb_Test_01012019.db");
-            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db", "octadb.sql"));
-            using (var cn = new SQLiteConnection("Data Source =" + db))
-            {
-                cn.Open();
-                using (var cmd = new SQLiteCommand(script, cn))
-                    cmd.ExecuteNonQuery();
-            }
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "octadb.db"), db);
         }
 
         public void Dispose()
@@ -57,8 +53,8 @@ namespace DralaDex.Tests
             DataTable test = dal.GetTbl_From_StringSQLite(db, "Select * from viewAppXControlli WHERE Codice = 'IHC' AND " + GlobalVar.fRecStatus(GlobalVar.eRecStatus.STD_TEST_VIS) + " ORDER BY Sequenza ASC");
             Assert.Contains(lang, i => i.ID == 3);
             Assert.Equal("Main", prod.Rows[0][1]);
-            Assert.DoesNotContain(prod.Rows.Cast(), r => (string)r[1] == "Collaudo");
-            Assert.Contains(test.Rows.Cast(), r => (string)r[1] == "Collaudo");
+            Assert.DoesNotContain(prod.Rows.Cast<DataRow>(), r => (string)r[1] == "Collaudo");
+            Assert.Contains(test.Rows.Cast<DataRow>(), r => (string)r[1] == "Collaudo");
         }
 
         [Fact]
@@ -116,14 +112,6 @@ namespace DralaDex.Tests
             string missing = Path.Combine(dir, "none.db");
             Assert.Throws<SQLiteException>(() => dal.GetValuesForComboSQLite(missing, "SELECT idAntenna, codAntenna FROM tblAntenne"));
             Assert.True(File.Exists(missing));
-        }
-    }
-
-    static class RowsExtension
-    {
-        public static System.Collections.Generic.IEnumerable<DataRow> Cast(this DataRowCollection rows)
-        {
-            foreach (DataRow r in rows) yield return r;
         }
     }
 }
