@@ -20,6 +20,7 @@ namespace LicenseServer
     static class Program
     {
         const string Ns = "http://tempuri.org/";
+        static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
         const string Refusal = "ERR___ Licence refused: no licence can be activated or acknowledged on this licence server.";
 
         static int Main(string[] args)
@@ -70,7 +71,7 @@ namespace LicenseServer
                 using (StreamReader sr = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
                 {
                     XElement body = XDocument.Parse(sr.ReadToEnd()).Root
-                        .Element(XName.Get("Body", "http://schemas.xmlsoap.org/soap/envelope/"));
+                        .Element(Soap + "Body");
                     op = body == null ? null : body.Elements().FirstOrDefault();
                 }
             }
@@ -86,15 +87,14 @@ namespace LicenseServer
             else
             {
                 resp.StatusCode = 500;
-                result = new XElement("{http://schemas.xmlsoap.org/soap/envelope/}Fault",
+                result = new XElement(Soap + "Fault",
                     new XElement("faultcode", "soap:Client"),
                     new XElement("faultstring", "Unknown or malformed request"));
             }
 
-            XNamespace soap = "http://schemas.xmlsoap.org/soap/envelope/";
-            XDocument env = new XDocument(new XElement(soap + "Envelope",
-                new XAttribute(XNamespace.Xmlns + "soap", soap.NamespaceName),
-                new XElement(soap + "Body", result)));
+            XDocument env = new XDocument(new XElement(Soap + "Envelope",
+                new XAttribute(XNamespace.Xmlns + "soap", Soap.NamespaceName),
+                new XElement(Soap + "Body", result)));
             byte[] bytes = new UTF8Encoding(false).GetBytes(env.ToString(SaveOptions.DisableFormatting));
             resp.ContentType = "text/xml; charset=utf-8";
             resp.ContentLength64 = bytes.Length;

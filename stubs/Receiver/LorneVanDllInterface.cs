@@ -19,24 +19,7 @@ namespace LorneVanDllInterface
 
         public static int DecodeCmdVNALib(int cmd, ref byte[] data, ref int len)
         {
-            lock (SimReceiver.Sync)
-            {
-                try
-                {
-                    if (!SimReceiver.Load())
-                    {
-                        len = 0;
-                        return -1;
-                    }
-                    return Decode(cmd, ref data, ref len);
-                }
-                catch (Exception)
-                {
-                    // A request shorter than its command's layout.
-                    len = 0;
-                    return -1;
-                }
-            }
+            return SimReceiver.Run(Decode, cmd, ref data, ref len);
         }
 
         static int Decode(int cmd, ref byte[] d, ref int len)
@@ -121,13 +104,8 @@ namespace LorneVanDllInterface
                         int pos = 8;
                         for (int i = 0; i < n; i++, pos += sz)
                         {
-                            double x = rf + lo + i * bin, v = SimReceiver.PowerDbm(x - bin / 2, x + bin / 2, true);
-                            if (sz == 1)
-                                r[pos] = (byte)Math.Max(0, Math.Min(255, Math.Round(50 - v)));
-                            else if (sz == 2)
-                                Array.Copy(BitConverter.GetBytes((ushort)Math.Max(0, Math.Min(ushort.MaxValue, Math.Round((50 - v) * 100)))), 0, r, pos, 2);
-                            else if (sz == 4)
-                                Array.Copy(BitConverter.GetBytes((float)v), 0, r, pos, 4);
+                            double x = rf + lo + i * bin;
+                            SimReceiver.PutLevel(r, pos, sz, SimReceiver.PowerDbm(x - bin / 2, x + bin / 2, true), false);
                         }
                         Array.Copy(BitConverter.GetBytes((float)SimReceiver.PowerDbm(rf + lo, rf + hi, false)), 0, r, pos, 4);
                         d = r;
@@ -178,8 +156,7 @@ namespace LorneVanDllInterface
                         if (d.Length < 24)
                             d = new byte[24];
                         int[] v = { SimReceiver.Channel(f), sym * 10000, (int)Math.Round(Math.Abs(verr) / bursts * 100 * sym), bursts, (int)Math.Round(ferr), bursts };
-                        for (int i = 0; i < 6; i++)
-                            Array.Copy(BitConverter.GetBytes(v[i]), 0, d, 4 * i, 4);
+                        Buffer.BlockCopy(v, 0, d, 0, 24);
                         len = 24;
                         return 0;
                     }
@@ -200,22 +177,15 @@ namespace LorneVanDllInterface
                         uint[] w = { (uint)SimReceiver.Channel(f), c.MainCarrier == (uint)SimReceiver.Channel(c.FreqHz) ? 2u : 4u, c.Cc,
                                      (uint)(slot % 4 + 1), (uint)(slot / 4 % 18 + 1), (uint)(slot / 72 % 60 + 1), c.Mcc, c.Mnc, c.MainCarrier,
                                      dl, dl - 10000000, 0, c.TxPwr, c.RxLevMin, c.La, (uint)nn };
-                        int pos = 0;
-                        foreach (uint x in w)
-                        {
-                            Array.Copy(BitConverter.GetBytes(x), 0, d, pos, 4);
-                            pos += 4;
-                        }
+                        Buffer.BlockCopy(w, 0, d, 0, 64);
+                        int pos = 64;
                         foreach (int ch in c.Neighbours)
                         {
                             SimReceiver.SimCarrier nb = SimReceiver.FindChannel(ch);
                             uint nf = SimReceiver.ChannelHz(ch);
                             uint[] nw = { (uint)ch, nf, nf - 10000000, nb != null ? nb.Mcc : c.Mcc, nb != null ? nb.Mnc : c.Mnc, nb != null ? nb.La : 0 };
-                            foreach (uint x in nw)
-                            {
-                                Array.Copy(BitConverter.GetBytes(x), 0, d, pos, 4);
-                                pos += 4;
-                            }
+                            Buffer.BlockCopy(nw, 0, d, pos, 24);
+                            pos += 24;
                         }
                         len = pos;
                         return 0;

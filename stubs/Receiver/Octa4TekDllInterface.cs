@@ -36,24 +36,7 @@ namespace Octa4TekDllInterface
 
         public static int DecodeCmdVNALib(int cmd, ref byte[] data, ref int len)
         {
-            lock (SimReceiver.Sync)
-            {
-                try
-                {
-                    if (!SimReceiver.Load())
-                    {
-                        len = 0;
-                        return -1;
-                    }
-                    return Decode(cmd, ref data, ref len);
-                }
-                catch (Exception)
-                {
-                    // A request shorter than its command's layout.
-                    len = 0;
-                    return -1;
-                }
-            }
+            return SimReceiver.Run(Decode, cmd, ref data, ref len);
         }
 
         static int Decode(int cmd, ref byte[] d, ref int len)
@@ -120,7 +103,7 @@ namespace Octa4TekDllInterface
                         for (int i = 0; i < n; i++, pos += pp)
                         {
                             double f = c + fs + i * bin;
-                            PutLevel(r, pos, pp, SimReceiver.PowerDbm(f - bin / 2, f + bin / 2, true), false);
+                            SimReceiver.PutLevel(r, pos, pp, SimReceiver.PowerDbm(f - bin / 2, f + bin / 2, true), false);
                         }
                         Array.Copy(BitConverter.GetBytes(p), 0, r, pos, 4);
                         pos += 4;
@@ -128,7 +111,7 @@ namespace Octa4TekDllInterface
                         for (int i = 0; i < p; i++, pos += pp)
                         {
                             double f = c + fs + step / 2 + i * step;
-                            PutLevel(r, pos, pp, SimReceiver.PowerDbm(f - bw / 2, f + bw / 2, false), true);
+                            SimReceiver.PutLevel(r, pos, pp, SimReceiver.PowerDbm(f - bw / 2, f + bw / 2, false), true);
                         }
                         d = r;
                         len = r.Length;
@@ -313,29 +296,6 @@ namespace Octa4TekDllInterface
                 SimReceiver.GpsOn = true;
             else if ((config & 0x200) != 0)
                 SimReceiver.GpsOn = false;
-        }
-
-        /// <summary>
-        /// Level in the sample size asked: 1 byte 50 - dBm, 2 bytes hundredths below 50 (signed
-        /// for channel powers), 4 bytes float dBm.
-        /// </summary>
-        static void PutLevel(byte[] r, int pos, int pp, double dbm, bool signed)
-        {
-            double raw = 50 - dbm;
-            switch (pp)
-            {
-                case 1:
-                    r[pos] = (byte)Math.Max(0, Math.Min(255, Math.Round(raw)));
-                    break;
-                case 2:
-                    byte[] b = signed ? BitConverter.GetBytes((short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(raw * 100))))
-                                      : BitConverter.GetBytes((ushort)Math.Max(0, Math.Min(ushort.MaxValue, Math.Round(raw * 100))));
-                    Array.Copy(b, 0, r, pos, 2);
-                    break;
-                case 4:
-                    Array.Copy(BitConverter.GetBytes((float)dbm), 0, r, pos, 4);
-                    break;
-            }
         }
 
         static void PutText(byte[] r, int pos, int size, string s)

@@ -167,6 +167,59 @@ namespace Octa4TekDllInterface
         }
         #endregion
 
+        #region commands
+        internal delegate int Decoder(int cmd, ref byte[] data, ref int len);
+
+        /// <summary>
+        /// Runs one command of a driver interface under the lock, with the input file (re)loaded:
+        /// -1 and len 0 when there is no input file or the request is shorter than its layout.
+        /// </summary>
+        internal static int Run(Decoder decode, int cmd, ref byte[] data, ref int len)
+        {
+            lock (Sync)
+            {
+                try
+                {
+                    if (!Load())
+                    {
+                        len = 0;
+                        return -1;
+                    }
+                    return decode(cmd, ref data, ref len);
+                }
+                catch (Exception)
+                {
+                    // A request shorter than its command's layout.
+                    len = 0;
+                    return -1;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Level in the sample size asked: 1 byte 50 - dBm, 2 bytes hundredths below 50 (signed
+        /// for channel powers), 4 bytes float dBm.
+        /// </summary>
+        internal static void PutLevel(byte[] r, int pos, int pp, double dbm, bool signed)
+        {
+            double raw = 50 - dbm;
+            switch (pp)
+            {
+                case 1:
+                    r[pos] = (byte)Math.Max(0, Math.Min(255, Math.Round(raw)));
+                    break;
+                case 2:
+                    byte[] b = signed ? BitConverter.GetBytes((short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(raw * 100))))
+                                      : BitConverter.GetBytes((ushort)Math.Max(0, Math.Min(ushort.MaxValue, Math.Round(raw * 100))));
+                    Array.Copy(b, 0, r, pos, 2);
+                    break;
+                case 4:
+                    Array.Copy(BitConverter.GetBytes((float)dbm), 0, r, pos, 4);
+                    break;
+            }
+        }
+        #endregion
+
         #region signal model
         internal static int Channel(double hz)
         {
