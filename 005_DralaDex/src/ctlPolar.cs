@@ -112,24 +112,24 @@ namespace DralaDex
             }
         }
 
-        private void SaveAndReload()
-        {
-            reffMain.SaveDBsessionvar();
-            LoadPolarSession(GlobalVar.IDloadSessione);
-        }
-
         private void numTop_ValueChanged(object sender, EventArgs e)
         {
             if (InLoad) return;
             GlobalVar.DiagramViewLine.UiVal = (int)numTop.Value;
-            SaveAndReload();
+            reffMain.SaveDBsessionvar();
+            LoadPolarSession(GlobalVar.IDloadSessione);
         }
 
+        /// <summary>
+        /// The axis mode only changes how the plot draws the data it has, so nothing is reloaded.
+        /// </summary>
         private void chkRelative_CheckedChanged(object sender, EventArgs e)
         {
             if (InLoad) return;
             GlobalVar.DiagramRelative = chkRelative.Checked;
-            SaveAndReload();
+            reffMain.SaveDBsessionvar();
+            polarPlot.RelativeGraph = GlobalVar.DiagramRelative;
+            polarPlot.Refresh();
         }
 
         private void chkMCCH_CheckedChanged(object sender, EventArgs e)
