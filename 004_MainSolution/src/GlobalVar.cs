@@ -437,8 +437,8 @@ namespace MainSolution
         public static WavFileInfo globalWavInfo = new WavFileInfo();
         public static string PathPlayFile = "";
         public static int RecDurationTime_ms = 10000;
-        // recording times in seconds offered by the recording combo
-        public static int[] RecDurationTimes = new int[] { 10, 20, 30, 60, 120, 300 };
+        // recording times in seconds, one per item of the recording combos (10sec, 30sec, 60sec)
+        public static int[] RecDurationTimes = new int[] { 10, 30, 60 };
         public static Stopwatch timerRec = new Stopwatch();
         #endregion
 
