@@ -297,22 +297,19 @@ namespace MainSolution
         }
 
         /// <summary>
-        /// Bytes of a device string in the EncodingTypes code: ASCII 7 bit, UTF-16 or UTF-32 as
-        /// the code names it, and one byte per character without encoding.
+        /// Bytes of a device string in the EncodingTypes code: ASCII 7 bit, UTF-16 (Unicode) or
+        /// UTF-32, and one byte per character without encoding.
         /// </summary>
         public static byte[] EncodingStringToBytes(string text, int encodingType)
         {
             if (text == null)
                 text = "";
-            string name = ((EncodingTypes)encodingType).ToString().ToUpperInvariant();
-            if (encodingType == (int)EncodingTypes.ENC_ASCII7BIT)
-                return Encoding.ASCII.GetBytes(text);
-            if (name.Contains("UTF32"))
-                return Encoding.UTF32.GetBytes(text);
-            if (name.Contains("UTF8"))
-                return Encoding.UTF8.GetBytes(text);
-            if (name.Contains("UNICODE") || name.Contains("UTF16"))
-                return Encoding.Unicode.GetBytes(text);
+            switch ((EncodingTypes)encodingType)
+            {
+                case EncodingTypes.ENC_ASCII7BIT: return Encoding.ASCII.GetBytes(text);
+                case EncodingTypes.Unicode: return Encoding.Unicode.GetBytes(text);
+                case EncodingTypes.ENCODING_UTF32: return Encoding.UTF32.GetBytes(text);
+            }
             byte[] raw = new byte[text.Length];
             for (int i = 0; i < text.Length; i++)
                 raw[i] = (byte)(text[i] & 0xFF);
