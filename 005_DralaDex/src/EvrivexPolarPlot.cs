@@ -34,6 +34,8 @@ namespace DralaDex
             this.Paint += new PaintEventHandler(this.EvrivexPolarPlot_Paint);
         }
 
+        static readonly StringFormat SfCentre = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
+
         // Value of one cell as plotted: relative to the row maximum when RelativeGraph is set.
         double[] RowValues(int r, int cols)
         {
@@ -82,7 +84,6 @@ namespace DralaDex
                 using (Brush bn = new SolidBrush(NoteColor))
                 using (Brush bl = new SolidBrush(colorLabel))
                 {
-                    StringFormat sfc = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
                     for (int k = 1; k <= 5; k++)
                     {
                         float rr = R * k / 5;
@@ -93,7 +94,7 @@ namespace DralaDex
                     {
                         double t = a * Math.PI / 180;
                         g.DrawLine(pg, cx, cy, cx + (float)(R * Math.Sin(t)), cy - (float)(R * Math.Cos(t)));
-                        g.DrawString(a + "°", this.Font, bl, cx + (float)((R + fh) * Math.Sin(t)), cy - (float)((R + fh) * Math.Cos(t)), sfc);
+                        g.DrawString(a + "°", this.Font, bl, cx + (float)((R + fh) * Math.Sin(t)), cy - (float)((R + fh) * Math.Cos(t)), SfCentre);
                     }
                     g.DrawString(RelativeGraph ? "dB (rel)" : "dB", this.Font, bn, 2, BorderTop);
                 }

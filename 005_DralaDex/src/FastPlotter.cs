@@ -116,7 +116,8 @@ namespace DralaDex
 
         #region Data
         /// <summary>
-        /// Restarts the write position of AddData/AddData1 and clears the hold traces.
+        /// Restarts the write position of AddData/AddData1 and clears the hold traces. The grid is
+        /// left to RedrawGrid, which every caller runs right after.
         /// </summary>
         public void InitData()
         {
@@ -124,7 +125,6 @@ namespace DralaDex
             idxData1 = 0;
             if (YdataMaxH != null) for (int i = 0; i < YdataMaxH.Length; i++) YdataMaxH[i] = double.NaN;
             if (YdataMinH != null) for (int i = 0; i < YdataMinH.Length; i++) YdataMinH[i] = double.NaN;
-            RedrawGrid();
         }
 
         /// <summary>
@@ -297,6 +297,8 @@ namespace DralaDex
             }
         }
 
+        static readonly StringFormat SfPower = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Far };
+
         void DrawChannelPower(Graphics g)
         {
             if (ViewTendinaCH && CoordTendinaB > CoordTendinaA)
@@ -316,7 +318,6 @@ namespace DralaDex
             using (Brush bf = new SolidBrush(Color.FromArgb(60, MKDrawColor)))
             using (Brush bl = new SolidBrush(CPlblColor))
             {
-                StringFormat sf = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Far };
                 for (int i = Math.Max(0, first); i <= last; i++)
                 {
                     float x1 = (float)CoordXPowerVal[i];
@@ -332,7 +333,7 @@ namespace DralaDex
                     if (EnCPMinHold && PowerValuesMinHold != null && i < PowerValuesMinHold.Length)
                         g.DrawLine(pmin, x1, LevelToY(PowerValuesMinHold[i]), x2, LevelToY(PowerValuesMinHold[i]));
                     if (ViewMultiCPLbl || !ViewMultiCP)
-                        g.DrawString(PowerValues[i].ToString("0.0"), FontAxis, bl, (x1 + x2) / 2, y, sf);
+                        g.DrawString(PowerValues[i].ToString("0.0"), FontAxis, bl, (x1 + x2) / 2, y, SfPower);
                 }
             }
         }
