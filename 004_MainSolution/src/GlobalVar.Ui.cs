@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -17,15 +18,17 @@ namespace MainSolution
         private const string APP_REGISTRY_KEY = "Software\\RENSARA\\OCTA4TEK";
 
         /// <summary>
-        /// Takes every control off the panel before another one is docked in it. The controls
-        /// are not disposed: the forms keep and show them again later.
+        /// Takes the loaded user controls (login, project and the other uc_ controls) off the
+        /// panel before another one is docked in it; other controls such as the tab control stay.
+        /// The controls are not disposed: the forms keep and show them again later.
         /// </summary>
         public static void Unload_Controls(Panel panel)
         {
             if (panel == null)
                 return;
             panel.SuspendLayout();
-            panel.Controls.Clear();
+            foreach (UserControl c in panel.Controls.OfType<UserControl>().ToArray())
+                panel.Controls.Remove(c);
             panel.ResumeLayout();
         }
 

@@ -11,6 +11,7 @@ namespace DralaDex
         [STAThread]
         static void Main()
         {
+            Application.ThreadException += (s, e) => new ThreadExceptionDialog(e.Exception).ShowDialog();
             Application.Run(new fMain());
         }
     }

@@ -321,8 +321,9 @@ namespace DralaDex
                 reffMain.SaveDBIndexPresetGlobal();
             }
             GlobalVar._idxDBlist = searchPrjPath(Convert.ToInt16(comboPrj.SelectedValue), ref GlobalVar.IDloadProject); //cerco l'indio di idxDBlist
-            // -1 means no project matched, for example the "- SELECT -" entry with value 0.
-            if (GlobalVar._idxDBlist < 0) reffMain.DisableAllAppButton(); else LoadDBPrj(GlobalVar._idxDBlist); //carico progetto 
+            // -1 means no project matched, for example the "- SELECT -" entry with value 0: no
+            // project is loaded then.
+            if (GlobalVar._idxDBlist < 0) { GlobalVar.IDloadProject = -1; reffMain.DisableAllAppButton(); } else LoadDBPrj(GlobalVar._idxDBlist); //carico progetto 
             buttonNew.Text = reffMain.Traduci("New Project", "btn_0100");
             newprj = false;
         }

@@ -158,9 +158,11 @@ namespace DralaDex
     
             if (TabControl2.Controls.Count > 0)
             {
+                // The focus leaves the pages first, so the emptied tab control does not take it.
+                if (ActiveControl != null && TabControl2.Contains(ActiveControl)) ActiveControl = TabControl2;
                 // Disposing a page also removes it from the tab control and disposes the user
-                // control inside it.
-                foreach (TabPage t in TabControl2.TabPages)
+                // control inside it: a copy of the list is enumerated.
+                foreach (TabPage t in TabControl2.TabPages.Cast<TabPage>().ToArray())
                 {
                     t.Dispose();
                 }
@@ -952,7 +954,7 @@ namespace DralaDex
                 {
                     // A missing icon file leaves the status label without an image instead of
                     // throwing.
-                    string pathGreen = System.Windows.Forms.Application.StartupPath + @"\Images\" + "greenCircle.png";
+                    string pathGreen = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Images", "greenCircle.png");
                     StartVnaThread();
 
                     //update Icon on right statusbar panel

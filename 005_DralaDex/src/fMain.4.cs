@@ -479,12 +479,11 @@ namespace DralaDex
             else
                 panAnt.Visible = false;
 
-            // With no session open, the label changes only if a project name exists. Otherwise it
-            // keeps its previous text.
+            // With no session open, the label shows the project name alone (empty when none is
+            // loaded).
             if (GlobalVar.session_name == "")
             {
-                if (GlobalVar.prj_name != "")
-                    lbPrjName.Text = Traduci("Project", "Project") + ": " + GlobalVar.prj_name;
+                lbPrjName.Text = Traduci("Project", "Project") + ": " + GlobalVar.prj_name;
             }
             else
             {

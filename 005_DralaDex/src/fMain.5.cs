@@ -158,9 +158,9 @@ namespace DralaDex
                     VnaThread.Abort();
                 }
                 // The stopped icon is optional; without the image file the label shows text only.
-                if (File.Exists(Application.StartupPath + "\\Images\\redCircle.png"))
+                if (File.Exists(Path.Combine(Application.StartupPath, "Images", "redCircle.png")))
                 {
-                    StatusLabelThread.Image = Image.FromFile(Application.StartupPath + "\\Images\\redCircle.png");
+                    StatusLabelThread.Image = Image.FromFile(Path.Combine(Application.StartupPath, "Images", "redCircle.png"));
                 }
                 else
                 {

@@ -673,9 +673,7 @@ namespace DralaDex
 
         public void StartControl()
         {
-            // The panel is cleared before the new TabControl is added to it. StartControls2 then
-            // clears panelMain again, which also removes this TabControl from the panel while the
-            // field still refers to it.
+            // The user controls are taken off the panel before the new TabControl is added to it.
             GlobalVar.Unload_Controls(panelMain);
 
             TabControl2 = new TabControl();
