@@ -201,7 +201,7 @@ namespace MainSolution
         public static long IDloadProject = 0;
         public static long IDloadSessione = 0;
         public static long IDloadMappa = 0;
-        public static long IDlastEvento = 0;
+        public static long IDlastEvento = -1;
         public static string IDlastPosizione = "0";
         public static string InfoAntenneUpdate = "";
         public static string _pathRptIHCImages = "";
