@@ -37,5 +37,91 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
+
+        private static void Select(ComboBox combo, string name)
+        {
+            combo.SelectedIndex = Enumerable.Range(0, combo.Items.Count).First(i => combo.GetItemText(combo.Items[i]) == name);
+            Shell.Pump();
+        }
+
+        private static DataTable Projects(string code)
+        {
+            using (DALUtility dal = new DALUtility())
+                return dal.GetTbl_From_StringSQLite(PrjFile(code), "SELECT * FROM tblProgetti");
+        }
+
+        [Fact]
+        public void SelectingAnotherProjectLoadsItsFields()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                Shell.NewProject(main, "SEL6A", "Alpha six");
+                Shell.NewProject(main, "SEL6B", "Beta six");
+                ctlEditPrj prj = Shell.All<ctlEditPrj>(main).First();
+                Assert.Empty(Shell.Dialogs(() => Select(Shell.Find<ComboBox>(prj, "comboPrj"), "Alpha six")));
+                Assert.Equal("SEL6A", Shell.Find<TextBox>(prj, "textBoxCode").Text);
+                Assert.Equal("Alpha six", Shell.Find<TextBox>(prj, "textBoxName").Text);
+                Assert.Equal("Milano", Shell.Find<TextBox>(prj, "textBoxPlace").Text);
+                Assert.Equal("Alpha six", GlobalVar.prj_name);
+                Assert.Contains("Alpha six", Shell.Find<Label>(main, "lbPrjName").Text);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void EditAndSaveUpdatesTheProjectRow()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                Shell.NewProject(main, "EDIT7", "Before");
+                ctlEditPrj prj = Shell.All<ctlEditPrj>(main).First();
+                Assert.Empty(Shell.Dialogs(() =>
+                {
+                    Shell.Click(prj, "buttonApply");
+                    Shell.Find<TextBox>(prj, "textBoxName").Text = "After";
+                    Shell.Find<TextBox>(prj, "textBoxNote").Text = "second floor";
+                    Shell.Click(prj, "buttonApply");
+                }));
+                DataRow row = Projects("EDIT7").Rows.Cast<DataRow>().Single();
+                Assert.Equal("After", row["dscProgetto"]);
+                Assert.Equal("second floor", row["note"]);
+                Assert.Equal("Milano", row["luogo"]);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void DeleteMovesTheFileAndNoProjectSelectedIsRefused()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                Shell.NewProject(main, "KEEP8", "Kept eight");
+                Shell.NewProject(main, "DEL8", "Gone eight");
+                ctlEditPrj prj = Shell.All<ctlEditPrj>(main).First();
+                var asked = Shell.Dialogs(() => Shell.Click(prj, "buttonDelete"), f =>
+                {
+                    f.DialogResult = DialogResult.Yes;
+                    return true;
+                });
+                Assert.Contains("DEL8", asked.Single());
+                Assert.False(File.Exists(PrjFile("DEL8")));
+                Assert.True(File.Exists(Path.Combine(Shell.DbFolder, "DeletePrj", Path.GetFileName(PrjFile("DEL8")))));
+                Assert.DoesNotContain(GlobalVar.DBlist, d => d._codePrj == "DEL8");
+                Assert.DoesNotContain("Gone eight", Shell.Find<Label>(main, "lbPrjName").Text);
+
+                var refused = Shell.Dialogs(() =>
+                {
+                    Select(Shell.Find<ComboBox>(prj, "comboPrj"), "Kept eight");
+                    Select(Shell.Find<ComboBox>(prj, "comboPrj"), "- SELECT -");
+                    Shell.Click(prj, "buttonDelete");
+                });
+                Assert.Equal("Warning|No Project selected", refused.Single());
+                Assert.False(Shell.AppButton(main, "IHC").Enabled);
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }

@@ -147,6 +147,9 @@ namespace DralaDex.Tests
                 action();
                 timer.Stop();
             }
+            // closed dialogs are disposed here, while their owner lives, not by the finalizer
+            foreach (Form f in done)
+                f.Dispose();
             return seen;
         }
 
