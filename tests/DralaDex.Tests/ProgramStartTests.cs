@@ -16,8 +16,11 @@ namespace DralaDex.Tests
         public void StartsOnAFreshHomeAndListsTheSimulatedReceiver()
         {
             // build.sh runs the tests with HOME set to a fresh temp folder
+            // a first run: no program tree yet (other tests may have made one on this HOME)
             string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            Assert.False(Directory.Exists(Path.Combine(home, "RENSARA")));
+            if (Directory.Exists(Path.Combine(home, "RENSARA")))
+                Directory.Delete(Path.Combine(home, "RENSARA"), true);
+            typeof(GlobalVar).TypeInitializer.Invoke(null, null);
             using (var main = new fMain())
             {
                 // no error box while it starts

@@ -35,6 +35,8 @@ namespace DralaDex.Tests
             string input = Path.Combine(Home, "receiver-input.txt");
             File.WriteAllText(input, carriers);
             Environment.SetEnvironmentVariable("DRALADEX_RECEIVER_INPUT", input);
+            // as in a new process: GlobalVar's statics start from their initial values
+            typeof(GlobalVar).TypeInitializer.Invoke(null, null);
             fMain main = new fMain();
             Assert.Empty(Dialogs(() => { main.Show(); Pump(); }));
             string res = "";
