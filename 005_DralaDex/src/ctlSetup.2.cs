@@ -143,10 +143,6 @@ namespace DralaDex
 
         private void comboSpan_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Convert.ToInt32 throws on text that is not a whole number, such as an empty or
-            // typed-in value. The result is not used, so it acts only as a check before the string
-            // is sent on.
-            int span = Convert.ToInt32(this.comboSpan.Text);
             string sspan = this.comboSpan.Text;
             reffMain.ChangeSpanForm(sspan);
             if (MainSolution.GlobalVar.EnableManualTetraDecoder)
@@ -161,9 +157,6 @@ namespace DralaDex
             if (e.KeyCode == Keys.Return) //if the return key was pressed
             {
 
-                // The same conversion as in the selection handler. A non-numeric entry throws here
-                // before ChangeSpanForm is reached.
-                int span = Convert.ToInt32(this.comboSpan.Text);
                 string sspan = this.comboSpan.Text;
                 reffMain.ChangeSpanForm(sspan);
                 if (MainSolution.GlobalVar.EnableManualTetraDecoder)
