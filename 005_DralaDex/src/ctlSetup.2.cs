@@ -341,9 +341,7 @@ namespace DralaDex
 
         /// <summary>
         /// In slow (neighbour) mode the sweep time comes from the box. Values under 1000 are raised
-        /// to 1000 in the control, but the stored time is still the one read before that
-        /// correction, so for example an entry of 500 is saved as 500. When the box is raised,
-        /// ValueChanged fires again and this method runs a second time, now with 1000.
+        /// to 1000 in the control, and the raised value is the one stored.
         /// </summary>
         void _getAnalyzeTime()
         {
@@ -351,7 +349,7 @@ namespace DralaDex
             {
                 int time = (int)numericAnalyzeTimeScan.Value;
                 if (time < 1000)
-                    numericAnalyzeTimeScan.Value = 1000;
+                    numericAnalyzeTimeScan.Value = time = 1000;
                 MainSolution.GlobalVar.SlowScanTime = time;
                 MainSolution.GlobalVar.TimeoutSweepMode.UiVal = MainSolution.GlobalVar.SlowScanTime;
             }
