@@ -750,6 +750,7 @@ namespace DralaDex
                     comboAnt.Text = MainSolution.GlobalVar.AntennaName;
                 }
             }
+            else reffMain.LoadAntenna_Info();
 
         }
 
