@@ -330,7 +330,7 @@ namespace DralaDex
 
                 if (MainSolution.GlobalVar.refCtl == "Report" && uc_R != null)
                 {
-                    SwConfigSaveReport(false);
+                    SwConfigSaveReport(false, MainSolution.GlobalVar.__indexPreset);
                 }
 
                 if (MainSolution.GlobalVar.refCtl == "Setup" && uc_S != null)

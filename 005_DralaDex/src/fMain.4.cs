@@ -30,7 +30,7 @@ namespace DralaDex
                     SetSQLConfigurazioniG(global, "PRESET", "lbl_" + _indexPreset.ToString(), GlobalVar.__lblPreset[_indexPreset], idPr, "", GlobalVar.eParamType.Stringa, "Preset" + (_indexPreset + 1).ToString());
 
                     // Save sincronizzato con esportazione DB
-                    SwConfigSaveReport(global);
+                    SwConfigSaveReport(global, _indexPreset);
 
                     // Tetra CH_list
                     SetSQLConfigurazioniG(global, "Setup_TETRA", "CH_List_" + _indexPreset.ToString(), GlobalVar.ListaSweepCH, idPr, "", GlobalVar.eParamType.Stringa, "");
@@ -304,26 +304,26 @@ namespace DralaDex
         }
 
         // Save Report File
-        private void SwConfigSaveReport(bool global)
+        private void SwConfigSaveReport(bool global, int _indexPreset)
         {
             try
             {
                 // Each level is stored as "value|R,G,B". For example, "-59|0,255,0" is level -59
                 // drawn in pure green.
                 SetSQLConfigurazioniG(global, "IHC_sogliaMap", 
-                    "Lev1_" + GlobalVar.__indexPreset.ToString(), 
+                    "Lev1_" + _indexPreset.ToString(), 
                     SetValue_IHC_sogliaMap(0, 0), GlobalVar.IDloadProject, "", GlobalVar.eParamType.Stringa, "-59|0,255,0");
                 SetSQLConfigurazioniG(global, "IHC_sogliaMap", 
-                    "Lev2_" + GlobalVar.__indexPreset.ToString(), 
+                    "Lev2_" + _indexPreset.ToString(), 
                     SetValue_IHC_sogliaMap(1,1), GlobalVar.IDloadProject, "", GlobalVar.eParamType.Stringa, "-81|154,205,50");
                 SetSQLConfigurazioniG(global, "IHC_sogliaMap", 
-                    "Lev3_" + GlobalVar.__indexPreset.ToString(), 
+                    "Lev3_" + _indexPreset.ToString(), 
                     SetValue_IHC_sogliaMap(2,2), GlobalVar.IDloadProject, "", GlobalVar.eParamType.Stringa, "-89|255,255,0");
                 SetSQLConfigurazioniG(global, "IHC_sogliaMap", 
-                    "Lev4_" + GlobalVar.__indexPreset.ToString(), 
+                    "Lev4_" + _indexPreset.ToString(), 
                     SetValue_IHC_sogliaMap(3,3), GlobalVar.IDloadProject, "", GlobalVar.eParamType.Stringa, "-93|255,165,0");
                 SetSQLConfigurazioniG(global, "IHC_sogliaMap",
-                    "Lev5_" + GlobalVar.__indexPreset.ToString(),
+                    "Lev5_" + _indexPreset.ToString(),
                     SetValue_IHC_sogliaMap(4, 3), GlobalVar.IDloadProject, "", GlobalVar.eParamType.Stringa, "-93|255,0,0");
 
                 // The list is rebuilt on every save, so it always holds exactly one entry for the
