@@ -32,16 +32,55 @@ namespace DralaDex.Tests
                 .GetField(field, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         }
 
-        private static void Key(Control c, Keys k)
+        // a key or mouse event on the control, as the user's keyboard or mouse raises it
+        private static void Raise(Control c, string on, EventArgs e)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new KeyEventArgs(k) });
+            typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
             Shell.Pump();
         }
 
         private static void Enter(Control c, string text)
         {
             c.Text = text;
-            Key(c, Keys.Return);
+            Raise(c, "OnKeyDown", new KeyEventArgs(Keys.Return));
+        }
+
+        private static DataTable Query(string db, string sql)
+        {
+            DataTable t = new DataTable();
+            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(Shell.DbFolder, db)))
+            {
+                c.Open();
+                new System.Data.SQLite.SQLiteDataAdapter(sql, c).Fill(t);
+            }
+            return t;
+        }
+
+        private static string Setting(string type, string key)
+        {
+            DataTable t = Query("dbSettings.db", "SELECT Valore FROM tblSysConfigurazioni WHERE TipoOggetto = '" + type + "' AND Proprieta = '" + key + "'");
+            return t.Rows.Count == 0 ? null : t.Rows[0][0].ToString();
+        }
+
+        private static string PrjDb(string code)
+        {
+            return "octadb_" + code + "_" + DateTime.Now.ToString("ddMMyyyy") + ".db";
+        }
+
+        // the peak of the next spectrum pass the receiver thread shows
+        private static double Peak()
+        {
+            GlobalVar.PointLevelSpectrum = "";
+            Assert.True(Shell.WaitFor(() => GlobalVar.PointLevelSpectrum.Split(';').Length > 2), "no spectrum pass");
+            return GlobalVar.PointLevelSpectrum.Split(';').Skip(1).Where(v => v != "").Max(v => double.Parse(v));
+        }
+
+        // the front-end registers the receiver holds, as written over I2C
+        private static string I2c()
+        {
+            var regs = (System.Collections.Generic.Dictionary<byte, byte[]>)Rx("I2c");
+            lock (Rx("Sync"))
+                return string.Join(" ", regs.OrderBy(r => r.Key).Select(r => r.Key + ":" + BitConverter.ToString(r.Value)));
         }
 
         [Fact]
@@ -67,7 +106,12 @@ namespace DralaDex.Tests
                 Assert.Equal("25.512500", freq.Text);
                 Assert.False(main.IsDisposed);
             }
-            finally { Shell.Stop(main); }
+            finally
+            {
+                // a centre outside the channel range stops a later InitSetup at the channel box
+                GlobalVar.CenterFreqManual.UiVal = 392.5125;
+                Shell.Stop(main);
+            }
         }
 
         [Fact]
@@ -107,28 +151,29 @@ namespace DralaDex.Tests
             finally { Shell.Stop(main); }
         }
 
-        private static DataTable Query(string db, string sql)
+        [Fact]
+        public void SubReceiverSettingsAreApplied()
         {
-            DataTable t = new DataTable();
-            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(Shell.DbFolder, db)))
+            fMain main = Shell.Start();
+            try
             {
-                c.Open();
-                new System.Data.SQLite.SQLiteDataAdapter(sql, c).Fill(t);
+                ctlSetup s = OpenSetup(main, "S12");
+                Shell.Find<CheckBox>(s, "chkSubEnable2").Checked = true;
+                Shell.Find<TextBox>(s, "txtFreqSub2").Text = "393.5125";
+                Shell.Find<ComboBox>(s, "comboCPbwSub2").SelectedIndex = 5;
+                Shell.Find<ComboBox>(s, "comboCPTimeSub2").SelectedIndex = 2;
+                Shell.Find<CheckBox>(s, "ChkEnTrig2").Checked = true;
+                Assert.True(Shell.Find<NumericUpDown>(s, "numTrig2").Visible);
+                Shell.Find<NumericUpDown>(s, "numTrig2").Value = -70;
+                Shell.Click(s, "btnApply");
+                var sub = GlobalVar.SubReciverUi;
+                Assert.True(sub.isActive[1] && sub.TrigEnable[1]);
+                Assert.Equal(393.5125, sub.tuningFreq[1], 6);
+                Assert.Equal(new double[] { 5, 2, -70 }, new double[] { sub.BwIdx[1], sub.CP_TimeSub[1], sub.TrigValue[1] });
+                Assert.Equal("393512500", Setting("Setup_Sub", "CenterFreq1_" + GlobalVar.__indexPreset));
+                Assert.Equal("True", Setting("Setup_Sub", "Enable1_" + GlobalVar.__indexPreset));
             }
-            return t;
-        }
-
-        private static string PrjDb(string code)
-        {
-            return "octadb_" + code + "_" + DateTime.Now.ToString("ddMMyyyy") + ".db";
-        }
-
-        // the peak of the next spectrum pass the receiver thread shows
-        private static double Peak()
-        {
-            GlobalVar.PointLevelSpectrum = "";
-            Assert.True(Shell.WaitFor(() => GlobalVar.PointLevelSpectrum.Split(';').Length > 2), "no spectrum pass");
-            return GlobalVar.PointLevelSpectrum.Split(';').Skip(1).Where(v => v != "").Max(v => double.Parse(v));
+            finally { Shell.Stop(main); }
         }
 
         [Fact]
@@ -181,36 +226,23 @@ namespace DralaDex.Tests
             }
         }
 
-        private static string Setting(string type, string key)
-        {
-            DataTable t = Query("dbSettings.db", "SELECT Valore FROM tblSysConfigurazioni WHERE TipoOggetto = '" + type + "' AND Proprieta = '" + key + "'");
-            return t.Rows.Count == 0 ? null : t.Rows[0][0].ToString();
-        }
-
-        private static void Mouse(Control c, MouseButtons b)
-        {
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new MouseEventArgs(b, 1, 5, 5, 0) });
-            Shell.Pump();
-        }
-
         [Fact]
-        public void UserPresetSavesAndLoadsItsThresholds()
+        public void InputAttenuatorReachesTheFrontEnd()
         {
             fMain main = Shell.Start();
             try
             {
-                ctlSetup s = OpenSetup(main, "S16");
-                NumericUpDown th = Shell.Find<NumericUpDown>(s, "sogliaMap1");
-                th.Value = -66;
-                Shell.Find<TextBox>(s, "txtLabelPreset").Text = "Night";
-                Mouse(Shell.Find<Button>(s, "btnPreset5"), MouseButtons.Right); // saved to preset 5, then loaded
-                Assert.Equal("Night", Shell.Find<Button>(s, "btnPreset5").Text);
-                Assert.StartsWith("-66|", Setting("IHC_sogliaMap", "Lev2_4"));
-                th.Value = -80;
-                Mouse(Shell.Find<Button>(s, "btnPreset1"), MouseButtons.Left);
-                Mouse(Shell.Find<Button>(s, "btnPreset5"), MouseButtons.Left);
-                Assert.Equal(-66m, th.Value);
-                Assert.Equal(-66, GlobalVar.IHC_sogliaMap[1].UiVal);
+                ctlSetup s = OpenSetup(main, "S14");
+                ComboBox input = Shell.Find<ComboBox>(s, "combopreanp");
+                Label header = Shell.Find<Label>(main, "lblInput");
+                input.SelectedIndex = 0;
+                Assert.True(Shell.WaitFor(() => header.Text == "Input Pre"), header.Text);
+                string pre = I2c();
+                input.SelectedIndex = 2;
+                Assert.True(Shell.WaitFor(() => header.Text == "Input Att"), header.Text);
+                Assert.True(Shell.WaitFor(() => I2c() != pre), "front-end registers unchanged: " + pre);
+                input.SelectedIndex = 1;
+                Assert.True(Shell.WaitFor(() => header.Text == "Input 0dB"), header.Text);
             }
             finally { Shell.Stop(main); }
         }
@@ -229,11 +261,10 @@ namespace DralaDex.Tests
                 {
                     // red 200, green 30, blue 90 typed in, then OK
                     TextBox[] rgb = Shell.All<TextBox>(f).Skip(3).ToArray();
-                    MethodInfo press = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
                     string[] v = { "200", "30", "90" };
                     for (int k = 0; k < 3; k++)
                     {
-                        press.Invoke(rgb[k], new object[] { new KeyPressEventArgs('0') });
+                        Raise(rgb[k], "OnKeyPress", new KeyPressEventArgs('0'));
                         rgb[k].Text = v[k];
                     }
                     Shell.All<Button>(f).First(c => c.Text == "OK").PerformClick();
@@ -248,6 +279,127 @@ namespace DralaDex.Tests
                 Assert.StartsWith("-97|", Setting("IHC_sogliaMap", "Lev4_" + GlobalVar.__indexPreset));
             }
             finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void UserPresetSavesAndLoadsItsThresholds()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlSetup s = OpenSetup(main, "S16");
+                NumericUpDown th = Shell.Find<NumericUpDown>(s, "sogliaMap1");
+                th.Value = -66;
+                Shell.Find<TextBox>(s, "txtLabelPreset").Text = "Night";
+                Raise(Shell.Find<Button>(s, "btnPreset5"), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)); // saved to preset 5, then loaded
+                Assert.Equal("Night", Shell.Find<Button>(s, "btnPreset5").Text);
+                Assert.StartsWith("-66|", Setting("IHC_sogliaMap", "Lev2_4"));
+                th.Value = -80;
+                Raise(Shell.Find<Button>(s, "btnPreset1"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Raise(Shell.Find<Button>(s, "btnPreset5"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.Equal(-66m, th.Value);
+                Assert.Equal(-66, GlobalVar.IHC_sogliaMap[1].UiVal);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void RotorWithNoPortReportsItsError()
+        {
+            fMain main = Shell.Start();
+            GlobalVar.ServiceMode = true; // the service technician's mode, which shows the rotor
+            try
+            {
+                ctlSetup s = OpenSetup(main, "S17");
+                Shell.Find<ComboBox>(s, "comboRotor").SelectedIndex = 1;
+                ComboBox port = Shell.Find<ComboBox>(s, "comboCOMRot");
+                Assert.True(port.Visible);
+                port.Text = "COM97";
+                Shell.Find<CheckBox>(s, "chkRotor").Checked = true;
+                Assert.Equal("Error Open Rotor", Shell.Find<Label>(s, "lblRot").Text);
+                Assert.False(GlobalVar.rotor._rotOpened);
+            }
+            finally
+            {
+                GlobalVar.ServiceMode = false;
+                GlobalVar.rotor._rotEnabled = false;
+                GlobalVar.rotor._rotIndex = 0;
+                Shell.Stop(main);
+            }
+        }
+
+        [Fact]
+        public void OptionAndLanguageSwitch()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlSetup s = OpenSetup(main, "S18");
+                CheckBox ask = Shell.Find<CheckBox>(s, "checkBoxNewMeasConfirm");
+                ask.Checked = !ask.Checked;
+                Assert.Equal(ask.Checked, GlobalVar.cfgNewMeasConfirm);
+                // one Italian string in the dictionary the program loaded
+                DataTable dict = GlobalVar.DSocta.Tables["dtTrad_Dizionario"], text = GlobalVar.DSocta.Tables["dtTrad_StringheTradotte"];
+                DataRow d = dict.NewRow();
+                d["idTrad_Dizionario"] = 9026; d["ctlRef"] = "lbl_0026"; d["dsc"] = "Setup";
+                dict.Rows.Add(d);
+                DataRow t = text.NewRow();
+                t["idTrad_Dizionario"] = 9026; t["idTrad_Lingue"] = 1; t["dsc"] = "Impostazioni";
+                text.Rows.Add(t);
+                ComboBox lang = Shell.Find<ComboBox>(s, "comboLingua");
+                lang.SelectedIndex = lang.FindStringExact("Italiano");
+                Assert.Equal("Setup", Shell.Find<Label>(s, "lblSetup").Text);
+                Shell.Click(s, "btnApply");
+                Assert.Equal("Impostazioni", Shell.Find<Label>(s, "lblSetup").Text);
+                Assert.Equal(ask.Checked.ToString(), Setting("MAP", "AskMeas_" + GlobalVar.__indexPreset));
+            }
+            finally
+            {
+                GlobalVar.idLanguage = 3;
+                Shell.Stop(main);
+            }
+        }
+
+        [Fact]
+        public void BackupCopiesTheDatabases()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlSetup s = OpenSetup(main, "S19");
+                Assert.Equal(new[] { "|Bakup OK" }, Shell.Dialogs(() => Shell.Click(s, "btnBackup")));
+                string bk = Path.Combine(Shell.DbFolder, "Backup", "bk_" + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day);
+                Assert.True(File.Exists(Path.Combine(bk, "dbSettings.db")));
+                Assert.Equal(new FileInfo(Path.Combine(Shell.DbFolder, PrjDb("S19"))).Length, new FileInfo(Path.Combine(bk, PrjDb("S19"))).Length);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void AdvancedValuesReachTheReceiver()
+        {
+            fMain main = Shell.Start();
+            GlobalVar.ServiceMode = true; // the service technician's mode, which shows Advanced
+            int navg = GlobalVar.tetraNavgSB.UiVal, ver = GlobalVar.tetraVERpoints.UiVal;
+            try
+            {
+                ctlSetup s = OpenSetup(main, "S20");
+                Shell.Dialogs(() => Shell.Click(s, "btnAdvanced"), f =>
+                {
+                    Shell.Find<NumericUpDown>(f, "numSyncBurst").Value = 3;
+                    Shell.Find<NumericUpDown>(f, "numBufferTime").Value = 2400;
+                    Shell.Click(f, "btnApply");
+                    return true;
+                });
+                Assert.True(Shell.WaitFor(() => (int)Rx("NavgSB") == 3 && (int)Rx("VerPoints") == 2400), "receiver " + Rx("NavgSB") + " " + Rx("VerPoints"));
+            }
+            finally
+            {
+                GlobalVar.ServiceMode = false;
+                GlobalVar.tetraNavgSB.UiVal = navg;
+                GlobalVar.tetraVERpoints.UiVal = ver;
+                Shell.Stop(main);
+            }
         }
     }
 }
