@@ -16,13 +16,29 @@ namespace DralaDex.Tests
         private static ctlSetup OpenSetup(fMain main, string code)
         {
             Assert.Empty(Shell.NewProject(main, code));
-            GlobalVar.refApp = "PRJ"; // as a new process starts (an earlier test may leave IHC)
             Shell.AppButton(main, "IHC").PerformClick();
             Shell.Pump();
             TabControl tabs = Shell.All<TabControl>(main).First(t => t.TabPages.Cast<TabPage>().Any(p => (p.Tag ?? "").ToString() == "Setup"));
             tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(p => p.Tag.ToString() == "Setup");
             Shell.Pump();
             return Shell.All<ctlSetup>(main).First();
+        }
+
+        // starts the program with the database index and application a new process starts with
+        // (an earlier test may leave another project's index or IHC)
+        private static fMain Start(string carriers = Shell.Carriers)
+        {
+            GlobalVar._idxDBlist = 0;
+            GlobalVar.refApp = "PRJ";
+            return Shell.Start(carriers);
+        }
+
+        // closes the program and leaves what a new process starts with to the next test
+        private static void Stop(fMain main)
+        {
+            Shell.Stop(main);
+            GlobalVar._idxDBlist = 0;
+            GlobalVar.refApp = "PRJ";
         }
 
         // a field of the simulated receiver (what the program last sent it)
@@ -86,7 +102,7 @@ namespace DralaDex.Tests
         [Fact]
         public void CentreFrequencyTunesTheReceiverAndTheChannelFollows()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             try
             {
                 ctlSetup s = OpenSetup(main, "S09");
@@ -110,14 +126,15 @@ namespace DralaDex.Tests
             {
                 // a centre outside the channel range stops a later InitSetup at the channel box
                 GlobalVar.CenterFreqManual.UiVal = 392.5125;
-                Shell.Stop(main);
+                GlobalVar.GloabalSpan.UiVal = 5025000;
+                Stop(main);
             }
         }
 
         [Fact]
         public void ChannelListAndSlowScanTimeSetTheSweep()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             try
             {
                 ctlSetup s = OpenSetup(main, "S10");
@@ -132,13 +149,13 @@ namespace DralaDex.Tests
                 Assert.Equal(1000, GlobalVar.SlowScanTime);
                 Assert.Equal(1000, GlobalVar.TimeoutSweepMode.UiVal);
             }
-            finally { Shell.Stop(main); }
+            finally { Stop(main); }
         }
 
         [Fact]
         public void BearingStepRestartsTheBearing()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             try
             {
                 ctlSetup s = OpenSetup(main, "S11");
@@ -148,13 +165,13 @@ namespace DralaDex.Tests
                 Assert.Equal(0, GlobalVar.CP_Deg.UiVal);
                 Assert.True(GlobalVar.ReloadSession);
             }
-            finally { Shell.Stop(main); }
+            finally { Stop(main); }
         }
 
         [Fact]
         public void SubReceiverSettingsAreApplied()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             try
             {
                 ctlSetup s = OpenSetup(main, "S12");
@@ -172,15 +189,17 @@ namespace DralaDex.Tests
                 Assert.Equal(new double[] { 5, 2, -70 }, new double[] { sub.BwIdx[1], sub.CP_TimeSub[1], sub.TrigValue[1] });
                 Assert.Equal("393512500", Setting("Setup_Sub", "CenterFreq1_" + GlobalVar.__indexPreset));
                 Assert.Equal("True", Setting("Setup_Sub", "Enable1_" + GlobalVar.__indexPreset));
+                Shell.Find<CheckBox>(s, "chkSubEnable2").Checked = Shell.Find<CheckBox>(s, "ChkEnTrig2").Checked = false;
+                Shell.Click(s, "btnApply");
             }
-            finally { Shell.Stop(main); }
+            finally { Stop(main); }
         }
 
         [Fact]
         public void AntennaWithPointsCorrectsTheSpectrum()
         {
             // one CW carrier at the centre: the spectrum's peak is its level
-            fMain main = Shell.Start(string.Join("\n", Shell.Carriers.Split('\n').Take(2)) + "\nCARRIER 392512500 -60\n");
+            fMain main = Start(string.Join("\n", Shell.Carriers.Split('\n').Take(2)) + "\nCARRIER 392512500 -60\n");
             try
             {
                 ctlSetup s = OpenSetup(main, "S13");
@@ -222,35 +241,35 @@ namespace DralaDex.Tests
             finally
             {
                 GlobalVar.EnableAntennaFact = false;
-                Shell.Stop(main);
+                Stop(main);
             }
         }
 
         [Fact]
         public void InputAttenuatorReachesTheFrontEnd()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             try
             {
                 ctlSetup s = OpenSetup(main, "S14");
                 ComboBox input = Shell.Find<ComboBox>(s, "combopreanp");
                 Label header = Shell.Find<Label>(main, "lblInput");
-                input.SelectedIndex = 0;
-                Assert.True(Shell.WaitFor(() => header.Text == "Input Pre"), header.Text);
-                string pre = I2c();
-                input.SelectedIndex = 2;
-                Assert.True(Shell.WaitFor(() => header.Text == "Input Att"), header.Text);
-                Assert.True(Shell.WaitFor(() => I2c() != pre), "front-end registers unchanged: " + pre);
                 input.SelectedIndex = 1;
                 Assert.True(Shell.WaitFor(() => header.Text == "Input 0dB"), header.Text);
+                string zero = I2c();
+                input.SelectedIndex = 2;
+                Assert.True(Shell.WaitFor(() => header.Text == "Input Att"), header.Text);
+                Assert.True(Shell.WaitFor(() => I2c() != zero), "front-end registers unchanged: " + zero);
+                input.SelectedIndex = 0;
+                Assert.True(Shell.WaitFor(() => header.Text == "Input Pre"), header.Text);
             }
-            finally { Shell.Stop(main); }
+            finally { Stop(main); }
         }
 
         [Fact]
         public void ThresholdsAndColoursColourTheMap()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             try
             {
                 ctlSetup s = OpenSetup(main, "S15");
@@ -278,13 +297,13 @@ namespace DralaDex.Tests
                 Assert.Equal("-47|200,30,90", Setting("IHC_sogliaMap", "Lev1_" + GlobalVar.__indexPreset));
                 Assert.StartsWith("-97|", Setting("IHC_sogliaMap", "Lev4_" + GlobalVar.__indexPreset));
             }
-            finally { Shell.Stop(main); }
+            finally { Stop(main); }
         }
 
         [Fact]
         public void UserPresetSavesAndLoadsItsThresholds()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             try
             {
                 ctlSetup s = OpenSetup(main, "S16");
@@ -300,13 +319,13 @@ namespace DralaDex.Tests
                 Assert.Equal(-66m, th.Value);
                 Assert.Equal(-66, GlobalVar.IHC_sogliaMap[1].UiVal);
             }
-            finally { Shell.Stop(main); }
+            finally { Stop(main); }
         }
 
         [Fact]
         public void RotorWithNoPortReportsItsError()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             GlobalVar.ServiceMode = true; // the service technician's mode, which shows the rotor
             try
             {
@@ -324,14 +343,14 @@ namespace DralaDex.Tests
                 GlobalVar.ServiceMode = false;
                 GlobalVar.rotor._rotEnabled = false;
                 GlobalVar.rotor._rotIndex = 0;
-                Shell.Stop(main);
+                Stop(main);
             }
         }
 
         [Fact]
         public void OptionAndLanguageSwitch()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             try
             {
                 ctlSetup s = OpenSetup(main, "S18");
@@ -352,18 +371,22 @@ namespace DralaDex.Tests
                 Shell.Click(s, "btnApply");
                 Assert.Equal("Impostazioni", Shell.Find<Label>(s, "lblSetup").Text);
                 Assert.Equal(ask.Checked.ToString(), Setting("MAP", "AskMeas_" + GlobalVar.__indexPreset));
+                ask.Checked = !ask.Checked;
+                lang.SelectedIndex = lang.FindStringExact("English");
+                Shell.Click(s, "btnApply");
+                Assert.Equal("Setup", Shell.Find<Label>(s, "lblSetup").Text);
             }
             finally
             {
                 GlobalVar.idLanguage = 3;
-                Shell.Stop(main);
+                Stop(main);
             }
         }
 
         [Fact]
         public void BackupCopiesTheDatabases()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             try
             {
                 ctlSetup s = OpenSetup(main, "S19");
@@ -372,13 +395,13 @@ namespace DralaDex.Tests
                 Assert.True(File.Exists(Path.Combine(bk, "dbSettings.db")));
                 Assert.Equal(new FileInfo(Path.Combine(Shell.DbFolder, PrjDb("S19"))).Length, new FileInfo(Path.Combine(bk, PrjDb("S19"))).Length);
             }
-            finally { Shell.Stop(main); }
+            finally { Stop(main); }
         }
 
         [Fact]
         public void AdvancedValuesReachTheReceiver()
         {
-            fMain main = Shell.Start();
+            fMain main = Start();
             GlobalVar.ServiceMode = true; // the service technician's mode, which shows Advanced
             int navg = GlobalVar.tetraNavgSB.UiVal, ver = GlobalVar.tetraVERpoints.UiVal;
             try
@@ -398,7 +421,7 @@ namespace DralaDex.Tests
                 GlobalVar.ServiceMode = false;
                 GlobalVar.tetraNavgSB.UiVal = navg;
                 GlobalVar.tetraVERpoints.UiVal = ver;
-                Shell.Stop(main);
+                Stop(main);
             }
         }
     }
