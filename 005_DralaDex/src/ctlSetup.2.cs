@@ -143,10 +143,6 @@ namespace DralaDex
 
         private void comboSpan_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Convert.ToInt32 throws on text that is not a whole number, such as an empty or
-            // typed-in value. The result is not used, so it acts only as a check before the string
-            // is sent on.
-            int span = Convert.ToInt32(this.comboSpan.Text);
             string sspan = this.comboSpan.Text;
             reffMain.ChangeSpanForm(sspan);
             if (MainSolution.GlobalVar.EnableManualTetraDecoder)
@@ -161,9 +157,6 @@ namespace DralaDex
             if (e.KeyCode == Keys.Return) //if the return key was pressed
             {
 
-                // The same conversion as in the selection handler. A non-numeric entry throws here
-                // before ChangeSpanForm is reached.
-                int span = Convert.ToInt32(this.comboSpan.Text);
                 string sspan = this.comboSpan.Text;
                 reffMain.ChangeSpanForm(sspan);
                 if (MainSolution.GlobalVar.EnableManualTetraDecoder)
@@ -348,9 +341,7 @@ namespace DralaDex
 
         /// <summary>
         /// In slow (neighbour) mode the sweep time comes from the box. Values under 1000 are raised
-        /// to 1000 in the control, but the stored time is still the one read before that
-        /// correction, so for example an entry of 500 is saved as 500. When the box is raised,
-        /// ValueChanged fires again and this method runs a second time, now with 1000.
+        /// to 1000 in the control, and the raised value is the one stored.
         /// </summary>
         void _getAnalyzeTime()
         {
@@ -358,7 +349,7 @@ namespace DralaDex
             {
                 int time = (int)numericAnalyzeTimeScan.Value;
                 if (time < 1000)
-                    numericAnalyzeTimeScan.Value = 1000;
+                    numericAnalyzeTimeScan.Value = time = 1000;
                 MainSolution.GlobalVar.SlowScanTime = time;
                 MainSolution.GlobalVar.TimeoutSweepMode.UiVal = MainSolution.GlobalVar.SlowScanTime;
             }
@@ -759,6 +750,7 @@ namespace DralaDex
                     comboAnt.Text = MainSolution.GlobalVar.AntennaName;
                 }
             }
+            else reffMain.LoadAntenna_Info();
 
         }
 
