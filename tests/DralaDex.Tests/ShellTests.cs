@@ -45,7 +45,7 @@ namespace DralaDex.Tests
                 }
                 finally
                 {
-                    lic.Kill();
+                    if (!lic.HasExited) lic.Kill();
                     Shell.Dialogs(() => main.Close());
                 }
             }
