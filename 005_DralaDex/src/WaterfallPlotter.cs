@@ -192,7 +192,7 @@ namespace DralaDex
                 WaterfallDataLength = W;
                 if (this.ClientRectangle.Width > 0 && this.ClientRectangle.Height > 0)
                 {
-                    ControlBmp = new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height);
+                    ControlBmp = new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height, PixelFormat.Format32bppRgb);
                     Bitmap b = new Bitmap(this.Width, this.Height);
                     // Locked only to read the stride. At 32 bits per pixel the stride is width ×
                     // 4, e.g. 1600 bytes for 400 pixels.
