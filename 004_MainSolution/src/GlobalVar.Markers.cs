@@ -49,13 +49,14 @@ namespace MainSolution
 
         /// <summary>
         /// Marker state as stored per preset: "Enabled;Delta;Format;Frequency;FreqUnit;LevelUnit;
-        /// PlotIndex", e.g. "False;False;LOG_MAG;39250;MHz;dB;0".
+        /// PlotIndex", e.g. "False;False;LOG_MAG;39250;MHz;dB;0", the frequency in hundredths of
+        /// FreqUnit (39250 is 392.50 MHz).
         /// </summary>
         public static string GenerateMkStatusString(int markerIdx)
         {
             Marker mk = markers[markerIdx];
             return string.Join(";", mk.Enabled.ToString(), mk.DeltaEnable.ToString(), MK_FORMAT,
-                mk.AbscissaValue.ToString("R", CultureInfo.InvariantCulture), mk.AbscissaUnit, mk.OrdinateUnit,
+                (mk.AbscissaValue * 100).ToString("R", CultureInfo.InvariantCulture), mk.AbscissaUnit, mk.OrdinateUnit,
                 mk.FreqOCTAIdx.UiVal.ToString());
         }
 
@@ -74,7 +75,7 @@ namespace MainSolution
             int n;
             if (p.Length > 0 && bool.TryParse(p[0], out b)) mk.Enabled = b;
             if (p.Length > 1 && bool.TryParse(p[1], out b)) mk.DeltaEnable = b;
-            if (p.Length > 3 && double.TryParse(p[3], NumberStyles.Float, CultureInfo.InvariantCulture, out d)) mk.AbscissaValue = d;
+            if (p.Length > 3 && double.TryParse(p[3], NumberStyles.Float, CultureInfo.InvariantCulture, out d)) mk.AbscissaValue = d / 100;
             if (p.Length > 4 && p[4].Length > 0) mk.AbscissaUnit = p[4];
             if (p.Length > 5 && p[5].Length > 0) mk.OrdinateUnit = p[5];
             if (p.Length > 6 && int.TryParse(p[6], out n)) mk.FreqOCTAIdx.UiVal = n;
