@@ -1052,6 +1052,16 @@ namespace DralaDex
             }
             return idxMk;
         }
+
+        /// <summary>
+        /// Frequency of a marker index, the inverse of FindIdxMk.
+        /// </summary>
+        public double FindFreqMk(int idxMk)
+        {
+            if (MainSolution.GlobalVar.SpectrumPoint.UiVal < (MainSolution.GlobalVar.PointDiv.Length - 1))
+                return MainSolution.GlobalVar.StartFreqZoom + idxMk * (MainSolution.GlobalVar.StopFreqZoom - MainSolution.GlobalVar.StartFreqZoom) / MainSolution.GlobalVar.PointDiv[MainSolution.GlobalVar.SpectrumPoint.UiVal];
+            return MainSolution.GlobalVar.StartFrequency.UiVal + idxMk * (MainSolution.GlobalVar.StopFrequency.UiVal - MainSolution.GlobalVar.StartFrequency.UiVal) / MainSolution.GlobalVar.PointDiv[MainSolution.GlobalVar.SpectrumPoint.UiVal];
+        }
         #endregion
 
         #region --- WHILE ---

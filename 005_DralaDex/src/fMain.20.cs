@@ -467,6 +467,7 @@ namespace DralaDex
 						// The marker index is clamped to 0..PointDiv[SpectrumPoint.UiVal], and the
 						// upper bound itself is allowed.
 						if (GlobalVar.markers[i].FreqOCTAIdx.UiVal > GlobalVar.PointDiv[GlobalVar.SpectrumPoint.UiVal]) GlobalVar.markers[i].FreqOCTAIdx.UiVal = GlobalVar.PointDiv[GlobalVar.SpectrumPoint.UiVal];
+						GlobalVar.markers[i].AbscissaValue = FindFreqMk(GlobalVar.markers[i].FreqOCTAIdx.UiVal);
 						
 						return true;
 					}
@@ -476,6 +477,7 @@ namespace DralaDex
 						GlobalVar.markers[i].FreqOCTAIdx.UiVal --;
 						// The lower bound 0 is allowed; one press below it stays at 0.
 						if (GlobalVar.markers[i].FreqOCTAIdx.UiVal < 0) GlobalVar.markers[i].FreqOCTAIdx.UiVal = 0;
+						GlobalVar.markers[i].AbscissaValue = FindFreqMk(GlobalVar.markers[i].FreqOCTAIdx.UiVal);
 						
 						return true;
 					}
@@ -488,6 +490,7 @@ namespace DralaDex
 						int i = GlobalVar.SelectedMarker;
 						GlobalVar.markers[i].FreqOCTAIdx.UiVal ++;
 						if (GlobalVar.markers[i].FreqOCTAIdx.UiVal > GlobalVar.PointDiv[GlobalVar.SpectrumPoint.UiVal]) GlobalVar.markers[i].FreqOCTAIdx.UiVal = GlobalVar.PointDiv[GlobalVar.SpectrumPoint.UiVal];
+						GlobalVar.markers[i].AbscissaValue = FindFreqMk(GlobalVar.markers[i].FreqOCTAIdx.UiVal);
 						
 						return true;
 					}
@@ -496,6 +499,7 @@ namespace DralaDex
 						int i = GlobalVar.SelectedMarker;
 						GlobalVar.markers[i].FreqOCTAIdx.UiVal --;
 						if (GlobalVar.markers[i].FreqOCTAIdx.UiVal < 0) GlobalVar.markers[i].FreqOCTAIdx.UiVal = 0;
+						GlobalVar.markers[i].AbscissaValue = FindFreqMk(GlobalVar.markers[i].FreqOCTAIdx.UiVal);
 						
 						return true;
 					}
