@@ -838,7 +838,7 @@ namespace DralaDex
 
         private void chkEnableGPS_CheckedChanged(object sender, EventArgs e)
         {
-
+            GlobalVar.EnableGpsPowerOn = chkEnableGPS.Checked;
         }
 
         private void checkBoxNewMeasConfirm_CheckedChanged(object sender, EventArgs e)

@@ -317,6 +317,7 @@ namespace DralaDex
 
 
                 checkBoxNewMeasConfirm.Checked = GlobalVar.cfgNewMeasConfirm;
+                chkEnableGPS.Checked = GlobalVar.EnableGpsPowerOn;
 
 
                 // Array slots 0..2 map to sub-receiver controls 1..3.

@@ -119,6 +119,7 @@ namespace DralaDex
 
                     //gps
                     _Value = (string)GetSQLConfigurazioniG(global, "GPS", "GPSON_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_Int32, "False");
+                    GlobalVar.EnableGpsPowerOn = Convert.ToBoolean(_Value);
 
 
 
