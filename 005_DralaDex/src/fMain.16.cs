@@ -641,7 +641,7 @@ namespace DralaDex
                 if (tetraInf.main._nadjCells != 0)
                 {
                     // calcola nuove
-                    for (uint i = 0; i < (tetraInf.main._nadjCells - 1); i++)        // stampo solo i vicini
+                    for (uint i = 0; i < tetraInf.main._nadjCells; i++)
                     {
                         // verifica vettore stringhe neighlist per presenza vicino - se assente lo aggiunge
                         var currNeigh = tetraInf.neighbours._main_carrier[(int)i].ToString();

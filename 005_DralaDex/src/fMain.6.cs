@@ -114,6 +114,7 @@ namespace DralaDex
 								GlobalVar.tetraFormInfoHw.isActive[j] = GlobalVar.tetraFormInfoUi.isActive[j];
 								GlobalVar.tetraFormInfoHw.tuningFreq[j] = GlobalVar.tetraFormInfoUi.tuningFreq[j];
 								GlobalVar.tetraFormInfoHw.isReset[j] = GlobalVar.tetraFormInfoUi.isReset[j];
+								GlobalVar.TetraNeig[j] = "";
 							}
 							// A resend of the sweep table is requested. It is sent only when
 							// CheckHwVariables reports a change later in this pass.
