@@ -641,7 +641,7 @@ namespace DralaDex
                 if (tetraInf.main._nadjCells != 0)
                 {
                     // calcola nuove
-                    for (uint i = 0; i < (tetraInf.main._nadjCells - 1); i++)        // stampo solo i vicini
+                    for (uint i = 0; i < tetraInf.main._nadjCells; i++)
                     {
                         // verifica vettore stringhe neighlist per presenza vicino - se assente lo aggiunge
                         var currNeigh = tetraInf.neighbours._main_carrier[(int)i].ToString();
@@ -1051,6 +1051,16 @@ namespace DralaDex
                 string txt = ex.Message;
             }
             return idxMk;
+        }
+
+        /// <summary>
+        /// Frequency of a marker index, the inverse of FindIdxMk.
+        /// </summary>
+        public double FindFreqMk(int idxMk)
+        {
+            if (MainSolution.GlobalVar.SpectrumPoint.UiVal < (MainSolution.GlobalVar.PointDiv.Length - 1))
+                return MainSolution.GlobalVar.StartFreqZoom + idxMk * (MainSolution.GlobalVar.StopFreqZoom - MainSolution.GlobalVar.StartFreqZoom) / MainSolution.GlobalVar.PointDiv[MainSolution.GlobalVar.SpectrumPoint.UiVal];
+            return MainSolution.GlobalVar.StartFrequency.UiVal + idxMk * (MainSolution.GlobalVar.StopFrequency.UiVal - MainSolution.GlobalVar.StartFrequency.UiVal) / MainSolution.GlobalVar.PointDiv[MainSolution.GlobalVar.SpectrumPoint.UiVal];
         }
         #endregion
 
