@@ -35,6 +35,9 @@ namespace DralaDex.Tests
             string input = Path.Combine(Home, "receiver-input.txt");
             File.WriteAllText(input, carriers);
             Environment.SetEnvironmentVariable("DRALADEX_RECEIVER_INPUT", input);
+            // the global settings of a fresh install, so no test sees another's presets
+            if (Directory.Exists(DbFolder))
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Shell).Assembly.Location), "dbSettings.db"), Path.Combine(DbFolder, "dbSettings.db"), true);
             // as in a new process: GlobalVar's statics start from their initial values
             typeof(GlobalVar).TypeInitializer.Invoke(null, null);
             fMain main = new fMain();
