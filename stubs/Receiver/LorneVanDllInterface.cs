@@ -15,6 +15,8 @@ namespace LorneVanDllInterface
     public static class LorneVanDllInterfaceClass
     {
         const byte PllFwHigh = 1, PllFwLow = 6;     // firmware version of the simulated PLL dongle
+        const uint PllChipId = 0x004355;            // register 0 of its synthesizer, read-only: the chip ID
+        const double PllRefHz = 50e6;               // its reference oscillator
         static readonly DateTime t0 = DateTime.UtcNow;
 
         public static int DecodeCmdVNALib(int cmd, ref byte[] data, ref int len)
@@ -209,11 +211,11 @@ namespace LorneVanDllInterface
                     d[pos] = PllFwHigh;
                     d[pos + 1] = PllFwLow;
                     return true;
-                case 0xf9: // hardware lines; bit 7 (lock detect) follows power (bit 5) and a programmed N
+                case 0xf9: // hardware lines; bit 7 (lock detect) needs power (bit 5), SPI PLL mode (bit 6) and a VCO in band
                     if (n < 1) return false;
                     if (recv)
                     {
-                        bool locked = (SimReceiver.PllLines & 0x20) != 0 && SimReceiver.Pll[3] != 0;
+                        bool locked = (SimReceiver.PllLines & 0x60) == 0x60 && VcoInBand();
                         d[pos] = (byte)((SimReceiver.PllLines & 0x7f) | (locked ? 0x80 : 0));
                     }
                     else
@@ -222,7 +224,8 @@ namespace LorneVanDllInterface
                 case 0xf6: // read register: index = (address | read bit) << 8; value MSB first
                     {
                         if (n < 4) return false;
-                        uint v = SimReceiver.Pll[(index >> 8) & 0x3f];
+                        int a = (index >> 8) & 0x3f;
+                        uint v = a == 0 ? PllChipId : SimReceiver.Pll[a];
                         for (int i = 0; i < 4; i++)
                             d[pos + i] = (byte)(v >> (24 - 8 * i));
                         return true;
@@ -248,6 +251,17 @@ namespace LorneVanDllInterface
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// True when the VCO frequency the registers set, reference / R (register 2) x (N (register
+        /// 3) + F (register 4) / 2^24), lies in the VCO band of 1.5 to 3.1 GHz.
+        /// </summary>
+        static bool VcoInBand()
+        {
+            uint r = SimReceiver.Pll[2];
+            double vco = r == 0 ? 0 : PllRefHz / r * (SimReceiver.Pll[3] + SimReceiver.Pll[4] / 16777216.0);
+            return vco >= 1.5e9 && vco <= 3.1e9;
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace Octa4TekDllInterface
         internal static Dictionary<int, string> Strings = new Dictionary<int, string>();
         internal static Dictionary<byte, byte[]> I2c = new Dictionary<byte, byte[]>();
         internal static uint[] Pll = new uint[64];
-        internal static byte PllLines;
+        internal static byte PllLines = 0x20;      // the PLL dongle's output comes up powered
         internal static bool PllService;
         static readonly Dictionary<int, byte[]> eeprom = new Dictionary<int, byte[]>();
 
