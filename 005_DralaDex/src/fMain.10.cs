@@ -849,10 +849,6 @@ namespace DralaDex
 
                         stateCyCommand.UiVal = -1;
                         stateCyCommand.HwVal = -1;                        
-                        // Ending a USB controller session also turns off the oscillator command
-                        // mode.
-                        EnablePPMCommand.UiVal = 0;
-                        EnablePPMCommand.HwVal = 0;
                     }
                 }
             }
