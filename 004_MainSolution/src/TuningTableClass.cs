@@ -36,6 +36,7 @@ namespace MainSolution
             try
             {
                 BSource.DataSource = Table;
+                GridTable.AllowUserToAddRows = false;
                 GridTable.DataSource = BSource;
                 ColumnRedraw();
             }

@@ -372,13 +372,14 @@ namespace DralaDex
 
         /// <summary>
         /// Unchecking these boxes raises their CheckedChanged handlers, which turn the service
-        /// modes off.
+        /// modes off. The grid lets go of the shared tuning table, which outlives this window.
         /// </summary>
         public void ReleaseService()
         {
             chkCalibration.Checked = false;
             chkGPS.Checked = false;
             chkPLL.Checked = false;
+            gridTuningTable.DataSource = null;
         }
 
         /// <summary>
