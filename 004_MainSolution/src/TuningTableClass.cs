@@ -35,6 +35,9 @@ namespace MainSolution
         {
             try
             {
+                // a source of its own for this grid; the one of a grid bound before lets go of the table
+                BSource.DataSource = null;
+                BSource = new BindingSource();
                 BSource.DataSource = Table;
                 GridTable.AllowUserToAddRows = false;
                 GridTable.DataSource = BSource;

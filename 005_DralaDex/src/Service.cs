@@ -372,14 +372,13 @@ namespace DralaDex
 
         /// <summary>
         /// Unchecking these boxes raises their CheckedChanged handlers, which turn the service
-        /// modes off. The grid lets go of the shared tuning table, which outlives this window.
+        /// modes off.
         /// </summary>
         public void ReleaseService()
         {
             chkCalibration.Checked = false;
             chkGPS.Checked = false;
             chkPLL.Checked = false;
-            gridTuningTable.DataSource = null;
         }
 
         /// <summary>
