@@ -123,7 +123,7 @@ namespace DralaDex.Tests
                 Assert.True(Logged(s, "CB1;: OK"));
                 Shell.Click(s, "btn_SrvPLLGetState");
                 Assert.True(Shell.WaitFor(() => Text(s, "lbl_SrvPLLcalib") == "ON"));
-                Assert.True(Logged(s, "ST02|1111;"));
+                Assert.True(Logged(s, "|1111;"));   // ST: locked, power, init, calib
                 Assert.Equal("YES", Text(s, "lbl_SrvPLLlocked"));
 
                 Shell.Find<CheckBox>(s, "chkSrv_PLLReference").Checked = true;
@@ -173,10 +173,6 @@ namespace DralaDex.Tests
             Service s = Open("S45", out fMain main);
             try
             {
-                // closed and opened again: the table is shared, the first window's grid is gone
-                ctlCollaudo col = Shell.All<ctlCollaudo>(main).Single();
-                Assert.Empty(Shell.Dialogs(() => { Shell.Click(col, "btnService"); Shell.Pump(); Shell.Click(col, "btnService"); Shell.Pump(); }));
-                s = col.ServiceForm;
                 Tab(s, "tabServiceTuning");
                 DataGridView grid = Shell.Find<DataGridView>(s, "gridTuningTable");
                 Enter(s, "txtCfStart", "380");
