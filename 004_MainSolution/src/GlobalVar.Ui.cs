@@ -65,10 +65,11 @@ namespace MainSolution
 
         /// <summary>
         /// Draws the measure points of the table on a copy of the map. Each row gives the centre
-        /// (PointLoc_X, PointLoc_Y), the size (PointDim, else MarkerMapSize) and the level in the
-        /// column named by label; the colour follows the level thresholds (PointColor when there
-        /// is no level), the shape pointType and the text PointInfoMap (number counted down from
-        /// the row count as in the grid, level, LAC).
+        /// (PointLoc_X, PointLoc_Y) and the level in the column named by label; the size is
+        /// MarkerMapSize, the colour follows the level thresholds (PointColor when there is no
+        /// level), the shape pointType and the text PointInfoMap (number counted down from the row
+        /// count as in the grid, level, LAC), placed at LblPositionMap (0-7 clockwise from the
+        /// right, as MoveLblPoint sets it).
         /// </summary>
         public static Bitmap OverlayImage(PointType pointType, Bitmap image, DataTable points, string label, int offsetX, int offsetY)
         {
@@ -86,11 +87,9 @@ namespace MainSolution
                     if (row.RowState == DataRowState.Deleted)
                         continue;
                     int num = n--;
-                    double x, y, dim, level;
+                    double x, y, pos, level, dim = MarkerMapSize.UiVal;
                     if (!TryGetDouble(row, "PointLoc_X", out x) || !TryGetDouble(row, "PointLoc_Y", out y))
                         continue;
-                    if (!TryGetDouble(row, "PointDim", out dim) || dim <= 0)
-                        dim = MarkerMapSize.UiVal;
                     bool hasLevel = TryGetDouble(row, label, out level);
                     Color c;
                     if (hasLevel)
@@ -131,7 +130,11 @@ namespace MainSolution
                         case PointInfo.ID_Lev_Lac: text = num + " " + lev + " " + lac; break;
                         default: text = num.ToString(); break;
                     }
-                    g.DrawString(text.Trim(), font, Brushes.Black, r.Right + 2, r.Top);
+                    int p = TryGetDouble(row, "LblPositionMap", out pos) && pos >= 0 && pos < 8 ? (int)pos : 0;
+                    SizeF sz = g.MeasureString(text.Trim(), font);
+                    float tx = p == 2 || p == 6 ? r.X + (r.Width - sz.Width) / 2 : p >= 3 && p <= 5 ? r.Left - 2 - sz.Width : r.Right + 2;
+                    float ty = p == 0 || p == 4 ? r.Top : p >= 1 && p <= 3 ? r.Bottom + 2 : r.Top - 2 - sz.Height;
+                    g.DrawString(text.Trim(), font, Brushes.Black, tx, ty);
                 }
             }
             return result;
