@@ -715,13 +715,13 @@ namespace DralaDex
 							dummylog += EVTDATA[lac + 1] + ";";
 						}
 
-						// When there are fewer LACs than _XCol, placeholders are appended so the
-						// stored strings have the expected width.
+						// When there are fewer LACs than _XCol, placeholders fill the stored
+						// strings up to the expected width (the LAC list on the first row only).
 						if (lac < _XCol) // empty columns
 						{
-							for (int i = 0; i < _XCol; i++)
+							for (int i = lac; i < _XCol; i++)
 							{
-								infolaclist += "-120.0;";
+								if (evt == 0) infolaclist += "-120.0;";
 								dummylog += " - ;";
 							}
 						}
