@@ -2107,13 +2107,14 @@ namespace DralaDex
 
         /// <summary>
         /// Scales source to size with bicubic filtering on a transparent background, keeping its
-        /// pixel format and DPI. Graphics.FromImage throws for indexed pixel formats, so such
+        /// pixel format and DPI (where set). Graphics.FromImage throws for indexed pixel formats, so such
         /// sources cannot be used.
         /// </summary>
         public static Bitmap RescaleImage(System.Drawing.Image source, Size size)
         {
             Bitmap result = new Bitmap(size.Width, size.Height, source.PixelFormat);
-            result.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+            if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
+                result.SetResolution(source.HorizontalResolution, source.VerticalResolution);
             using (Graphics g = Graphics.FromImage(result))
             {
                 g.Clear(Color.Transparent);

@@ -646,8 +646,9 @@ namespace DralaDex
             Rectangle destRect = new Rectangle(0, 0, width, height);
             Bitmap destImage = new Bitmap(width, height);
 
-            // Keeps the source DPI so the printed size of the picture does not change.
-            destImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            // Keeps the source DPI, where it is set, so the printed size of the picture does not change.
+            if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
+                destImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 
             using (var graphics = Graphics.FromImage(destImage))
             {
