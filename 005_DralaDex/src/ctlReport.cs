@@ -783,7 +783,7 @@ namespace DralaDex
                     }
 
                     if(listIHCImages.Count > 0)
-                        MainSolution.GlobalVar._pathRptIHCImages = listIHCImages[0].pathOrg.Substring(0, listIHCImages[0].pathOrg.LastIndexOf('\\'));
+                        MainSolution.GlobalVar._pathRptIHCImages = Path.GetDirectoryName(listIHCImages[0].pathOrg);
                     ElaboraRptIHCImages();
                 }
 
@@ -844,7 +844,7 @@ namespace DralaDex
                     listIHCImages.Add(stimg);
                 }
                 if (listIHCImages.Count > 0)
-                    MainSolution.GlobalVar._pathRptIHCImages = listIHCImages[0].pathOrg.Substring(0, listIHCImages[0].pathOrg.LastIndexOf('\\'));
+                    MainSolution.GlobalVar._pathRptIHCImages = Path.GetDirectoryName(listIHCImages[0].pathOrg);
                 
             }
         }
