@@ -155,7 +155,7 @@ namespace MainSolution
         public static string appVersion = "";
         public static string dbVersion = "";
         public static string activationCode = "";
-        public static string default_ProjectsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\RENSARA\\OCTA4TEK";
+        public static string default_ProjectsPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "RENSARA", "OCTA4TEK");
         public static string configFile = default_ProjectsPath + "\\IHC-settings.xml";
         public static string logFile = default_ProjectsPath + "\\OCTA-log.txt";
         public static string path_dBsettings = "";

@@ -49,7 +49,7 @@ namespace DralaDex
 
                     using (DataAccessLayer.DALUtility dTab = new DataAccessLayer.DALUtility())
                     {
-                        string strPath = MainSolution.GlobalVar.default_ProjectsPath + @"\Temp\";
+                        string strPath = Path.Combine(MainSolution.GlobalVar.default_ProjectsPath, "Temp") + Path.DirectorySeparatorChar;
 
                         string strMapName = "";
                         if (MainSolution.GlobalVar.refApp == "PM" )
@@ -177,11 +177,11 @@ namespace DralaDex
             // File.Delete does not throw when the file is missing, so the first run needs no
             // existence check.
             File.Delete(MainSolution.GlobalVar.default_ProjectsPath + @"\Temp\temp.png");
-            File.Delete(MainSolution.GlobalVar.default_ProjectsPath + @"\Temp\2temp.png");
+            File.Delete(Path.Combine(MainSolution.GlobalVar.default_ProjectsPath, "Temp", "2temp.png"));
 
             // The polar chart is written to 2temp.png, which the panorama views then load through
             // SetImagePanorama.
-            reffMain.GeneratePolarGraphics(MainSolution.GlobalVar.default_ProjectsPath + @"\Temp\2temp.png", ImageFormat.Png, 450);
+            reffMain.GeneratePolarGraphics(Path.Combine(MainSolution.GlobalVar.default_ProjectsPath, "Temp", "2temp.png"), ImageFormat.Png, 450);
 
 
             // Only a step of exactly 15 uses the 15° layouts; every other value falls through to
@@ -462,9 +462,7 @@ namespace DralaDex
         // 15°
         private void ViewPAN15()
         {
-            // 2Temp.png and 2temp.png refer to the same file, because Windows file names are
-            // case-insensitive.
-            SetImagePanorama(MainSolution.GlobalVar.IDloadSessione, @"2Temp.png");
+            SetImagePanorama(MainSolution.GlobalVar.IDloadSessione, @"2temp.png");
             DralaDex.View.rpPAN15 report = new DralaDex.View.rpPAN15();
 
             //Antenna
@@ -510,7 +508,7 @@ namespace DralaDex
         //30°
         private void ViewPAN30()
         {
-            SetImagePanorama(MainSolution.GlobalVar.IDloadSessione, @"2Temp.png");
+            SetImagePanorama(MainSolution.GlobalVar.IDloadSessione, @"2temp.png");
 
             DralaDex.View.rpPAN30 report = new DralaDex.View.rpPAN30();
 
@@ -606,8 +604,7 @@ namespace DralaDex
                     _bMapTemp = ResizeImage(_b, newW, newH);
                 }
 
-                // Path and name are joined as plain text, so one of them must carry the separator.
-                _bMapTemp.Save(_pathTemp + _nameImage, System.Drawing.Imaging.ImageFormat.Png);
+                _bMapTemp.Save(Path.Combine(_pathTemp, _nameImage), System.Drawing.Imaging.ImageFormat.Png);
 
 
             }
@@ -761,8 +758,7 @@ namespace DralaDex
                     open.InitialDirectory = MainSolution.GlobalVar._pathRptIHCImages;
                 else open.InitialDirectory = @"C:\";
 
-                string _pathTmp= reffMain._pDocuments + reffMain._pDocumentsSubFld + @"\Temp\" 
-                    + MainSolution.GlobalVar.prj_name.Trim() + @"\" + MainSolution.GlobalVar.session_name.Trim() + @"\";
+                string _pathTmp = Path.Combine(MainSolution.GlobalVar.default_ProjectsPath, "Temp", MainSolution.GlobalVar.prj_name.Trim(), MainSolution.GlobalVar.session_name.Trim());
                 // The temp folder is emptied before the dialog opens, so cancelling still removes
                 // copies prepared earlier, while listIHCImages keeps its old entries.
                 if (!Directory.Exists(_pathTmp)) Directory.CreateDirectory(_pathTmp);
@@ -778,7 +774,7 @@ namespace DralaDex
                     foreach (string img in open.FileNames)
                     {
                         stimg.pathOrg = img;
-                        stimg.pathTmp = _pathTmp + Path.GetFileName(img);
+                        stimg.pathTmp = Path.Combine(_pathTmp, Path.GetFileName(img));
                         listIHCImages.Add(stimg);
                     }
 
@@ -804,10 +800,8 @@ namespace DralaDex
                 Image img = Image.FromFile(s.pathOrg);
                 Bitmap _bMap = (Bitmap)img;
 
-                // GetDirectoryName returns the folder without a trailing separator, so the name
-                // carries a leading backslash for the plain concatenation in ResizeTempImage.
                 // Landscape pictures become 500 wide; portrait ones ignore both sizes.
-                ResizeTempImage(_bMap, Path.GetDirectoryName(s.pathTmp) , @"\"+Path.GetFileName(s.pathOrg), 500, 640);
+                ResizeTempImage(_bMap, Path.GetDirectoryName(s.pathTmp), Path.GetFileName(s.pathOrg), 500, 640);
             }
         }
 
@@ -830,8 +824,7 @@ namespace DralaDex
 
         private void SetListIHCImagesOnStart()
         {
-            string _pathTmp = reffMain._pDocuments + reffMain._pDocumentsSubFld + @"\Temp\"
-                   + MainSolution.GlobalVar.prj_name.Trim() + @"\" + MainSolution.GlobalVar.session_name.Trim() + @"\";
+            string _pathTmp = Path.Combine(MainSolution.GlobalVar.default_ProjectsPath, "Temp", MainSolution.GlobalVar.prj_name.Trim(), MainSolution.GlobalVar.session_name.Trim());
 
             if (Directory.Exists(_pathTmp))
             {
@@ -840,7 +833,7 @@ namespace DralaDex
                 foreach (string img in Directory.GetFiles(_pathTmp))
                 {
                     stimg.pathOrg = img;
-                    stimg.pathTmp = _pathTmp + Path.GetFileName(img);
+                    stimg.pathTmp = Path.Combine(_pathTmp, Path.GetFileName(img));
                     listIHCImages.Add(stimg);
                 }
                 if (listIHCImages.Count > 0)

@@ -141,7 +141,7 @@ namespace DralaDex
         {
             //---------------------------------------------------
             //Controlliamo se la directory di default esiste e carichiamo i valori
-            MainSolution.GlobalVar.default_ProjectsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\" + hw.Company + "\\" + hw.NameProduct;
+            MainSolution.GlobalVar.default_ProjectsPath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), hw.Company, hw.NameProduct);
 
             if (!System.IO.Directory.Exists(MainSolution.GlobalVar.default_ProjectsPath))
             {

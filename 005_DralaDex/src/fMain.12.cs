@@ -723,7 +723,7 @@ public partial class fMain : Form
                             // The image bytes are bound as the @img parameter, while the file name
                             // and the Temp folder path are saved as text.
                             sSQL += ") VALUES (@img,'" + EscapeSqlText(Path.GetFileName(MainSolution.GlobalVar.prj_imageName));
-                            sSQL += "', '" + EscapeSqlText(MainSolution.GlobalVar.default_ProjectsPath) + "\\Temp');";
+                            sSQL += "', '" + EscapeSqlText(Path.Combine(MainSolution.GlobalVar.default_ProjectsPath, "Temp")) + "');";
                             IDXMappe = dalu.SaveImageDataSQLite(
                                 MainSolution.GlobalVar.DBlist[MainSolution.GlobalVar._idxDBlist]._path, sSQL,
                                 photoByteArray);
