@@ -1,0 +1,310 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MainSolution;
+using Xunit;
+
+namespace DralaDex.Tests
+{
+    /// <summary>The Map, Diagram and Report tabs (jobs 37-40), driven through fMain behind the licence.</summary>
+    public class MapReportTests
+    {
+        [Fact]
+        public void MapClickMeasuresTheCarriersAtTheClickedPoint()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlMappa map = MapSession(main, "M37", out var seen);
+                Assert.Contains("Warning|Name?", seen);
+                Measure(map, 200, 150);
+                DataTable ev = Query(main, "SELECT PointLoc_X, PointLoc_Y FROM tblEventi WHERE eliminated = 0");
+                Assert.Single(ev.Rows);
+                Assert.InRange(Convert.ToInt32(ev.Rows[0][0]), 198, 202);
+                Assert.InRange(Convert.ToInt32(ev.Rows[0][1]), 148, 152);
+                DataTable cells = Query(main, "SELECT frequency, lac, cp FROM tblMisurazioni WHERE lac > 0 ORDER BY frequency");
+                Assert.Equal("392512500 1001 -55;392812500 1002 -72", string.Join(";", cells.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2])));
+                Assert.Equal(1, Shell.Find<DataGridView>(map, "mapGrid").Rows.Count);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void MovedLabelMarkerSizeAndDeletedPointAreDrawnStoredAndExported()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlMappa map = MapSession(main, "M38", out _);
+                Shell.Find<NumericUpDown>(map, "numMarkerMapSize").Value = 16;
+                Measure(map, 100, 150);
+                Measure(map, 300, 150);
+                DataGridView grid = Shell.Find<DataGridView>(map, "mapGrid");
+                Func<int, DataGridViewRow> row = x => grid.Rows.Cast<DataGridViewRow>().First(r => Math.Abs(Convert.ToInt32(r.Cells["PointLoc_X"].Value) - x) <= 2);
+                long moved = Convert.ToInt64(row(300).Cells["idEvento"].Value), deleted = Convert.ToInt64(row(100).Cells["idEvento"].Value);
+                GridMenu(map, row(300), "Move Point Info", f =>
+                {
+                    Shell.Find<RadioButton>(f, "radioL").Checked = true;
+                    Shell.Click(f, "buttonApply");
+                    return true;
+                });
+                GridMenu(map, row(100), "Delete Row", Yes);
+                Assert.Equal("4", Query(main, "SELECT LblPositionMap FROM tblEventi WHERE idEvento = " + moved).Rows[0][0].ToString());
+                Assert.Equal(1L, Query(main, "SELECT eliminated FROM tblEventi WHERE idEvento = " + deleted).Rows[0][0]);
+
+                // the marker 16 px wide, its label left of it, the deleted point gone
+                Bitmap shown = (Bitmap)Shell.Find<PictureBox>(map, "pictureBox1").Image;
+                Func<int, int, int, int, int> dark = (x0, y0, x1, y1) => Enumerable.Range(x0, x1 - x0).Sum(x => Enumerable.Range(y0, y1 - y0).Count(y => shown.GetPixel(x, y).GetBrightness() < 0.3));
+                Assert.NotEqual(Color.White.ToArgb(), shown.GetPixel(300, 150).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), shown.GetPixel(312, 150).ToArgb());
+                Assert.True(dark(230, 135, 290, 170) > 10, "no label left of the point");
+                Assert.Equal(0, dark(310, 130, 380, 175));
+                Assert.Equal(Color.White.ToArgb(), shown.GetPixel(100, 150).ToArgb());
+
+                string export = Path.Combine(Home, "M38-map.jpg");
+                Shell.Dialogs(() => Shell.Click(map, "btnExportImage"), f => FileDialog(f, export));
+                using (Image img = Image.FromFile(export))
+                    Assert.Equal(new Size(400, 300), img.Size);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void PanoramaWithDirectionalAntennaAndOmniReferenceFillsTheDiagram()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlGrid grid = PanSession(main, "P39");
+                Pan(main, grid, "Omni0dB", 0);
+                Pan(main, grid, "Yagi", 1);
+                SelectTab(main, "Diagram");
+                DataTable diagram = (DataTable)Shell.Find<DataGridView>(Shell.All<ctlPolar>(main).First(), "gridDiagram").DataSource;
+                string deg = "CP" + GlobalVar.CP_Deg.UiVal + "°";
+                Assert.Equal("3700 1001 -55 -55;3712 1002 -72 -72", string.Join(";", diagram.Rows.Cast<DataRow>().Select(r => r["CH"] + " " + r["LAC"] + " " + r["Omni"] + " " + r[deg])));
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void IhcAndPanoramaReportsListTheMeasurementsWithTheirImages()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                string temp = Path.Combine(Home, "RENSARA", "OCTA4TEK", "Temp");
+                ctlMappa map = MapSession(main, "R40", out _);
+                Measure(map, 200, 150);
+                SelectTab(main, "Grid");
+                ComboBox mode = Shell.Find<ComboBox>(Shell.All<ctlGrid>(main).First(), "comboModeGrid");
+                mode.SelectedIndex = mode.FindStringExact("Best Server");
+                string photo = Path.Combine(Home, "R40-photo.jpg");
+                using (Bitmap b = new Bitmap(800, 600)) b.Save(photo, System.Drawing.Imaging.ImageFormat.Jpeg);
+                string report = Report(main, r => Shell.Dialogs(() => Shell.Click(r, "btSetImageIHC"), f => FileDialog(f, photo)));
+                // the LAC list of the point: its two LACs and placeholders up to ten columns
+                Assert.Contains("| 1001;1002;" + string.Concat(Enumerable.Repeat("-120.0;", 8)) + " | -55;-72;", report);
+                Assert.Equal(700, Image.FromFile(Path.Combine(temp, "R40-plan.png")).Width);
+                Assert.Equal(500, Image.FromFile(Path.Combine(temp, "Survey", "Floor 1", "R40-photo.jpg")).Width);
+
+                Pan(main, PanSession(main, null), "Omni0dB", 0);
+                report = Report(main, r => { });
+                Assert.Contains("| 392512500 | 10 | 1001 | 3700 |", report);
+                Assert.Contains("| 392812500 | 10 | 1002 | 3712 |", report);
+                Assert.Equal(640, Image.FromFile(Path.Combine(temp, "2temp.png")).Width);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        // ---- helpers ----
+
+        /// <summary>The Report tab: the action on it, then Generate; returns what the viewer shows.</summary>
+        private static string Report(fMain main, Action<ctlReport> before)
+        {
+            SelectTab(main, "Report");
+            ctlReport r = Shell.All<ctlReport>(main).First();
+            before(r);
+            Assert.Empty(Shell.Dialogs(() => Shell.Click(r, "btnEsegui")));
+            return Shell.All<TextBox>(r).First(t => t.Multiline).Text;
+        }
+
+        /// <summary>PM in a new project (or the loaded one when code is null), a directional antenna "Yagi" added on the Setup tab, a session made on the Grid tab.</summary>
+        private static ctlGrid PanSession(fMain main, string code)
+        {
+            if (code != null) Assert.Empty(Shell.NewProject(main, code));
+            App(main, "PM");
+            SelectTab(main, "Setup");
+            Shell.Dialogs(() => Shell.Click(Shell.All<ctlSetup>(main).First(), "buttonAddAnt"), f =>
+            {
+                f.BeginInvoke(new Action(() =>
+                {
+                    Shell.Find<TextBox>(f, "textBoxName").Text = "Yagi";
+                    Shell.Find<RadioButton>(f, "radioDirectional").Checked = true;
+                    Shell.Click(f, "buttonApply");
+                }));
+                return true;
+            });
+            SelectTab(main, "Grid");
+            ctlGrid grid = Shell.All<ctlGrid>(main).First();
+            Shell.Dialogs(() => Shell.Click(grid, "buttonNew"), f =>
+            {
+                f.BeginInvoke(new Action(() =>
+                {
+                    Shell.Find<TextBox>(f, "textBoxName").Text = "Roof";
+                    Shell.Click(f, "buttonApply");
+                }));
+                return true;
+            });
+            return grid;
+        }
+
+        /// <summary>Chooses the antenna on the Grid tab, steps the bearing, then START PAN and waits for the scan.</summary>
+        private static void Pan(fMain main, ctlGrid grid, string antenna, int steps)
+        {
+            ComboBox ant = Shell.Find<ComboBox>(grid, "comboAnt");
+            ant.SelectedIndex = ant.FindStringExact(antenna);
+            for (int i = 0; i < steps; i++)
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(Shell.Find<Button>(grid, "btn_NextDeg"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            Assert.Empty(Shell.Dialogs(() =>
+            {
+                Shell.Click(grid, "btnStartPan");
+                Assert.True(Shell.WaitFor(() => GlobalVar.IDlastEvento == -1, 60000));
+            }));
+            Shell.Pump();
+        }
+
+        /// <summary>A right click on the row of the map grid, then the item of the menu it opens.</summary>
+        private static void GridMenu(ctlMappa map, DataGridViewRow row, string item, Func<Form, bool> handler)
+        {
+            const BindingFlags all = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+            DataGridView grid = Shell.Find<DataGridView>(map, "mapGrid");
+            Rectangle cell = grid.GetCellDisplayRectangle(0, row.Index, false);
+            MenuItem picked = null;
+            // the menu runs its own loop until closed: pick the item by its text and close it
+            Action pick = () =>
+            {
+                object tracker = typeof(Control).GetProperty("ActiveTracker", all).GetValue(map.FindForm());
+                if (tracker == null || picked != null) return;
+                Menu menu = (Menu)tracker.GetType().GetField("TopMenu", all).GetValue(tracker);
+                picked = menu.MenuItems.Cast<MenuItem>().First(m => m.Text == item);
+                tracker.GetType().GetMethod("Deactivate", all).Invoke(tracker, null);
+            };
+            var poll = new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 100 && picked == null; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    map.BeginInvoke(pick);
+                }
+            });
+            poll.Start();
+            typeof(Control).GetMethod("OnMouseClick", all)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0) });
+            poll.Join();
+            Shell.Dialogs(() => { picked.PerformClick(); Shell.Pump(); }, handler);
+        }
+
+        private static string Home => Shell.Home;
+
+        // GlobalVar.refApp outlives a test's fMain: the Project app first, so the click loads the tabs
+        private static void App(fMain main, string code)
+        {
+            Shell.AppButton(main, "PRJ").PerformClick();
+            Shell.AppButton(main, code).PerformClick();
+            Shell.Pump();
+        }
+
+        private static void SelectTab(fMain main, string tag)
+        {
+            TabControl tabs = Shell.All<TabControl>(main).First(t => t.TabPages.Cast<TabPage>().Any(p => tag.Equals(p.Tag)));
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(p => p.Tag.ToString() == tag);
+            Shell.Pump();
+        }
+
+        /// <summary>IHC project and a map session made on the Map tab with a floor plan the test draws.</summary>
+        private static ctlMappa MapSession(fMain main, string code, out System.Collections.Generic.List<string> seen)
+        {
+            Assert.Empty(Shell.NewProject(main, code));
+            App(main, "IHC");
+            string plan = Path.Combine(Home, code + "-plan.png");
+            using (Bitmap b = new Bitmap(400, 300))
+            {
+                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.White);
+                b.Save(plan, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            SelectTab(main, "Mappa");
+            ctlMappa map = Shell.All<ctlMappa>(main).First();
+            seen = Shell.Dialogs(() => Shell.Click(map, "buttonNew"), f =>
+            {
+                if (f is EditProjectForm)
+                {
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        Shell.Click(f, "buttonApply"); // empty name: refused
+                        Shell.Find<TextBox>(f, "textBoxName").Text = "Floor 1";
+                        Shell.Click(f, "buttonImage");
+                        Shell.Click(f, "buttonApply");
+                    }));
+                    return true;
+                }
+                return FileDialog(f, plan);
+            });
+            return map;
+        }
+
+        /// <summary>Answers Yes to a question; false for any other dialog.</summary>
+        private static bool Yes(Form f)
+        {
+            Button yes = Shell.All<Button>(f).FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+            yes?.PerformClick();
+            return yes != null;
+        }
+
+        /// <summary>Fills a file dialog's name and presses Open/Save; false for any other dialog.</summary>
+        private static bool FileDialog(Form f, string path)
+        {
+            Button ok = Shell.All<Button>(f).FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
+            if (ok == null) return false;
+            Shell.All<ComboBox>(f).Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = path;
+            ok.PerformClick();
+            return true;
+        }
+
+        /// <summary>A left click on the map at image pixel (x, y) (the map shows unzoomed), then waits for the scan.</summary>
+        private static void Measure(ctlMappa map, int x, int y)
+        {
+            PictureBox pb = Shell.Find<PictureBox>(map, "pictureBox1");
+            Point at = ImageToControl(pb, x, y);
+            Shell.Dialogs(() =>
+            {
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(pb, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+                Assert.True(Shell.WaitFor(() => GlobalVar.IDlastEvento == -1, 60000));
+            }, Yes);
+        }
+
+        // pictureBox1 shows the image zoomed to fit: the inverse of the control's own conversion
+        private static Point ImageToControl(PictureBox pb, int x, int y)
+        {
+            Size img = pb.Image.Size, box = pb.Size;
+            float k = Math.Min((float)box.Width / img.Width, (float)box.Height / img.Height);
+            float ox = (box.Width - img.Width * k) / 2, oy = (box.Height - img.Height * k) / 2;
+            return new Point((int)Math.Round(ox + x * k), (int)Math.Round(oy + y * k));
+        }
+
+        private static DataTable Query(fMain main, string sql)
+        {
+            DataTable t = new DataTable();
+            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + GlobalVar.DBlist[GlobalVar._idxDBlist]._path))
+            {
+                c.Open();
+                new System.Data.SQLite.SQLiteDataAdapter(sql, c).Fill(t);
+            }
+            return t;
+        }
+    }
+}
