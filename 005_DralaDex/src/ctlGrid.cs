@@ -1369,7 +1369,7 @@ namespace DralaDex
                                 // Documents\<subfolder>\Images\<project>\<session>\ with a Report
                                 // subfolder. Project and session are trimmed in the path but not
                                 // in the file name.
-                                string _spDOC = reffMain._pDocumentsSubFld + "\\Images\\" + GlobalVar.prj_name.Trim() + "\\" + GlobalVar.session_name.Trim() + "\\";
+                                string _spDOC = Path.Combine(reffMain._pDocumentsSubFld.Replace('\\', Path.DirectorySeparatorChar), "Images", GlobalVar.prj_name.Trim(), GlobalVar.session_name.Trim());
                                 string _spathDOC = reffMain._pDocuments + _spDOC;
                                 if (!Directory.Exists(_spathDOC))
                                 {
@@ -1381,11 +1381,11 @@ namespace DralaDex
                                     // ScreenshotPath is kept relative to _pDocuments and passed to
                                     // the scan event; it is empty when automatic screenshots are
                                     // off.
-                                    GlobalVar.ScreenshotPath = _spDOC + _ss;
+                                    GlobalVar.ScreenshotPath = Path.Combine(_spDOC, _ss);
                                     reffMain.GenerateGraphicsWithLabel(reffMain._pDocuments + GlobalVar.ScreenshotPath, ImageFormat.Png, 1024, 768);
                                     // Two images per scan under the same name: 1024×768 with
                                     // labels in the session folder, and 500×375 in Report.
-                                    reffMain.GenerateGraphics(reffMain._pDocuments + _spDOC + "\\Report\\" + _ss, ImageFormat.Png, 500, 375);
+                                    reffMain.GenerateGraphics(Path.Combine(_spathDOC, "Report", _ss), ImageFormat.Png, 500, 375);
                                 }
                                 else GlobalVar.ScreenshotPath = "";
                                 GlobalVar.IDlastEvento = reffMain.StartScanEvent(GlobalVar.IDloadSessione, "Scan+CP", IDXPos,

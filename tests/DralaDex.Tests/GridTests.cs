@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MainSolution;
+using Xunit;
+
+namespace DralaDex.Tests
+{
+    /// <summary>The Grid tab and SV (jobs 30-36), driven through fMain behind the licence.</summary>
+    public class GridTests
+    {
+        private static DataTable Db(string code, string sql)
+        {
+            string file = Path.Combine(Shell.DbFolder, "octadb_" + code + "_" + DateTime.Now.ToString("ddMMyyyy") + ".db");
+            DataTable t = new DataTable();
+            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + file))
+            {
+                c.Open();
+                new System.Data.SQLite.SQLiteDataAdapter(sql, c).Fill(t);
+            }
+            return t;
+        }
+
+        // the application's tab whose alias is given, selected as a click on it does
+        private static void Tab(fMain main, string alias)
+        {
+            TabControl tabs = Shell.All<TabControl>(main).First(t => t.TabPages.Cast<TabPage>().Any(p => "Grid" == p.Tag as string));
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(p => alias == p.Tag as string);
+            Shell.Pump();
+        }
+
+        // New Session or Edit Session on the grid: the dialog gets the name and Apply (Delete
+        // and Yes when the name is null); a warning closes, and the dialog with it
+        private static List<string> Session(ctlGrid grid, string button, string name)
+        {
+            return Shell.Dialogs(() => Shell.Click(grid, button), f =>
+            {
+                Form ed = Application.OpenForms.OfType<EditProjectForm>().First();
+                if (f == ed) Shell.Find<TextBox>(f, "textBoxName").Text = name ?? "";
+                // clicked later: a message box the click opens is then answered by the next tick
+                f.BeginInvoke(new Action(() =>
+                {
+                    if (f == ed) Shell.Click(f, name == null ? "buttonDelete" : "buttonApply");
+                    else if (name == null) Shell.All<Button>(f).First(b => b.Text.Contains("Yes")).PerformClick();
+                    else { f.Close(); ed.Close(); }
+                }));
+                return true;
+            }).Where(d => !d.StartsWith("EditProjectForm|")).ToList();
+        }
+
+        private static ctlGrid Open(fMain main, string code, string app)
+        {
+            if (code != null) Assert.Empty(Shell.NewProject(main, code));
+            GlobalVar.refApp = "PRJ"; // as the program starts: a test before may have left its application
+            Shell.AppButton(main, app).PerformClick();
+            Shell.Pump();
+            Tab(main, "Grid");
+            return Shell.All<ctlGrid>(main).First();
+        }
+
+        // a PM session measured with a directional antenna the test adds to the new project
+        private static ctlGrid PanSession(fMain main, string code)
+        {
+            Assert.Empty(Shell.NewProject(main, code));
+            Db(code, "INSERT INTO tblAntenne (codAntenna, dscAntenna, omni) VALUES ('Yagi6dB', 'Yagi 6 dB', 0)");
+            ctlGrid grid = Open(main, null, "PM");
+            Assert.Empty(Session(grid, "buttonNew", "Roof"));
+            Shell.Find<ComboBox>(grid, "comboAnt").Text = "Yagi6dB";
+            return grid;
+        }
+
+        // START PAN, then the wait until the measurement ends; returns the dialogs shown
+        private static List<string> Pan(ctlGrid grid)
+        {
+            List<string> seen = Shell.Dialogs(() => Shell.Click(grid, "btnStartPan"));
+            Assert.True(Shell.WaitFor(() => Shell.Find<Button>(grid, "btnStartPan").Text == "START PAN", 60000));
+            return seen;
+        }
+
+        // Next Degree (a left click); returns the bearing then shown, as "DEG: 30°" gives 30
+        private static string NextDegree(ctlGrid grid)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Shell.Find<Button>(grid, "btn_NextDeg"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+            return Shell.Find<Label>(grid, "lblDegree").Text.Replace("DEG: ", "").TrimEnd('°');
+        }
+
+        // a right click at the point, then a click on the item of the context menu it shows (the
+        // menu runs its own loop without timers: a thread posts into it, and the click comes later)
+        private static List<string> Menu(DataGridView grid, System.Drawing.Point at, string item)
+        {
+            const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+            Action pick = () =>
+            {
+                object tracker = typeof(Control).GetProperty("ActiveTracker", any).GetValue(grid.FindForm());
+                ContextMenu m = (ContextMenu)tracker.GetType().GetField("TopMenu", any).GetValue(tracker);
+                typeof(ContextMenu).GetMethod("Hide", any).Invoke(m, null);
+                MenuItem mi = m.MenuItems.Cast<MenuItem>().First(i => i.Text == item);
+                grid.BeginInvoke(new Action(() => mi.PerformClick()));
+            };
+            return Shell.Dialogs(() =>
+            {
+                new System.Threading.Thread(() => { System.Threading.Thread.Sleep(300); grid.BeginInvoke(pick); }).Start();
+                typeof(Control).GetMethod("OnMouseClick", any).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0) });
+                Shell.Pump(50);
+            });
+        }
+
+        private static string Rows(DataGridView g, params string[] cols)
+        {
+            return string.Join(";", g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", cols.Select(c => r.Cells[c].Value))));
+        }
+
+        [Fact]
+        public void SessionIsCreatedRenamedAndDeleted()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlGrid grid = Open(main, "G30", "PM");
+                Assert.Empty(Session(grid, "buttonNew", "North roof"));
+                Assert.Equal("North roof", Shell.Find<ComboBox>(grid, "comboSession").Text);
+                Assert.Empty(Session(grid, "buttonEdit", "South roof"));
+                Assert.Equal(new[] { "Warning|Name?" }, Session(grid, "buttonNew", "  "));
+                DataTable t = Db("G30", "SELECT dscSessione, eliminated FROM tblSessioni");
+                Assert.Equal("South roof|0", string.Join(";", t.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1])));
+                Session(grid, "buttonEdit", null);
+                Assert.Equal("1", Db("G30", "SELECT eliminated FROM tblSessioni").Rows[0][0].ToString());
+            }
+            finally { Shell.Stop(main); }
+        }
+    
+        [Fact]
+        public void StartPanStoresTheMeasurementsAtEachBearing()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlGrid grid = PanSession(main, "G31");
+                string a = NextDegree(grid);
+                Assert.Empty(Pan(grid));
+                string b = NextDegree(grid);
+                Assert.Empty(Pan(grid));
+                DataTable t = Db("G31", "SELECT tblEventi.angle, tblMisurazioni.lac, tblMisurazioni.mainch, tblMisurazioni.cp FROM tblEventi, tblMisurazioni "
+                    + "WHERE tblMisurazioni.idEvento = tblEventi.idEvento AND tblMisurazioni.lac > 0 ORDER BY 1, 2");
+                Assert.Equal(new[] { a + "|1001|3700|-55", a + "|1002|3712|-72", b + "|1001|3700|-55", b + "|1002|3712|-72" }.OrderBy(x => int.Parse(x.Split('|')[0])),
+                    t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            }
+            finally { Shell.Stop(main); }
+        }
+    
+        [Fact]
+        public void PanoramaTableShowsChannelsLacsAndLevelsAndTheScreenshot()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlGrid grid = PanSession(main, "G32");
+                Tab(main, "Setup");
+                Shell.Find<CheckBox>(main, "chkAutomaticScreenShot").Checked = true;
+                Tab(main, "Grid");
+                string deg = NextDegree(grid);
+                Assert.Empty(Pan(grid));
+                DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
+                Assert.True(Shell.WaitFor(() => g.Rows.Count > 0));
+                Assert.Equal("3700|1001|-55;3712|1002|-72", Rows(g, "CH", "LAC", "CP" + deg + "°"));
+                System.Drawing.Rectangle h = g.GetCellDisplayRectangle(g.Columns["CP" + deg + "°"].Index, -1, false);
+                Assert.Empty(Menu(g, new System.Drawing.Point(h.X + 5, h.Y + 5), "VIEW SCREENSHOT"));
+                ImageViewer v = Application.OpenForms.OfType<ImageViewer>().Single();
+                Assert.Equal(1024, Shell.All<PictureBox>(v).Single().Image.Width);
+                v.Close();
+            }
+            finally { Shell.Stop(main); }
+        }
+    }
+}
