@@ -72,13 +72,13 @@ namespace DralaDex
             InLoad = false;
         }
         /// <summary>
-        /// The session list is loaded only in PM; other modes keep the session set by InitGridCtl.
+        /// The session list is loaded in PM and SV; other modes keep the session set by InitGridCtl.
         /// </summary>
         private void InitLoadSessioni()
         {
             try
             {
-                if (GlobalVar.refApp == "PM")
+                if (GlobalVar.refApp == "PM" || GlobalVar.refApp == "SV")
                 {
                     CaricaTutteSessioni();
                     if (GlobalVar.IDloadSessione > 0)
@@ -207,8 +207,8 @@ namespace DralaDex
         }
         /// <summary>
         /// Lays out the control for the application mode and restores that mode's last session. PM
-        /// shows the left session and antenna panel, while IHC, FM and SV show the top filter panel
-        /// instead. ReloadSession makes the next LoadDBSessione reload even the same session ID.
+        /// shows the left session and antenna panel, IHC and FM the top filter panel instead, and
+        /// SV both. ReloadSession makes the next LoadDBSessione reload even the same session ID.
         /// </summary>
         public void InitGridCtl()
         {
@@ -234,7 +234,7 @@ namespace DralaDex
                     case "SV":
                         GlobalVar.IDloadSessione = GlobalVar.sessione_LastLoadedSV;
                         GlobalVar.session_name = GlobalVar.session_nameSV;
-                        splitContainer1.Panel1Collapsed = true;
+                        splitContainer1.Panel1Collapsed = false;
                         splitContainer2.Panel1Collapsed = false;
                         gridPAN.Dock = DockStyle.Fill;
                         break;
@@ -971,7 +971,7 @@ namespace DralaDex
                     }
                     reffMain.LoadDBsessionvar();
                     SetProjectInformationLabel();
-                    LoadPanTest();
+                    if (GlobalVar.refApp == "SV") InitGridSpectralView(); else LoadPanTest();
                     buttonEdit.Enabled = true;
                 }
             }

@@ -176,5 +176,28 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
+    
+        [Fact]
+        public void SpectrumViewListsTheSessionLacsAndSetsTheScanList()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlGrid grid = Open(main, "G34", "SV");
+                Assert.Empty(Session(grid, "buttonNew", "Lobby"));
+                Tab(main, "Main");
+                ctlMain spectrum = Shell.All<ctlMain>(main).First();
+                Assert.Empty(Shell.Dialogs(() => Shell.Click(spectrum, "btnStartCP")));
+                Assert.True(Shell.WaitFor(() => Shell.Find<Button>(spectrum, "btnStartCP").Text == "START CP", 60000));
+                Assert.Equal("LAC: 2", Shell.Find<Label>(spectrum, "lblLac").Text);
+                Tab(main, "Grid");
+                DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
+                Assert.Equal("3700|1001|-55;3712|1002|-72", Rows(g, "CH", "LAC", "CP"));
+                Shell.Find<RadioButton>(grid, "radiochkAll").Checked = true;
+                Assert.Empty(Shell.Dialogs(() => Shell.Click(grid, "btnSetList")));
+                Assert.Equal("3700 3712 ", GlobalVar.ListaSweepCH);
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }
