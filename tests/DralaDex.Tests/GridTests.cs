@@ -91,7 +91,7 @@ namespace DralaDex.Tests
 
         // a right click at the point, then a click on the item of the context menu it shows (the
         // menu runs its own loop without timers: a thread posts into it, and the click comes later)
-        private static List<string> Menu(DataGridView grid, System.Drawing.Point at, string item)
+        private static List<string> Menu(DataGridView grid, System.Drawing.Point at, string item, Func<Form, bool> handler = null)
         {
             const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
             Action pick = () =>
@@ -107,7 +107,18 @@ namespace DralaDex.Tests
                 new System.Threading.Thread(() => { System.Threading.Thread.Sleep(300); grid.BeginInvoke(pick); }).Start();
                 typeof(Control).GetMethod("OnMouseClick", any).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0) });
                 Shell.Pump(50);
-            });
+            }, handler);
+        }
+
+        // the file dialog gets the path and Save
+        private static Func<Form, bool> SaveAs(string path)
+        {
+            return f =>
+            {
+                Shell.All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                f.BeginInvoke(new Action(() => Shell.All<Button>(f).First(b => b.Text.Contains("Save")).PerformClick()));
+                return true;
+            };
         }
 
         private static string Rows(DataGridView g, params string[] cols)
@@ -196,6 +207,55 @@ namespace DralaDex.Tests
                 Shell.Find<RadioButton>(grid, "radiochkAll").Checked = true;
                 Assert.Empty(Shell.Dialogs(() => Shell.Click(grid, "btnSetList")));
                 Assert.Equal("3700 3712 ", GlobalVar.ListaSweepCH);
+            }
+            finally { Shell.Stop(main); }
+        }
+    
+        [Fact]
+        public void GridExportsToCsvAndExcelHoldItsRows()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlGrid grid = PanSession(main, "G35");
+                Assert.Empty(Pan(grid));
+                DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
+                Assert.True(Shell.WaitFor(() => g.Rows.Count > 0));
+                System.Drawing.Point at = g.GetCellDisplayRectangle(1, 0, false).Location + new System.Drawing.Size(5, 5);
+                string csv = Path.Combine(Shell.Home, "G35.csv"), xlsx = Path.Combine(Shell.Home, "G35.xlsx");
+                Assert.Equal(new[] { "Save As|" }, Menu(g, at, "EXPORT TO .csv", SaveAs(csv)));
+                Assert.Equal(new[] { "Save As|" }, Menu(g, at, "EXPORT TO .xlsx", SaveAs(xlsx)));
+                string[] lines = File.ReadAllLines(csv);
+                Assert.Equal(3, lines.Length);
+                Assert.StartsWith("\"1\",\"3700\",\"392512500\",\"10\",\"1001\"", lines[1]);
+                Assert.StartsWith("\"2\",\"3712\",\"392812500\",\"10\",\"1002\"", lines[2]);
+                using (var x = new OfficeOpenXml.ExcelPackage(new FileInfo(xlsx)))
+                {
+                    var ws = x.Workbook.Worksheets["Grid"];
+                    Assert.Equal("3|CH|3700|1001|3712|1002", string.Join("|", ws.Dimension.End.Row, ws.Cells[1, 2].Text, ws.Cells[2, 2].Text, ws.Cells[2, 5].Text, ws.Cells[3, 2].Text, ws.Cells[3, 5].Text));
+                }
+            }
+            finally { Shell.Stop(main); }
+        }
+    
+        [Fact]
+        public void SpectrumPointsCsvHoldsOneLinePerBearing()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlGrid grid = PanSession(main, "G36");
+                string a = NextDegree(grid);
+                Assert.Empty(Pan(grid));
+                string b = NextDegree(grid);
+                Assert.Empty(Pan(grid));
+                DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
+                Assert.True(Shell.WaitFor(() => g.Rows.Count > 0));
+                string csv = Path.Combine(Shell.Home, "G36.csv");
+                Assert.Equal(new[] { "Save As|" }, Menu(g, g.GetCellDisplayRectangle(1, 0, false).Location + new System.Drawing.Size(5, 5), "EXPORT ALL SPECTRUM POINT", SaveAs(csv)));
+                string[] lines = File.ReadAllLines(csv).Where(l => l != "").ToArray();
+                Assert.Equal(new[] { "Angle", a, b }, lines.Select(l => l.Split(';')[0]));
+                Assert.All(lines, l => Assert.Equal(2048 + 3, l.Split(';').Length));
             }
             finally { Shell.Stop(main); }
         }
