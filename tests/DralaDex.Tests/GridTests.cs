@@ -144,7 +144,7 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
-    
+
         [Fact]
         public void StartPanStoresTheMeasurementsAtEachBearing()
         {
@@ -163,7 +163,7 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
-    
+
         [Fact]
         public void PanoramaTableShowsChannelsLacsAndLevelsAndTheScreenshot()
         {
@@ -185,9 +185,61 @@ namespace DralaDex.Tests
                 Assert.Equal(1024, Shell.All<PictureBox>(v).Single().Image.Width);
                 v.Close();
             }
+            finally { GlobalVar.AutomaticScreenshot = false; Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void BestServerShowsEachLacWithItsLevelAndDrillsDownToItsChannels()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlGrid grid = Open(main, "G33", "IHC");
+                Tab(main, "Mappa");
+                ctlMappa map = Shell.All<ctlMappa>(main).First();
+                string plan = Path.Combine(Shell.Home, "G33-plan.png");
+                using (var bmp = new System.Drawing.Bitmap(400, 300)) bmp.Save(plan, System.Drawing.Imaging.ImageFormat.Png);
+                // New Session: a name and a floor plan picked in the file dialog, then Apply
+                Form ed = null;
+                Shell.Dialogs(() => Shell.Click(map, "buttonNew"), f =>
+                {
+                    if (f is EditProjectForm)
+                    {
+                        ed = f;
+                        Shell.Find<TextBox>(f, "textBoxName").Text = "Hall";
+                        f.BeginInvoke(new Action(() => Shell.Click(f, "buttonImage")));
+                        return true;
+                    }
+                    Shell.All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = plan;
+                    f.BeginInvoke(new Action(() => Shell.All<Button>(f).First(b => b.Text.Contains("Open")).PerformClick()));
+                    ed.BeginInvoke(new Action(() => Shell.Click(ed, "buttonApply")));
+                    return true;
+                });
+                PictureBox pic = Shell.Find<PictureBox>(map, "pictureBox1");
+                List<string> seen = Shell.Dialogs(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(pic, new object[] { new MouseEventArgs(MouseButtons.Left, 1, pic.Width / 2, pic.Height / 2, 0) }), f =>
+                {
+                    f.BeginInvoke(new Action(() => Shell.All<Button>(f).First(b => b.Text.Contains("Yes")).PerformClick()));
+                    return true;
+                });
+                Assert.Equal(new[] { GlobalVar.appAndCompanyName + "|Create a new measure ?" }, seen);
+                Assert.True(Shell.WaitFor(() => GlobalVar.IDlastEvento < 0, 60000));
+                Tab(main, "Grid");
+                DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
+                ComboBox mode = Shell.Find<ComboBox>(grid, "comboModeGrid");
+                mode.SelectedIndex = 1;
+                mode.SelectedIndex = 0;
+                Assert.Equal("Best Server", mode.Text);
+                Assert.Equal("1|-55|-72", Rows(g, "ID", "LAC 1001 (dBm)", "LAC 1002 (dBm)"));
+                mode.SelectedIndex = 1;
+                Assert.Equal("3700|-55|1001", Rows(g, "CH", "MaxCP", "LAC"));
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { new DataGridViewCellEventArgs(g.Columns["LAC"].Index, 0) });
+                Assert.Equal("Filtered by LAC 1001", Shell.Find<Label>(grid, "lblIHCEXP").Text);
+                Assert.Equal("3700|-55|1001", Rows(g, "CH", "MaxCP", "LAC"));
+            }
             finally { Shell.Stop(main); }
         }
-    
+
         [Fact]
         public void SpectrumViewListsTheSessionLacsAndSetsTheScanList()
         {
@@ -210,7 +262,7 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
-    
+
         [Fact]
         public void GridExportsToCsvAndExcelHoldItsRows()
         {
@@ -237,7 +289,7 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
-    
+
         [Fact]
         public void SpectrumPointsCsvHoldsOneLinePerBearing()
         {
