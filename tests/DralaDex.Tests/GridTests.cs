@@ -76,6 +76,8 @@ namespace DralaDex.Tests
         // START PAN, then the wait until the measurement ends; returns the dialogs shown
         private static List<string> Pan(ctlGrid grid)
         {
+            // as a user starts it: with the averaged trace of the receiver on screen
+            Assert.True(Shell.WaitFor(() => GlobalVar.PointLevelSpectrum.Split(';').Length > 3, 20000));
             List<string> seen = Shell.Dialogs(() => Shell.Click(grid, "btnStartPan"));
             Assert.True(Shell.WaitFor(() => Shell.Find<Button>(grid, "btnStartPan").Text == "START PAN", 60000));
             return seen;
