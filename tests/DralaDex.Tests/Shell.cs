@@ -34,6 +34,8 @@ namespace DralaDex.Tests
         {
             string input = Path.Combine(Home, "receiver-input.txt");
             File.WriteAllText(input, carriers);
+            // a user's HOME has a Desktop, where Mono's file dialogs open
+            Directory.CreateDirectory(Path.Combine(Home, "Desktop"));
             Environment.SetEnvironmentVariable("DRALADEX_RECEIVER_INPUT", input);
             // the global settings of a fresh install, so no test sees another's presets
             if (Directory.Exists(DbFolder))
@@ -144,8 +146,17 @@ namespace DralaDex.Tests
                     {
                         done.Add(f);
                         seen.Add(f.Text + "|" + MessageText(f));
-                        if (handler == null || !handler(f))
+                        try
+                        {
+                            if (handler == null || !handler(f))
+                                f.Close();
+                        }
+                        catch (Exception ex)
+                        {
+                            // a dialog the handler can't answer is closed, so the test fails, not hangs
+                            seen.Add("unanswered: " + ex.Message);
                             f.Close();
+                        }
                     }
                 };
                 timer.Start();
