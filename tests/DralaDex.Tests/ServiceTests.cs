@@ -54,6 +54,15 @@ namespace DralaDex.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { new KeyEventArgs(Keys.Return) });
         }
 
+        // as a user clicks: once the receiver thread has sent the PLL commands before (SendCommandsPPM
+        // waits on the UI thread while the thread may wait on the UI to log)
+        private static void Idle(fMain main)
+        {
+            object state = typeof(fMain).GetField("statePPMCommand", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+            Shell.WaitFor(() => ((IntParameter)state).UiVal == -1 || ((IntParameter)state).UiVal == 10, 10000);
+            Shell.Pump();
+        }
+
         private static ListBox Log(Service s) => Shell.Find<ListBox>(s, "serviceStatusList");
 
         private static bool Logged(Service s, string text) => Shell.WaitFor(() => Log(s).Items.Cast<string>().Any(i => i.Contains(text)), 5000);
@@ -119,8 +128,10 @@ namespace DralaDex.Tests
                 Assert.Equal("CB1;", Text(s, "txtS5"));
 
                 Log(s).Items.Clear();
+                Idle(main);
                 Shell.Click(s, "btnS5");
                 Assert.True(Logged(s, "CB1;: OK"));
+                Idle(main);
                 Shell.Click(s, "btn_SrvPLLGetState");
                 Assert.True(Shell.WaitFor(() => Text(s, "lbl_SrvPLLcalib") == "ON"));
                 Assert.True(Logged(s, "|1111;"));   // ST: locked, power, init, calib
@@ -134,6 +145,7 @@ namespace DralaDex.Tests
                 Assert.Empty(Shell.Dialogs(() => Shell.Click(s, "btn_SrvPLLrefLoadEE")));
                 Assert.Equal("50000000", Text(s, "txtSrv_PLLreference"));
                 // after the EEPROM operation the commands are still sent
+                Idle(main);
                 Shell.Click(s, "btn_SrvPLLcalibOFF");
                 Assert.True(Shell.WaitFor(() => Text(s, "lbl_SrvPLLcalib") == "OFF"));
             }
