@@ -13,26 +13,6 @@ namespace DralaDex.Tests
     /// <summary>The Grid tab and SV (jobs 30-36), driven through fMain behind the licence.</summary>
     public class GridTests
     {
-        private static DataTable Db(string code, string sql)
-        {
-            string file = Path.Combine(Shell.DbFolder, "octadb_" + code + "_" + DateTime.Now.ToString("ddMMyyyy") + ".db");
-            DataTable t = new DataTable();
-            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + file))
-            {
-                c.Open();
-                new System.Data.SQLite.SQLiteDataAdapter(sql, c).Fill(t);
-            }
-            return t;
-        }
-
-        // the application's tab whose alias is given, selected as a click on it does
-        private static void Tab(fMain main, string alias)
-        {
-            TabControl tabs = Shell.All<TabControl>(main).First(t => t.TabPages.Cast<TabPage>().Any(p => "Grid" == p.Tag as string));
-            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(p => alias == p.Tag as string);
-            Shell.Pump();
-        }
-
         // New Session or Edit Session on the grid: the dialog gets the name and Apply (Delete
         // and Yes when the name is null); a warning closes, and the dialog with it
         private static List<string> Session(ctlGrid grid, string button, string name)
@@ -50,27 +30,6 @@ namespace DralaDex.Tests
                 }));
                 return true;
             }).Where(d => !d.StartsWith("EditProjectForm|")).ToList();
-        }
-
-        private static ctlGrid Open(fMain main, string code, string app)
-        {
-            if (code != null) Assert.Empty(Shell.NewProject(main, code));
-            GlobalVar.refApp = "PRJ"; // as the program starts: a test before may have left its application
-            Shell.AppButton(main, app).PerformClick();
-            Shell.Pump();
-            Tab(main, "Grid");
-            return Shell.All<ctlGrid>(main).First();
-        }
-
-        // a PM session measured with a directional antenna the test adds to the new project
-        private static ctlGrid PanSession(fMain main, string code)
-        {
-            Assert.Empty(Shell.NewProject(main, code));
-            Db(code, "INSERT INTO tblAntenne (codAntenna, dscAntenna, omni) VALUES ('Yagi6dB', 'Yagi 6 dB', 0)");
-            ctlGrid grid = Open(main, null, "PM");
-            Assert.Empty(Session(grid, "buttonNew", "Roof"));
-            Shell.Find<ComboBox>(grid, "comboAnt").Text = "Yagi6dB";
-            return grid;
         }
 
         // START PAN, then the wait until the measurement ends; returns the dialogs shown
@@ -134,15 +93,16 @@ namespace DralaDex.Tests
             fMain main = Shell.Start();
             try
             {
-                ctlGrid grid = Open(main, "G30", "PM");
+                Assert.Empty(Shell.Open(main, "G30", "PM"));
+                ctlGrid grid = Shell.Tab<ctlGrid>(main, "Grid");
                 Assert.Empty(Session(grid, "buttonNew", "North roof"));
                 Assert.Equal("North roof", Shell.Find<ComboBox>(grid, "comboSession").Text);
                 Assert.Empty(Session(grid, "buttonEdit", "South roof"));
                 Assert.Equal(new[] { "Warning|Name?" }, Session(grid, "buttonNew", "  "));
-                DataTable t = Db("G30", "SELECT dscSessione, eliminated FROM tblSessioni");
+                DataTable t = Shell.Query(Shell.PrjDb("G30"), "SELECT dscSessione, eliminated FROM tblSessioni");
                 Assert.Equal("South roof|0", string.Join(";", t.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1])));
                 Session(grid, "buttonEdit", null);
-                Assert.Equal("1", Db("G30", "SELECT eliminated FROM tblSessioni").Rows[0][0].ToString());
+                Assert.Equal("1", Shell.Query(Shell.PrjDb("G30"), "SELECT eliminated FROM tblSessioni").Rows[0][0].ToString());
             }
             finally { Shell.Stop(main); }
         }
@@ -153,12 +113,12 @@ namespace DralaDex.Tests
             fMain main = Shell.Start();
             try
             {
-                ctlGrid grid = PanSession(main, "G31");
+                ctlGrid grid = Shell.PanSession(main, "G31");
                 string a = NextDegree(grid);
                 Assert.Empty(Pan(grid));
                 string b = NextDegree(grid);
                 Assert.Empty(Pan(grid));
-                DataTable t = Db("G31", "SELECT tblEventi.angle, tblMisurazioni.lac, tblMisurazioni.mainch, tblMisurazioni.cp FROM tblEventi, tblMisurazioni "
+                DataTable t = Shell.Query(Shell.PrjDb("G31"), "SELECT tblEventi.angle, tblMisurazioni.lac, tblMisurazioni.mainch, tblMisurazioni.cp FROM tblEventi, tblMisurazioni "
                     + "WHERE tblMisurazioni.idEvento = tblEventi.idEvento AND tblMisurazioni.lac > 0 ORDER BY 1, 2");
                 Assert.Equal(new[] { a + "|1001|3700|-55", a + "|1002|3712|-72", b + "|1001|3700|-55", b + "|1002|3712|-72" }.OrderBy(x => int.Parse(x.Split('|')[0])),
                     t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
@@ -172,10 +132,10 @@ namespace DralaDex.Tests
             fMain main = Shell.Start();
             try
             {
-                ctlGrid grid = PanSession(main, "G32");
-                Tab(main, "Setup");
+                ctlGrid grid = Shell.PanSession(main, "G32");
+                Shell.Tab(main, "Setup");
                 Shell.Find<CheckBox>(main, "chkAutomaticScreenShot").Checked = true;
-                Tab(main, "Grid");
+                Shell.Tab(main, "Grid");
                 string deg = NextDegree(grid);
                 Assert.Empty(Pan(grid));
                 DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
@@ -196,8 +156,9 @@ namespace DralaDex.Tests
             fMain main = Shell.Start();
             try
             {
-                ctlGrid grid = Open(main, "G33", "IHC");
-                Tab(main, "Mappa");
+                Assert.Empty(Shell.Open(main, "G33", "IHC"));
+                ctlGrid grid = Shell.Tab<ctlGrid>(main, "Grid");
+                Shell.Tab(main, "Mappa");
                 ctlMappa map = Shell.All<ctlMappa>(main).First();
                 string plan = Path.Combine(Shell.Home, "G33-plan.png");
                 using (var bmp = new System.Drawing.Bitmap(400, 300)) bmp.Save(plan, System.Drawing.Imaging.ImageFormat.Png);
@@ -226,7 +187,7 @@ namespace DralaDex.Tests
                 });
                 Assert.Equal(new[] { GlobalVar.appAndCompanyName + "|Create a new measure ?" }, seen);
                 Assert.True(Shell.WaitFor(() => GlobalVar.IDlastEvento < 0, 60000));
-                Tab(main, "Grid");
+                Shell.Tab(main, "Grid");
                 DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
                 ComboBox mode = Shell.Find<ComboBox>(grid, "comboModeGrid");
                 mode.SelectedIndex = 1;
@@ -248,14 +209,15 @@ namespace DralaDex.Tests
             fMain main = Shell.Start();
             try
             {
-                ctlGrid grid = Open(main, "G34", "SV");
+                Assert.Empty(Shell.Open(main, "G34", "SV"));
+                ctlGrid grid = Shell.Tab<ctlGrid>(main, "Grid");
                 Assert.Empty(Session(grid, "buttonNew", "Lobby"));
-                Tab(main, "Main");
+                Shell.Tab(main, "Main");
                 ctlMain spectrum = Shell.All<ctlMain>(main).First();
                 Assert.Empty(Shell.Dialogs(() => Shell.Click(spectrum, "btnStartCP")));
                 Assert.True(Shell.WaitFor(() => Shell.Find<Button>(spectrum, "btnStartCP").Text == "START CP", 60000));
                 Assert.Equal("LAC: 2", Shell.Find<Label>(spectrum, "lblLac").Text);
-                Tab(main, "Grid");
+                Shell.Tab(main, "Grid");
                 DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
                 Assert.Equal("3700|1001|-55;3712|1002|-72", Rows(g, "CH", "LAC", "CP"));
                 Shell.Find<RadioButton>(grid, "radiochkAll").Checked = true;
@@ -271,7 +233,7 @@ namespace DralaDex.Tests
             fMain main = Shell.Start();
             try
             {
-                ctlGrid grid = PanSession(main, "G35");
+                ctlGrid grid = Shell.PanSession(main, "G35");
                 Assert.Empty(Pan(grid));
                 DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
                 Assert.True(Shell.WaitFor(() => g.Rows.Count > 0));
@@ -298,7 +260,7 @@ namespace DralaDex.Tests
             fMain main = Shell.Start();
             try
             {
-                ctlGrid grid = PanSession(main, "G36");
+                ctlGrid grid = Shell.PanSession(main, "G36");
                 string a = NextDegree(grid);
                 Assert.Empty(Pan(grid));
                 string b = NextDegree(grid);

@@ -22,11 +22,11 @@ namespace DralaDex.Tests
                 ctlMappa map = MapSession(main, "M37", out var seen);
                 Assert.Contains("Warning|Name?", seen);
                 Measure(map, 200, 150);
-                DataTable ev = Query(main, "SELECT PointLoc_X, PointLoc_Y FROM tblEventi WHERE eliminated = 0");
+                DataTable ev = Shell.Query(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT PointLoc_X, PointLoc_Y FROM tblEventi WHERE eliminated = 0");
                 Assert.Single(ev.Rows);
                 Assert.InRange(Convert.ToInt32(ev.Rows[0][0]), 198, 202);
                 Assert.InRange(Convert.ToInt32(ev.Rows[0][1]), 148, 152);
-                DataTable cells = Query(main, "SELECT frequency, lac, cp FROM tblMisurazioni WHERE lac > 0 ORDER BY frequency");
+                DataTable cells = Shell.Query(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT frequency, lac, cp FROM tblMisurazioni WHERE lac > 0 ORDER BY frequency");
                 Assert.Equal("392512500 1001 -55;392812500 1002 -72", string.Join(";", cells.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2])));
                 Assert.Equal(1, Shell.Find<DataGridView>(map, "mapGrid").Rows.Count);
             }
@@ -53,8 +53,8 @@ namespace DralaDex.Tests
                     return true;
                 });
                 GridMenu(map, row(100), "Delete Row", Yes);
-                Assert.Equal("4", Query(main, "SELECT LblPositionMap FROM tblEventi WHERE idEvento = " + moved).Rows[0][0].ToString());
-                Assert.Equal(1L, Query(main, "SELECT eliminated FROM tblEventi WHERE idEvento = " + deleted).Rows[0][0]);
+                Assert.Equal("4", Shell.Query(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT LblPositionMap FROM tblEventi WHERE idEvento = " + moved).Rows[0][0].ToString());
+                Assert.Equal(1L, Shell.Query(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT eliminated FROM tblEventi WHERE idEvento = " + deleted).Rows[0][0]);
 
                 // the marker 16 px wide, its label left of it, the deleted point gone
                 Bitmap shown = (Bitmap)Shell.Find<PictureBox>(map, "pictureBox1").Image;
@@ -79,10 +79,10 @@ namespace DralaDex.Tests
             fMain main = Shell.Start();
             try
             {
-                ctlGrid grid = PanSession(main, "P39");
+                ctlGrid grid = Shell.PanSession(main, "P39");
                 Pan(main, grid, "Omni0dB", 0);
                 Pan(main, grid, "Yagi", 1);
-                SelectTab(main, "Diagram");
+                Shell.Tab(main, "Diagram");
                 DataTable diagram = (DataTable)Shell.Find<DataGridView>(Shell.All<ctlPolar>(main).First(), "gridDiagram").DataSource;
                 string deg = "CP" + GlobalVar.CP_Deg.UiVal + "°";
                 Assert.Equal("3700 1001 -55 -55;3712 1002 -72 -72", string.Join(";", diagram.Rows.Cast<DataRow>().Select(r => r["CH"] + " " + r["LAC"] + " " + r["Omni"] + " " + r[deg])));
@@ -99,7 +99,7 @@ namespace DralaDex.Tests
                 string temp = Path.Combine(Home, "RENSARA", "OCTA4TEK", "Temp");
                 ctlMappa map = MapSession(main, "R40", out _);
                 Measure(map, 200, 150);
-                SelectTab(main, "Grid");
+                Shell.Tab(main, "Grid");
                 ComboBox mode = Shell.Find<ComboBox>(Shell.All<ctlGrid>(main).First(), "comboModeGrid");
                 mode.SelectedIndex = mode.FindStringExact("Best Server");
                 string photo = Path.Combine(Home, "R40-photo.jpg");
@@ -110,7 +110,7 @@ namespace DralaDex.Tests
                 Assert.Equal(700, Image.FromFile(Path.Combine(temp, "R40-plan.png")).Width);
                 Assert.Equal(500, Image.FromFile(Path.Combine(temp, "Survey", "Floor 1", "R40-photo.jpg")).Width);
 
-                Pan(main, PanSession(main, null), "Omni0dB", 0);
+                Pan(main, Shell.PanSession(main, null), "Omni0dB", 0);
                 report = Report(main, r => { });
                 Assert.Contains("| 392512500 | 10 | 1001 | 3700 |", report);
                 Assert.Contains("| 392812500 | 10 | 1002 | 3712 |", report);
@@ -124,41 +124,11 @@ namespace DralaDex.Tests
         /// <summary>The Report tab: the action on it, then Generate; returns what the viewer shows.</summary>
         private static string Report(fMain main, Action<ctlReport> before)
         {
-            SelectTab(main, "Report");
+            Shell.Tab(main, "Report");
             ctlReport r = Shell.All<ctlReport>(main).First();
             before(r);
             Assert.Empty(Shell.Dialogs(() => Shell.Click(r, "btnEsegui")));
             return Shell.All<TextBox>(r).First(t => t.Multiline).Text;
-        }
-
-        /// <summary>PM in a new project (or the loaded one when code is null), a directional antenna "Yagi" added on the Setup tab, a session made on the Grid tab.</summary>
-        private static ctlGrid PanSession(fMain main, string code)
-        {
-            if (code != null) Assert.Empty(Shell.NewProject(main, code));
-            App(main, "PM");
-            SelectTab(main, "Setup");
-            Shell.Dialogs(() => Shell.Click(Shell.All<ctlSetup>(main).First(), "buttonAddAnt"), f =>
-            {
-                f.BeginInvoke(new Action(() =>
-                {
-                    Shell.Find<TextBox>(f, "textBoxName").Text = "Yagi";
-                    Shell.Find<RadioButton>(f, "radioDirectional").Checked = true;
-                    Shell.Click(f, "buttonApply");
-                }));
-                return true;
-            });
-            SelectTab(main, "Grid");
-            ctlGrid grid = Shell.All<ctlGrid>(main).First();
-            Shell.Dialogs(() => Shell.Click(grid, "buttonNew"), f =>
-            {
-                f.BeginInvoke(new Action(() =>
-                {
-                    Shell.Find<TextBox>(f, "textBoxName").Text = "Roof";
-                    Shell.Click(f, "buttonApply");
-                }));
-                return true;
-            });
-            return grid;
         }
 
         /// <summary>Chooses the antenna on the Grid tab, steps the bearing, then START PAN and waits for the scan.</summary>
@@ -210,33 +180,18 @@ namespace DralaDex.Tests
 
         private static string Home => Shell.Home;
 
-        // GlobalVar.refApp outlives a test's fMain: the Project app first, so the click loads the tabs
-        private static void App(fMain main, string code)
-        {
-            Shell.AppButton(main, "PRJ").PerformClick();
-            Shell.AppButton(main, code).PerformClick();
-            Shell.Pump();
-        }
-
-        private static void SelectTab(fMain main, string tag)
-        {
-            TabControl tabs = Shell.All<TabControl>(main).First(t => t.TabPages.Cast<TabPage>().Any(p => tag.Equals(p.Tag)));
-            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(p => p.Tag.ToString() == tag);
-            Shell.Pump();
-        }
-
         /// <summary>IHC project and a map session made on the Map tab with a floor plan the test draws.</summary>
         private static ctlMappa MapSession(fMain main, string code, out System.Collections.Generic.List<string> seen)
         {
             Assert.Empty(Shell.NewProject(main, code));
-            App(main, "IHC");
+            Shell.Open(main, null, "IHC");
             string plan = Path.Combine(Home, code + "-plan.png");
             using (Bitmap b = new Bitmap(400, 300))
             {
                 using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.White);
                 b.Save(plan, System.Drawing.Imaging.ImageFormat.Png);
             }
-            SelectTab(main, "Mappa");
+            Shell.Tab(main, "Mappa");
             ctlMappa map = Shell.All<ctlMappa>(main).First();
             seen = Shell.Dialogs(() => Shell.Click(map, "buttonNew"), f =>
             {
@@ -296,15 +251,5 @@ namespace DralaDex.Tests
             return new Point((int)Math.Round(ox + x * k), (int)Math.Round(oy + y * k));
         }
 
-        private static DataTable Query(fMain main, string sql)
-        {
-            DataTable t = new DataTable();
-            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + GlobalVar.DBlist[GlobalVar._idxDBlist]._path))
-            {
-                c.Open();
-                new System.Data.SQLite.SQLiteDataAdapter(sql, c).Fill(t);
-            }
-            return t;
-        }
     }
 }

@@ -12,11 +12,6 @@ namespace DralaDex.Tests
     /// <summary>The Project tab (jobs 5-8), driven through fMain behind the licence.</summary>
     public class ProjectTests
     {
-        private static string PrjFile(string code)
-        {
-            return Path.Combine(Shell.DbFolder, "octadb_" + code + "_" + DateTime.Now.ToString("ddMMyyyy") + ".db");
-        }
-
         [Fact]
         public void NewProjectCreatesItsDatabaseAndKeepsTheWindowOpen()
         {
@@ -24,13 +19,8 @@ namespace DralaDex.Tests
             try
             {
                 Assert.Empty(Shell.NewProject(main, "NEW5", "Tower survey"));
-                Assert.True(File.Exists(PrjFile("NEW5")));
-                DataTable t = new DataTable();
-                using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + PrjFile("NEW5")))
-                {
-                    c.Open();
-                    new System.Data.SQLite.SQLiteDataAdapter("SELECT * FROM tblProgetti", c).Fill(t);
-                }
+                Assert.True(File.Exists(Path.Combine(Shell.DbFolder, Shell.PrjDb("NEW5"))));
+                DataTable t = Shell.Query(Shell.PrjDb("NEW5"), "SELECT * FROM tblProgetti");
                 Assert.Equal("Tower survey", t.Rows[0]["dscProgetto"].ToString());
                 Assert.False(main.IsDisposed);
                 Assert.Contains(Shell.Find<Panel>(main, "panelMnu").Controls.OfType<Button>(), b => b.Tag.ToString() == "IHC" && b.Enabled);
@@ -42,12 +32,6 @@ namespace DralaDex.Tests
         {
             combo.SelectedIndex = Enumerable.Range(0, combo.Items.Count).First(i => combo.GetItemText(combo.Items[i]) == name);
             Shell.Pump();
-        }
-
-        private static DataTable Projects(string code)
-        {
-            using (DALUtility dal = new DALUtility())
-                return dal.GetTbl_From_StringSQLite(PrjFile(code), "SELECT * FROM tblProgetti");
         }
 
         [Fact]
@@ -84,7 +68,7 @@ namespace DralaDex.Tests
                     Shell.Find<TextBox>(prj, "textBoxNote").Text = "second floor";
                     Shell.Click(prj, "buttonApply");
                 }));
-                DataRow row = Projects("EDIT7").Rows.Cast<DataRow>().Single();
+                DataRow row = Shell.Query(Shell.PrjDb("EDIT7"), "SELECT * FROM tblProgetti").Rows.Cast<DataRow>().Single();
                 Assert.Equal("After", row["dscProgetto"]);
                 Assert.Equal("second floor", row["note"]);
                 Assert.Equal("Milano", row["luogo"]);
@@ -107,8 +91,8 @@ namespace DralaDex.Tests
                     return true;
                 });
                 Assert.Contains("DEL8", asked.Single());
-                Assert.False(File.Exists(PrjFile("DEL8")));
-                Assert.True(File.Exists(Path.Combine(Shell.DbFolder, "DeletePrj", Path.GetFileName(PrjFile("DEL8")))));
+                Assert.False(File.Exists(Path.Combine(Shell.DbFolder, Shell.PrjDb("DEL8"))));
+                Assert.True(File.Exists(Path.Combine(Shell.DbFolder, "DeletePrj", Path.GetFileName(Path.Combine(Shell.DbFolder, Shell.PrjDb("DEL8"))))));
                 Assert.DoesNotContain(GlobalVar.DBlist, d => d._codePrj == "DEL8");
                 Assert.DoesNotContain("Gone eight", Shell.Find<Label>(main, "lbPrjName").Text);
 

@@ -16,7 +16,7 @@ namespace DralaDex.Tests
 
         // service mode as LoadServiceStatus reads it, a project, the IHC application, then the
         // Test tab's button
-        private static Service Open(string code, out fMain main)
+        private static Service OpenService(string code, out fMain main)
         {
             if (!Directory.Exists(Shell.DbFolder)) Shell.Stop(Shell.Start());
             using (Xmlconfig x = new Xmlconfig(SrvFile, false)) { x.Settings["ServiceStatus"].Value = "<SERVICE_MODE_PASSWORD>"; x.Save(SrvFile); }
@@ -24,7 +24,7 @@ namespace DralaDex.Tests
             fMain m = main;
             Shell.NewProject(main, code);
             // (the application last loaded stays in GlobalVar: PRJ first, so IHC loads its tabs)
-            Shell.Dialogs(() => { Shell.AppButton(m, "PRJ").PerformClick(); Shell.AppButton(m, "IHC").PerformClick(); Shell.Pump(); });
+            Shell.Dialogs(() => Shell.Open(m, null, "IHC"));
             TabPage test = Shell.All<TabPage>(main).First(p => p.Text == "Test");
             ((TabControl)test.Parent).SelectedTab = test;
             ctlCollaudo col = Shell.All<ctlCollaudo>(main).Single();
@@ -72,7 +72,7 @@ namespace DralaDex.Tests
         [Fact]
         public void OpensFromTheTestTabAndSavesItsLog()
         {
-            Service s = Open("S41", out fMain main);
+            Service s = OpenService("S41", out fMain main);
             try
             {
                 Assert.True(Shell.WaitFor(() => Log(s).Items.Count > 0));
@@ -86,7 +86,7 @@ namespace DralaDex.Tests
         [Fact]
         public void ACalibrationValueWrittenToEepromReadsBack()
         {
-            Service s = Open("S42", out fMain main);
+            Service s = OpenService("S42", out fMain main);
             try
             {
                 Shell.Find<CheckBox>(s, "chkCalibration").Checked = true;
@@ -114,7 +114,7 @@ namespace DralaDex.Tests
         [Fact]
         public void PllCommandsAreSavedLoadedSentAndTheReferenceKeptInEeprom()
         {
-            Service s = Open("S43", out fMain main);
+            Service s = OpenService("S43", out fMain main);
             try
             {
                 Tab(s, "tabServicePLL");
@@ -155,7 +155,7 @@ namespace DralaDex.Tests
         [Fact]
         public void ASweepLocksEachPointAndReportsThem()
         {
-            Service s = Open("S44", out fMain main);
+            Service s = OpenService("S44", out fMain main);
             try
             {
                 Tab(s, "tabServicePLL");
@@ -182,7 +182,7 @@ namespace DralaDex.Tests
         [Fact]
         public void ATuningRowIsAddedSentAndKeptInEeprom()
         {
-            Service s = Open("S45", out fMain main);
+            Service s = OpenService("S45", out fMain main);
             try
             {
                 Tab(s, "tabServiceTuning");

@@ -61,26 +61,10 @@ namespace DralaDex.Tests
             Raise(c, "OnKeyDown", new KeyEventArgs(Keys.Return));
         }
 
-        private static DataTable Query(string db, string sql)
-        {
-            DataTable t = new DataTable();
-            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(Shell.DbFolder, db)))
-            {
-                c.Open();
-                new System.Data.SQLite.SQLiteDataAdapter(sql, c).Fill(t);
-            }
-            return t;
-        }
-
         private static string Setting(string type, string key)
         {
-            DataTable t = Query("dbSettings.db", "SELECT Valore FROM tblSysConfigurazioni WHERE TipoOggetto = '" + type + "' AND Proprieta = '" + key + "'");
+            DataTable t = Shell.Query("dbSettings.db", "SELECT Valore FROM tblSysConfigurazioni WHERE TipoOggetto = '" + type + "' AND Proprieta = '" + key + "'");
             return t.Rows.Count == 0 ? null : t.Rows[0][0].ToString();
-        }
-
-        private static string PrjDb(string code)
-        {
-            return "octadb_" + code + "_" + DateTime.Now.ToString("ddMMyyyy") + ".db";
         }
 
         // the peak of the next spectrum pass the receiver thread shows
@@ -224,9 +208,9 @@ namespace DralaDex.Tests
                     return true;
                 });
                 Assert.Contains(seen, d => d.Contains("Antenna parameter non correct!"));
-                foreach (string db in new[] { PrjDb("S13"), "dbSettings.db" })
+                foreach (string db in new[] { Shell.PrjDb("S13"), "dbSettings.db" })
                 {
-                    DataTable t = Query(db, "SELECT p.Frequency, p.Offset FROM tblAntenne a JOIN tblPuntiAntenne p ON p.idAntenna = a.idAntenna WHERE a.codAntenna = 'Yagi S13' ORDER BY p.Frequency");
+                    DataTable t = Shell.Query(db, "SELECT p.Frequency, p.Offset FROM tblAntenne a JOIN tblPuntiAntenne p ON p.idAntenna = a.idAntenna WHERE a.codAntenna = 'Yagi S13' ORDER BY p.Frequency");
                     Assert.Equal(new[] { "390000000|0", "395000000|20" }, t.Rows.Cast<DataRow>().Select(r => r[0] + "|" + Convert.ToDouble(r[1])));
                 }
                 Assert.Equal("Yagi S13", Shell.Find<ComboBox>(s, "comboAnt").Text);
@@ -393,7 +377,7 @@ namespace DralaDex.Tests
                 Assert.Equal(new[] { "|Bakup OK" }, Shell.Dialogs(() => Shell.Click(s, "btnBackup")));
                 string bk = Path.Combine(Shell.DbFolder, "Backup", "bk_" + DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day);
                 Assert.True(File.Exists(Path.Combine(bk, "dbSettings.db")));
-                Assert.Equal(new FileInfo(Path.Combine(Shell.DbFolder, PrjDb("S19"))).Length, new FileInfo(Path.Combine(bk, PrjDb("S19"))).Length);
+                Assert.Equal(new FileInfo(Path.Combine(Shell.DbFolder, Shell.PrjDb("S19"))).Length, new FileInfo(Path.Combine(bk, Shell.PrjDb("S19"))).Length);
             }
             finally { Stop(main); }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -121,6 +122,79 @@ namespace DralaDex.Tests
                 Click(prj, "buttonNew");
                 Pump();
             });
+        }
+
+        /// <summary>PRJ, then the application's button, as a user opens it (after a new project when a code is given); returns the new project's dialogs.</summary>
+        internal static List<string> Open(fMain main, string code, string app)
+        {
+            List<string> seen = code == null ? new List<string>() : NewProject(main, code);
+            // GlobalVar.refApp outlives a test's fMain: the Project app first, so the click loads the tabs
+            AppButton(main, "PRJ").PerformClick();
+            AppButton(main, app).PerformClick();
+            Pump();
+            return seen;
+        }
+
+        /// <summary>The application's tab whose tag is given, selected as a click on it does.</summary>
+        internal static void Tab(fMain main, string tag)
+        {
+            TabControl tabs = All<TabControl>(main).First(t => t.TabPages.Cast<TabPage>().Any(p => tag.Equals(p.Tag)));
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(p => tag.Equals(p.Tag));
+            Pump();
+        }
+
+        internal static T Tab<T>(fMain main, string tag) where T : Control
+        {
+            Tab(main, tag);
+            return All<T>(main).First();
+        }
+
+        /// <summary>PM in a new project (or the loaded one when code is null), a directional antenna "Yagi" added on the Setup tab and chosen, a session "Roof" made on the Grid tab.</summary>
+        internal static ctlGrid PanSession(fMain main, string code)
+        {
+            if (code != null) Assert.Empty(NewProject(main, code));
+            Open(main, null, "PM");
+            Dialogs(() => Click(Tab<ctlSetup>(main, "Setup"), "buttonAddAnt"), f =>
+            {
+                f.BeginInvoke(new Action(() =>
+                {
+                    Find<TextBox>(f, "textBoxName").Text = "Yagi";
+                    Find<RadioButton>(f, "radioDirectional").Checked = true;
+                    Click(f, "buttonApply");
+                }));
+                return true;
+            });
+            ctlGrid grid = Tab<ctlGrid>(main, "Grid");
+            Dialogs(() => Click(grid, "buttonNew"), f =>
+            {
+                f.BeginInvoke(new Action(() =>
+                {
+                    Find<TextBox>(f, "textBoxName").Text = "Roof";
+                    Click(f, "buttonApply");
+                }));
+                return true;
+            });
+            ComboBox ant = Find<ComboBox>(grid, "comboAnt");
+            ant.SelectedIndex = ant.FindStringExact("Yagi");
+            return grid;
+        }
+
+        /// <summary>The file name of the project database made today for the code.</summary>
+        internal static string PrjDb(string code)
+        {
+            return "octadb_" + code + "_" + DateTime.Now.ToString("ddMMyyyy") + ".db";
+        }
+
+        /// <summary>The query's rows from a database of the db folder (or at a full path).</summary>
+        internal static DataTable Query(string db, string sql)
+        {
+            DataTable t = new DataTable();
+            using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(DbFolder, db)))
+            {
+                c.Open();
+                new System.Data.SQLite.SQLiteDataAdapter(sql, c).Fill(t);
+            }
+            return t;
         }
 
         internal static void Click(Control root, string name) { Find<Button>(root, name).PerformClick(); }

@@ -25,26 +25,15 @@ namespace DralaDex.Tests
             "CARRIER 391000000  -60\n";
 
         // a new project in the application, on the band of the first commit's presets (390-395 MHz)
-        private static fMain Open(string code, string app = "SV")
+        private static fMain StartOnBand(string code, string app = "SV")
         {
             fMain main = Shell.Start(Input);
-            Shell.NewProject(main, code);
-            // from the start interface, where a previous program left the application code behind
-            Shell.AppButton(main, "PRJ").PerformClick();
-            Shell.AppButton(main, app).PerformClick();
+            Shell.Open(main, code, app);
             string cf = "392.5125";
             main.ChangeCenterFreqForm(ref cf);
             main.ChangeSpanForm("5000000");
             Shell.Pump();
             return main;
-        }
-
-        private static T Tab<T>(fMain main, string tag) where T : Control
-        {
-            TabControl tc = Shell.All<TabControl>(main).First();
-            tc.SelectedTab = tc.TabPages.Cast<TabPage>().First(p => p.Tag.ToString() == tag);
-            Shell.Pump();
-            return Shell.All<T>(main).First();
         }
 
         // raises a protected event method (OnMouseClick, OnKeyDown) as the user's click or key does
@@ -86,7 +75,7 @@ namespace DralaDex.Tests
         [Fact]
         public void MainTraceAndChannelPowerPeakAtTheCarriersAndTheWaterfallIsPainted()
         {
-            fMain main = Open("S21");
+            fMain main = StartOnBand("S21");
             try
             {
                 ctlMain m = Shell.All<ctlMain>(main).First();
@@ -119,12 +108,12 @@ namespace DralaDex.Tests
         [Fact]
         public void MarkerReadsTheCarrierAndUpDownMoveItsFrequency()
         {
-            fMain main = Open("S22");
+            fMain main = StartOnBand("S22");
             try
             {
                 // the sixth preset, never saved: its markers come from the first commit's default string
-                Raise(Shell.Find<Button>(Tab<ctlSetup>(main, "Setup"), "btnPreset6"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                ctlMain m = Tab<ctlMain>(main, "Main");
+                Raise(Shell.Find<Button>(Shell.Tab<ctlSetup>(main, "Setup"), "btnPreset6"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                ctlMain m = Shell.Tab<ctlMain>(main, "Main");
                 CheckBox mk1 = Shell.Find<CheckBox>(m, "chkMK1");
                 mk1.CheckState = CheckState.Unchecked;
                 mk1.CheckState = CheckState.Indeterminate;
@@ -154,13 +143,13 @@ namespace DralaDex.Tests
         [Fact]
         public void GpsSwitchedOnFromSetupShowsTheInputPosition()
         {
-            fMain main = Open("S23");
+            fMain main = StartOnBand("S23");
             try
             {
-                CheckBox gps = Shell.Find<CheckBox>(Tab<ctlSetup>(main, "Setup"), "chkEnableGPS");
+                CheckBox gps = Shell.Find<CheckBox>(Shell.Tab<ctlSetup>(main, "Setup"), "chkEnableGPS");
                 gps.Checked = false;
                 gps.Checked = true;
-                Label lbl = Shell.Find<Label>(Tab<ctlMain>(main, "Main"), "lblGPS");
+                Label lbl = Shell.Find<Label>(Shell.Tab<ctlMain>(main, "Main"), "lblGPS");
                 Assert.True(Shell.WaitFor(() => lbl.Visible && lbl.Text.Contains("Latitude"), 10000), lbl.Text);
                 Assert.Contains("Longitude: 9°11'24.00''E", lbl.Text);
                 Assert.Contains("Latitude: 45°27'51.12''N", lbl.Text);
@@ -172,14 +161,14 @@ namespace DralaDex.Tests
         [Fact]
         public void TetraScanOnASessionStoresTheDecodedCells()
         {
-            fMain main = Open("S24");
+            fMain main = StartOnBand("S24");
             try
             {
                 Assert.Contains("Warning|Please Select a session!", Shell.Dialogs(() => Shell.Click(Shell.All<ctlMain>(main).First(), "btnStartCP")));
 
                 // the panorama's START PAN runs the same scan event on the session made in its grid
                 Shell.AppButton(main, "PM").PerformClick();
-                ctlGrid g = Tab<ctlGrid>(main, "Grid");
+                ctlGrid g = Shell.Tab<ctlGrid>(main, "Grid");
                 Assert.Contains("Warning|Please Select a session!", Shell.Dialogs(() => Shell.Click(g, "btnStartPan")));
                 Shell.Dialogs(() => Shell.Click(g, "buttonNew"), f =>
                 {
@@ -192,12 +181,7 @@ namespace DralaDex.Tests
                 Assert.Equal("STOP PAN", pan.Text);
                 Assert.True(Shell.WaitFor(() => pan.Text == "START PAN", 60000));
 
-                DataTable t = new DataTable();
-                using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(Shell.DbFolder, "octadb_S24_" + DateTime.Now.ToString("ddMMyyyy") + ".db")))
-                {
-                    c.Open();
-                    new System.Data.SQLite.SQLiteDataAdapter("SELECT e.idTipoEvento, m.frequency, m.mcc, m.mnc, m.lac, m.N1 FROM tblEventi e JOIN tblMisurazioni m ON m.idEvento = e.idEvento WHERE m.lac > 0", c).Fill(t);
-                }
+                DataTable t = Shell.Query(Shell.PrjDb("S24"), "SELECT e.idTipoEvento, m.frequency, m.mcc, m.mnc, m.lac, m.N1 FROM tblEventi e JOIN tblMisurazioni m ON m.idEvento = e.idEvento WHERE m.lac > 0");
                 var rows = t.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToList();
                 Assert.Contains("3 392512500 222 10 1001 3660", rows);
                 Assert.Contains("3 393262500 222 10 1002 3760", rows);
@@ -208,10 +192,10 @@ namespace DralaDex.Tests
         [Fact]
         public void TetraTabShowsAReceiverDecodingACarrier()
         {
-            fMain main = Open("S25");
+            fMain main = StartOnBand("S25");
             try
             {
-                ctlTetra t = Tab<ctlTetra>(main, "Tetra");
+                ctlTetra t = Shell.Tab<ctlTetra>(main, "Tetra");
                 CheckBox scan = Shell.Find<CheckBox>(t, "enTetraScan");
                 scan.Checked = true;
                 Assert.True(Shell.WaitFor(() => Shell.All<Label>(t).Any(l => l.Text.Contains("392512500") && l.Text.Contains("222(it)")), 20000));
@@ -224,10 +208,10 @@ namespace DralaDex.Tests
         [Fact]
         public void AnalyzeShowsTheCellOfAChannelWithItsNeighbours()
         {
-            fMain main = Open("S26");
+            fMain main = StartOnBand("S26");
             try
             {
-                ctlAnalyze a = Tab<ctlAnalyze>(main, "Analyze");
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
                 Shell.Find<CheckBox>(a, "chkCHFreq").Checked = true;
                 Label info = Shell.Find<Label>(a, "labelinfo1"), lev = Shell.Find<Label>(a, "labelinfoz1");
                 // channel, level, LA, neighbours
@@ -250,10 +234,10 @@ namespace DralaDex.Tests
         [Fact]
         public void GoToAndSpanChangeTheAnalyzerView()
         {
-            fMain main = Open("S27");
+            fMain main = StartOnBand("S27");
             try
             {
-                ctlAnalyze a = Tab<ctlAnalyze>(main, "Analyze");
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
                 Enter(Shell.Find<TextBox>(a, "textGoTo"), "3740");
                 ComboBox span = Shell.Find<ComboBox>(a, "comboSpan");
                 span.Text = "1000000";
@@ -273,10 +257,10 @@ namespace DralaDex.Tests
         [Fact]
         public void TenSecondRecordingIsWrittenAndPlaysBack()
         {
-            fMain main = Open("S28");
+            fMain main = StartOnBand("S28");
             try
             {
-                ctlAnalyze a = Tab<ctlAnalyze>(main, "Analyze");
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
                 string dir = Path.Combine(Shell.Home, "RENSARA", "OCTA4TEK", "Recordings");
                 string[] before = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.wav") : new string[0];
                 Shell.Find<ComboBox>(a, "comboRecTime").SelectedIndex = 0;
@@ -300,10 +284,10 @@ namespace DralaDex.Tests
         [Fact]
         public void PrintScreenWritesTheAnalyzerImage()
         {
-            fMain main = Open("S29");
+            fMain main = StartOnBand("S29");
             try
             {
-                ctlAnalyze a = Tab<ctlAnalyze>(main, "Analyze");
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
                 string jpg = Path.Combine(Shell.Home, "analyze-S29.jpg");
                 Shell.Dialogs(() => Shell.Click(a, "btnPrintScreen"), FileChoice(jpg));
                 using (Image img = Image.FromFile(jpg))
