@@ -1029,6 +1029,7 @@ namespace DralaDex
             SetLblSrvPLLinitCb(statusPpm);
             SetLblSrvPLLpowerCb(statusPpm);
             SetLblSrvPLLlockedCb(statusPpm);
+            SetLblSrvPLLopModeCb(GlobalVar.pll1OpMode.UiVal);
             // The sweep warning is cleared on every update, so it only ever shows text set
             // somewhere else between two updates.
             SetLblSrvPLLwarningSweepCb(string.Empty);

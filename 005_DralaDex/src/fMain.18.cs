@@ -1098,7 +1098,8 @@ namespace DralaDex
         }
 
         /// <summary>
-        /// Blocks the calling thread, polling every OCTA_CMD_LOAD_PRESET_CALIB (10) ms, until
+        /// Waits, handling the window's messages (the receiver thread logs onto the window while
+        /// it sends the queued commands), polling every OCTA_CMD_LOAD_PRESET_CALIB (10) ms, until
         /// statePPMCommand is -1 or 10; only then are the commands queued, so a call made while a
         /// sweep is running (state 1, 2 or 3) waits for that sweep to reach one of those states.
         /// The loop has no timeout.
@@ -1217,6 +1218,7 @@ namespace DralaDex
                 
                 // This sleep also runs once after the commands have been queued, so every call
                 // takes at least 10 ms.
+                Application.DoEvents();
                 System.Threading.Thread.Sleep(OCTA_CMD_LOAD_PRESET_CALIB);
             }
 

@@ -54,15 +54,6 @@ namespace DralaDex.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { new KeyEventArgs(Keys.Return) });
         }
 
-        // as a user clicks: once the receiver thread has sent the PLL commands before (SendCommandsPPM
-        // waits on the UI thread while the thread may wait on the UI to log)
-        private static void Idle(fMain main)
-        {
-            object state = typeof(fMain).GetField("statePPMCommand", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
-            Shell.WaitFor(() => ((IntParameter)state).UiVal == -1 || ((IntParameter)state).UiVal == 10, 10000);
-            Shell.Pump();
-        }
-
         private static ListBox Log(Service s) => Shell.Find<ListBox>(s, "serviceStatusList");
 
         private static bool Logged(Service s, string text) => Shell.WaitFor(() => Log(s).Items.Cast<string>().Any(i => i.Contains(text)), 5000);
@@ -75,6 +66,9 @@ namespace DralaDex.Tests
             Service s = OpenService("S41", out fMain main);
             try
             {
+                Tab(s, "tabServicePLL");
+                Shell.Find<CheckBox>(s, "chkPLL").Checked = true;
+                Shell.Click(s, "btn_SrvPLLGetState");
                 Assert.True(Shell.WaitFor(() => Log(s).Items.Count > 0));
                 Assert.Equal(new[] { "Info|Status saved." }, Shell.Dialogs(() => Shell.Click(s, "button_SaveServiceStatus")));
                 string[] saved = File.ReadAllLines(Path.Combine(SrvFolder, GlobalVar.serialNumber + "_Status.txt"));
@@ -128,14 +122,15 @@ namespace DralaDex.Tests
                 Assert.Equal("CB1;", Text(s, "txtS5"));
 
                 Log(s).Items.Clear();
-                Idle(main);
-                Shell.Click(s, "btnS5");
+                // two PLL buttons in a row, as a user clicks them; a window that stops answering is interrupted after 20 s
+                System.Threading.Thread ui = System.Threading.Thread.CurrentThread;
+                using (new System.Threading.Timer(_ => ui.Interrupt(), null, 20000, -1))
+                    Assert.Empty(Shell.Dialogs(() => { Shell.Click(s, "btnS5"); Shell.Click(s, "btn_SrvPLLGetState"); }));
                 Assert.True(Logged(s, "CB1;: OK"));
-                Idle(main);
-                Shell.Click(s, "btn_SrvPLLGetState");
                 Assert.True(Shell.WaitFor(() => Text(s, "lbl_SrvPLLcalib") == "ON"));
                 Assert.True(Logged(s, "|1111;"));   // ST: locked, power, init, calib
                 Assert.Equal("YES", Text(s, "lbl_SrvPLLlocked"));
+                Assert.Equal("FRAC", Text(s, "lbl_SrvPLLopMode"));
 
                 Shell.Find<CheckBox>(s, "chkSrv_PLLReference").Checked = true;
                 Enter(s, "txtSrv_PLLreference", "50000000");
@@ -145,7 +140,6 @@ namespace DralaDex.Tests
                 Assert.Empty(Shell.Dialogs(() => Shell.Click(s, "btn_SrvPLLrefLoadEE")));
                 Assert.Equal("50000000", Text(s, "txtSrv_PLLreference"));
                 // after the EEPROM operation the commands are still sent
-                Idle(main);
                 Shell.Click(s, "btn_SrvPLLcalibOFF");
                 Assert.True(Shell.WaitFor(() => Text(s, "lbl_SrvPLLcalib") == "OFF"));
             }
