@@ -328,7 +328,7 @@ namespace MainSolution
         public static Stopwatch[] DecodedTetraTimeout = new Stopwatch[0];
         public static Stopwatch[] DecodedTetraTimeoutMan = new Stopwatch[0];
         public static int[] NETtable = new int[0];
-        public static int NeighListLengh = 0;
+        public static int NeighListLengh = 5;
         public static bool NeighboursSearch = false;
         public static bool MCCHsearch = false;
         public static bool EnableManualTetraDecoder = false;
@@ -387,7 +387,7 @@ namespace MainSolution
         public static IntParameter RefPosition = new IntParameter(8, 8, 1, 8, 0, 1, 1);
         public static IntParameter PlotAvgDepth = new IntParameter(1, 1, 1, 32, 1, 10, 1);
         public static IntParameter PlotPercentuale = new IntParameter(2, 2, 1, 100, 0, 10, 1);
-        public static IntParameter PointMaxLevHistory = new IntParameter(-60, -60, 1, 100, -200, 10, 1);
+        public static IntParameter PointMaxLevHistory = new IntParameter(10, 10, 1, 100, -200, 10, 1);
         // displayed points of the spectrum: each entry doubles the one before, the last is the
         // full width; SpectrumPoint and SpectrumPoint_Small are indexes into it
         public static int[] PointDiv = new int[] { 256, 512, 1024, 2048 };

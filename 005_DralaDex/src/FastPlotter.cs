@@ -354,6 +354,7 @@ namespace DralaDex
                     {
                         g.FillPolygon(bm, new PointF[] { new PointF(x - 5, y - 10), new PointF(x + 5, y - 10), new PointF(x, y) });
                         g.DrawString((k + 1).ToString(), FontMarker, bm, x + 5, y - 10 - FontMarker.Height);
+                        g.DrawString(mk.DisplayString, FontMarker, bm, BorderLeft + 2, BorderTop + 2 + k * FontMarker.Height);
                     }
                 }
             }

@@ -75,7 +75,7 @@ namespace DralaDex
         }
 
         /// <summary>
-        /// Rows share the panel height, each at least 165 px (the nine info lines); the panel
+        /// Rows share the panel height, each at least 185 px (the ten info lines); the panel
         /// scrolls beyond that.
         /// </summary>
         private void ResizeTetraPlotter()
@@ -83,7 +83,7 @@ namespace DralaDex
             if (rxViews.Count == 0) return;
             lblTetraTitle.Location = new Point(panelRX.Width / 2 - lblTetraTitle.Width / 2, lblTetraTitle.Location.Y);
             int rowW = panelRX.ClientSize.Width - 25;
-            int rowH = Math.Max(165, panelRX.ClientSize.Height / rxViews.Count - 6);
+            int rowH = Math.Max(185, panelRX.ClientSize.Height / rxViews.Count - 6);
             int constSize = rowH - 27;
             foreach (RxView v in rxViews)
             {
@@ -118,7 +118,7 @@ namespace DralaDex
                 v.lblTetra = new Label() { AutoSize = true, Font = new Font("Arial", 14.25F, FontStyle.Bold), ForeColor = SystemColors.ButtonHighlight, Location = new Point(2, 0) };
                 v.labelinfox = NewInfoLabel(new Point(7, 25), Color.Yellow, 12F, "CP\nLAC");
                 v.labelinfoz = NewInfoLabel(new Point(55, 25), Color.White, 12F, "");
-                v.labelinfoy = NewInfoLabel(new Point(0, 5), Color.Yellow, 9F, "Main DL\nMain UL\nMainCH\nMCC\nMNC\nFN\nMN\nFER\nNeighBours");
+                v.labelinfoy = NewInfoLabel(new Point(0, 5), Color.Yellow, 9F, "Main DL\nMain UL\nMainCH\nMCC\nMNC\nFN\nMN\nEVM\nFER\nNeighBours");
                 v.labelinfo = NewInfoLabel(new Point(0, 5), Color.White, 9F, "");
                 v.labelver0 = NewInfoLabel(new Point(0, 5), Color.Yellow, 9F, "RealTime EVM \nMin EVM \nMax EVM \nAVG EVM \nCounter \nTime");
                 v.labelver = NewInfoLabel(new Point(0, 5), Color.White, 9F, "");

@@ -404,8 +404,7 @@ public partial class fMain : Form
     {
         var retQry = "";
 
-        // Returns an empty string when there is no current event. Executing that empty command
-        // text is then what the batch loop would run.
+        // Returns an empty string when there is no current event; SweepEnd saves only with one.
         if (MainSolution.GlobalVar.IDlastEvento > 0)
         {
             retQry = "INSERT INTO tblMisurazioni";

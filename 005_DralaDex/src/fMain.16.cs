@@ -144,10 +144,11 @@ namespace DralaDex
             MainSolution.GlobalVar.isSweepEnd = true;
 
             // While a PanCP measurement is running, nothing is saved and no sub-receiver pass
-            // starts.
+            // starts. Without an event (no session) the sweep is not saved.
             if (!MainSolution.GlobalVar.PanCPstart)
             {
-                SaveOnTbAlllMisurazioni(GlobalPowerValues, VectorErr);
+                if (MainSolution.GlobalVar.IDlastEvento > 0)
+                    SaveOnTbAlllMisurazioni(GlobalPowerValues, VectorErr);
                 // Parte Reseicver
                 StartSubReceiver();
             }
@@ -1138,6 +1139,8 @@ namespace DralaDex
                     // returned by ChangeCenterFreq.
                     ret = 1;
                     ChangeCenterFreq(num, ref txt);
+                    // Each enabled marker stays at its frequency, on the point it now falls on.
+                    foreach (MainSolution.Marker mk in MainSolution.GlobalVar.markers) if (mk.Enabled) mk.FreqOCTAIdx.UiVal = FindIdxMk(mk.AbscissaValue);
                 }
                 catch (Exception ex)
                 {

@@ -107,6 +107,7 @@ namespace DralaDex
                     GlobalVar.CheckSpanDLL(); 
 
                     RecalcZoomStartStop();
+                    foreach (Marker mk in GlobalVar.markers) if (mk.Enabled) mk.FreqOCTAIdx.UiVal = FindIdxMk(mk.AbscissaValue);
 
                     ResizePANpanel();
                 }
@@ -349,6 +350,8 @@ namespace DralaDex
             }
             else
             {
+                // A marker being enabled is put on the point of its frequency.
+                if (!GlobalVar.markers[markerNumber].Enabled) GlobalVar.markers[markerNumber].FreqOCTAIdx.UiVal = FindIdxMk(GlobalVar.markers[markerNumber].AbscissaValue);
                 // With sel false the marker is enabled while the current selection is left alone.
                 if (!sel)
                 {

@@ -394,14 +394,18 @@ namespace Octa4TekDllInterface
 
         /// <summary>
         /// Data-transfer mode (HWS code 6): 0 normal, 1 play file, 2 recording. A recording falls
-        /// back to 0 once its duration has passed and its file is written.
+        /// back to 0 once its duration has passed, as a device's does; the read that sees this
+        /// first waits until the file is written, so the file is complete then.
         /// </summary>
         internal static double AcqMode()
         {
             double m;
             Hws.TryGetValue(6, out m);
-            if (m == 2 && DateTime.Now >= recEnd && (recThread == null || !recThread.IsAlive))
+            if (m == 2 && DateTime.Now >= recEnd)
+            {
+                recThread?.Join();
                 Hws[6] = m = 0;
+            }
             return m;
         }
 

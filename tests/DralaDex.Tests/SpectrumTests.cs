@@ -22,7 +22,8 @@ namespace DralaDex.Tests
             "CARRIER 393262500  -65  MCC=222 MNC=10 LA=1002 NB=3760\n" +
             "CARRIER 391512500  -70  MCC=222 MNC=10 LA=1003 NB=3700\n" +
             "CARRIER 394012500  -75  MCC=222 MNC=10 LA=1004 NB=3700,3730\n" +
-            "CARRIER 391000000  -60\n";
+            "CARRIER 391000000  -60\n" +
+            "CARRIER 390012500  -66\n";
 
         // a new project in the application, on the band of the first commit's presets (390-395 MHz)
         private static fMain StartOnBand(string code, string app = "SV")
@@ -58,6 +59,7 @@ namespace DralaDex.Tests
         // marker readout "Mk1  392.512500 (ch:3700)   -61.2dB *": frequency and level
         private static double MkFreq(int i) { return double.Parse(MkParts(i)[1], CultureInfo.InvariantCulture); }
         private static string[] MkParts(int i) { return GlobalVar.markers[i].DisplayString.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries); }
+        private static double MkLevel() { return double.Parse(MkParts(0)[3].Replace("dB", ""), CultureInfo.InvariantCulture); }
 
         // answers a file dialog with the path, as a user types it and presses Open/Save
         private static Func<Form, bool> FileChoice(string path)
@@ -119,13 +121,15 @@ namespace DralaDex.Tests
                 mk1.CheckState = CheckState.Indeterminate;
                 Shell.WaitFor(() => false, 1000);
                 Assert.InRange(MkFreq(0), GlobalVar.StartFrequency.UiVal, GlobalVar.StopFrequency.UiVal);
+                // its level is read at 392.50 MHz, not at the preset band's start (390.0125 MHz carrier)
+                Assert.InRange(MkLevel(), -200, -90);
 
                 FastPlotter p = m.plotter_scan;
-                int x = p.BorderLeft + (int)Math.Round((392.5125 - GlobalVar.StartFrequency.UiVal) / (GlobalVar.StopFrequency.UiVal - GlobalVar.StartFrequency.UiVal) * (p.Width - p.BorderRight - p.BorderLeft));
-                Raise(p, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, p.Height / 2, 0));
+                Func<double, MouseEventArgs> at = mhz => new MouseEventArgs(MouseButtons.Left, 1, p.BorderLeft + (int)Math.Round((mhz - GlobalVar.StartFrequency.UiVal) / (GlobalVar.StopFrequency.UiVal - GlobalVar.StartFrequency.UiVal) * (p.Width - p.BorderRight - p.BorderLeft)), p.Height / 2, 0);
+                Raise(p, "OnMouseClick", at(392.5125));
                 Assert.True(Shell.WaitFor(() => Math.Abs(MkFreq(0) - 392.5125) < 0.003), GlobalVar.markers[0].DisplayString);
                 Assert.Equal("(ch:3700)", MkParts(0)[2]);
-                double level = double.Parse(MkParts(0)[3].Replace("dB", ""), CultureInfo.InvariantCulture);
+                double level = MkLevel();
                 Assert.InRange(level, -75, -50);
                 Assert.Equal(p.Ydata[GlobalVar.markers[0].FreqOCTAIdx.UiVal], level, 0);
 
@@ -136,6 +140,22 @@ namespace DralaDex.Tests
                 f = MkFreq(0);
                 key.Invoke(main, new object[] { new Message(), Keys.Down });
                 Assert.True(Shell.WaitFor(() => MkFreq(0) < f), GlobalVar.markers[0].DisplayString);
+
+                // the plotter draws the selected marker's readout at the plot's top left
+                using (Bitmap b = new Bitmap(p.Width, p.Height))
+                {
+                    p.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
+                    int n = 0;
+                    for (int px = p.BorderLeft; px < p.BorderLeft + 150; px++)
+                        for (int py = p.BorderTop; py < p.BorderTop + 20; py++)
+                            if (b.GetPixel(px, py).ToArgb() == Color.OrangeRed.ToArgb()) n++;
+                    Assert.True(n > 20, "readout pixels: " + n);
+                }
+
+                // MK->CF on the 393.2625 MHz carrier (10 dB below 392.5125): the marker stays on it
+                Raise(p, "OnMouseClick", at(393.2625));
+                Shell.Click(m, "btnMKtoCF");
+                Assert.True(Shell.WaitFor(() => Math.Abs(MkLevel() - level + 10) < 3, 5000), GlobalVar.markers[0].DisplayString);
             }
             finally { Shell.Stop(main); }
         }
@@ -165,6 +185,11 @@ namespace DralaDex.Tests
             try
             {
                 Assert.Contains("Warning|Please Select a session!", Shell.Dialogs(() => Shell.Click(Shell.All<ctlMain>(main).First(), "btnStartCP")));
+                // START SCAN without a session sweeps once and ends
+                Button scan = Shell.Find<Button>(Shell.All<ctlMain>(main).First(), "btnStartScan");
+                scan.PerformClick();
+                Assert.Equal("STOP SCAN", scan.Text);
+                Assert.True(Shell.WaitFor(() => scan.Text == "START SCAN", 60000));
 
                 // the panorama's START PAN runs the same scan event on the session made in its grid
                 Shell.AppButton(main, "PM").PerformClick();
@@ -200,6 +225,12 @@ namespace DralaDex.Tests
                 scan.Checked = true;
                 Assert.True(Shell.WaitFor(() => Shell.All<Label>(t).Any(l => l.Text.Contains("392512500") && l.Text.Contains("222(it)")), 20000));
                 Assert.Contains(Shell.All<Label>(t), l => l.Text.StartsWith("-55.") && l.Text.EndsWith("1001"));
+                // each caption beside its value
+                string[] caps = Shell.All<Label>(t).First(l => l.Text.StartsWith("Main DL")).Text.Split('\n');
+                string[] vals = Shell.All<Label>(t).First(l => l.Text.StartsWith("392512500")).Text.Split('\n');
+                Assert.EndsWith("%", vals[Array.IndexOf(caps, "EVM")]);
+                Assert.EndsWith("Hz", vals[Array.IndexOf(caps, "FER")]);
+                Assert.Equal("3660 3760", vals[Array.IndexOf(caps, "NeighBours")].Trim());
                 scan.Checked = false;
             }
             finally { Shell.Stop(main); }
@@ -226,6 +257,17 @@ namespace DralaDex.Tests
                     Assert.Equal(c[3], lines[8]);
                     Assert.StartsWith(c[1], lev.Text);
                     Assert.EndsWith("dBm\n" + c[2], lev.Text);
+                }
+                // the EVM history (about 1.5 %) is plotted above the axis
+                FastPlotter h = a.plotterHistory;
+                using (Bitmap b = new Bitmap(h.Width, h.Height))
+                {
+                    h.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
+                    int n = 0;
+                    for (int px = h.BorderLeft; px < h.Width - h.BorderRight; px++)
+                        for (int py = h.BorderTop; py < h.Height - h.BorderBottom - 3; py++)
+                            if (b.GetPixel(px, py).ToArgb() == Color.Yellow.ToArgb()) n++;
+                    Assert.True(n > 5, "history pixels: " + n);
                 }
             }
             finally { Shell.Stop(main); }
