@@ -96,9 +96,9 @@ namespace MainSolution
         }
 
         /// <summary>
-        /// Puts the tuning of a receiver on the TETRA raster: 0 is the main receiver (centre
-        /// frequency and TetraChannel), 1 to 3 the sub receivers. Frequencies outside 300-400 MHz
-        /// are left alone.
+        /// Puts the tuning of a receiver on the TETRA raster: 0 is the main receiver (TetraChannel,
+        /// and the centre frequency while AutoCorrectionFreq is on), 1 to 3 the sub receivers.
+        /// Frequencies outside 300-400 MHz are left alone.
         /// </summary>
         public static void ConvertCh_to_Freq(int receiverIdx)
         {
@@ -109,7 +109,7 @@ namespace MainSolution
                     return;
                 TetraChannel.UiVal = CalculateChannel(f);
                 double fch = ConvertCHtoFreq(TetraChannel.UiVal);
-                if (fch != f)
+                if (AutoCorrectionFreq && fch != f)
                 {
                     CenterFreqManual.UiVal = fch;
                     CheckStartStop_daCenter();

@@ -80,15 +80,19 @@ namespace MainSolution
         }
 
         /// <summary>
-        /// Oscillator of the oscIndex code: 1 XOSC1, 2 XOSC2, 3 PLL (+XOSC1).
+        /// Oscillator of the oscIndex code, its frequency and level offsets: 1 XOSC1, 2 XOSC2, 3
+        /// PLL (+XOSC1).
         /// </summary>
         public static void DecodeXoscilltor(int oscCode)
         {
             if (oscCode < 1 || oscCode > 3)
                 oscCode = 1;
             SetFrontEnd(FE_XOSC1, oscCode == 1);
+            SetFrontEnd((int)FrontEndIndex.If1Xosc1LevOffset, oscCode == 1);
             SetFrontEnd(FE_XOSC2, oscCode == 2);
+            SetFrontEnd((int)FrontEndIndex.If1Xosc2LevOffset, oscCode == 2);
             SetFrontEnd(FE_PLL, oscCode == 3);
+            SetFrontEnd((int)FrontEndIndex.If1PllLevOffset, oscCode == 3);
         }
 
         public static int EncodeXoscilltor()

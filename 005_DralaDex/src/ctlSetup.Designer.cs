@@ -361,7 +361,7 @@ namespace DralaDex
             // numCH
             // 
             this.numCH.Location = new System.Drawing.Point(130, 142);
-            this.numCH.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
+            this.numCH.Maximum = new decimal(new int[] { 3999, 0, 0, 0 });
             this.numCH.Name = "numCH";
             this.numCH.Size = new System.Drawing.Size(70, 23);
             this.numCH.ValueChanged += new System.EventHandler(this.numCH_ValueChanged);

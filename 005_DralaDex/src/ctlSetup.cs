@@ -390,7 +390,7 @@ namespace DralaDex
                 if (GlobalVar.dllAcquisitionMode.UiVal == 0)
                 {
                     reffMain.SetFreqCenterFormCb(GlobalVar.FormatCenterFreq(GlobalVar.CenterFreqManual.UiVal), false, false);
-                    reffMain.SetChannelCenterForm(GlobalVar.CalculateChannel(GlobalVar.CenterFreqManual.UiVal));
+                    reffMain.SetChannelCenterForm(GlobalVar.TetraChannel.UiVal);
                     string span = GlobalVar.GloabalSpan.UiVal.ToString();
                     // A stored span of 1025000 is shown as 1000000 and 5025000 as 5000000. Any
                     // other span is passed on unchanged.

@@ -593,7 +593,7 @@ namespace DralaDex
                 ViewFormat();
                 FoundSpanListIdx();
                 SetFreqCenterFormCb(MainSolution.GlobalVar.FormatCenterFreq(MainSolution.GlobalVar.CenterFreqManual.UiVal), false, false);
-                SetChannelCenterForm(MainSolution.GlobalVar.CalculateChannel(MainSolution.GlobalVar.CenterFreqManual.UiVal));
+                SetChannelCenterForm(MainSolution.GlobalVar.TetraChannel.UiVal);
                 string span = MainSolution.GlobalVar.GloabalSpan.UiVal.ToString();
 
                 if (MainSolution.GlobalVar.GloabalSpan.UiVal == 1025000)

@@ -567,7 +567,8 @@ namespace DralaDex
         /// <summary>
         /// Builds one I2C command per distinct control byte, in order of first appearance. Every
         /// entry sharing that control is merged into it through Update, with the active flag taken
-        /// from the calibration or front-end enable table.
+        /// from the calibration or front-end enable table; a bit is set when any active entry
+        /// sets it.
         /// </summary>
         List<I2CCommand> GenerateI2Ccommands(bool isCalibration)
         {
@@ -623,6 +624,10 @@ namespace DralaDex
                     update = l[found].Update(bCmdActive, GlobalVar.FrontendWork.frontEndInfo[i].command);
                 }
             }
+            // the active entries once more, as an entry that is off cleared the bits it shares with them
+            for (int i = 0; i < GlobalVar.FrontendWork.frontEndInfo.Count; i++)
+                if (GlobalVar.FrontendWork.frontEndInfo[i].command != null && (isCalibration ? GlobalVar.FrontendWork.enCalibration[i] : GlobalVar.FrontendWork.enFrontEnd[i]).HwVal == 1)
+                    l[FindI2CCommand(l, GlobalVar.FrontendWork.frontEndInfo[i].command.Control)].Update(true, GlobalVar.FrontendWork.frontEndInfo[i].command);
             return l;
         }
         /// <summary>

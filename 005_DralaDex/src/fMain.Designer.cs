@@ -61,7 +61,7 @@ namespace DralaDex
                     GlobalVar.SlowScanTime = Convert.ToInt32(_Value);
 
                     _Value = (string)GetSQLConfigurazioniG(global, "Setup_Freq", "CenterFreq_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_Int32, "392512500");
-                    GlobalVar.CenterFreqManual.UiVal = Convert.ToInt32(_Value) * 0.000001;
+                    GlobalVar.CenterFreqManual.UiVal = Convert.ToInt64(_Value) * 0.000001;
 
                     _Value = (string)GetSQLConfigurazioniG(global, "Setup_Freq", "GlobalSpan_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_Int32, "5000000");
                     GlobalVar.GloabalSpan.UiVal = Convert.ToInt32(_Value);
@@ -101,7 +101,7 @@ namespace DralaDex
                         _Value = (string)GetSQLConfigurazioniG(global, "Setup_Sub", "Enable" + a + "_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_Bool, "false");
                         GlobalVar.SubReciverUi.isActive[a] = Convert.ToBoolean(_Value);
                         _Value = (string)GetSQLConfigurazioniG(global, "Setup_Sub", "CenterFreq" + a + "_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_Int32, "392512500");
-                        GlobalVar.SubReciverUi.tuningFreq[a] = Convert.ToInt32(_Value) * 0.000001;
+                        GlobalVar.SubReciverUi.tuningFreq[a] = Convert.ToInt64(_Value) * 0.000001;
                         _Value = (string)GetSQLConfigurazioniG(global, "Setup_Sub", "BwFilterIdx" + a + "_" + GlobalVar.__indexPreset, Id, "", eParamType.PDF_Int32, "6");
                         GlobalVar.SubReciverUi.BwIdx[a] = Convert.ToInt16(_Value);
 

@@ -421,7 +421,8 @@ namespace DralaDex.Tests
             double old = GlobalVar.CenterFreqManual.UiVal;
             try
             {
-                // the centre is put on the raster inside the TETRA band and left alone outside it
+                // with Freq Correction on, the centre is put on the raster inside the TETRA band and left alone outside it
+                GlobalVar.AutoCorrectionFreq = true;
                 GlobalVar.CenterFreqManual.UiVal = 392.52;
                 GlobalVar.ConvertCh_to_Freq(0);
                 Assert.Equal(392.5125, GlobalVar.CenterFreqManual.UiVal, 9);
@@ -433,6 +434,7 @@ namespace DralaDex.Tests
             finally
             {
                 GlobalVar.CenterFreqManual.UiVal = old;
+                GlobalVar.AutoCorrectionFreq = false;
             }
         }
 

@@ -104,15 +104,20 @@ namespace DralaDex.Tests
                 // below the receiver's 25 MHz the centre is clamped to keep the span inside
                 Enter(freq, "10");
                 Assert.Equal("25.512500", freq.Text);
+                // Freq Correction off keeps a centre off the TETRA raster
+                Shell.Find<CheckBox>(s, "checFreqCorr").Checked = false;
+                Enter(freq, "392.52");
+                Assert.Equal("392.52", freq.Text);
+                // shown again with a 600 MHz centre, the page keeps it and fills every box
+                Enter(freq, "600");
+                GlobalVar.SogliaSweepMode.UiVal = -77;
+                Shell.Tab(main, "Mappa");
+                Shell.Tab(main, "Setup");
+                Assert.Equal("600.000000", freq.Text);
+                Assert.Equal("-77.00", Shell.Find<TextBox>(s, "txtSogliaSweepMode").Text);
                 Assert.False(main.IsDisposed);
             }
-            finally
-            {
-                // a centre outside the channel range stops a later InitSetup at the channel box
-                GlobalVar.CenterFreqManual.UiVal = 392.5125;
-                GlobalVar.GloabalSpan.UiVal = 5025000;
-                Stop(main);
-            }
+            finally { Stop(main); }
         }
 
         [Fact]
@@ -235,6 +240,7 @@ namespace DralaDex.Tests
             fMain main = Start();
             try
             {
+                GlobalVar.ServiceMode = true; // the service technician's mode, which shows the oscillator
                 ctlSetup s = OpenSetup(main, "S14");
                 ComboBox input = Shell.Find<ComboBox>(s, "combopreanp");
                 Label header = Shell.Find<Label>(main, "lblInput");
@@ -246,8 +252,18 @@ namespace DralaDex.Tests
                 Assert.True(Shell.WaitFor(() => I2c() != zero), "front-end registers unchanged: " + zero);
                 input.SelectedIndex = 0;
                 Assert.True(Shell.WaitFor(() => header.Text == "Input Pre"), header.Text);
+                // service mode: XOSC2 sets its bit 0x20 beside the preamplifier's 0x08, XOSC1 its 0x10
+                ComboBox osc = Shell.Find<ComboBox>(s, "comboXosc");
+                osc.SelectedIndex = 1;
+                Assert.True(Shell.WaitFor(() => I2c().Contains("38:28-04")), I2c());
+                osc.SelectedIndex = 0;
+                Assert.True(Shell.WaitFor(() => I2c().Contains("38:18-04")), I2c());
             }
-            finally { Stop(main); }
+            finally
+            {
+                GlobalVar.ServiceMode = false;
+                Stop(main);
+            }
         }
 
         [Fact]
@@ -293,6 +309,7 @@ namespace DralaDex.Tests
                 ctlSetup s = OpenSetup(main, "S16");
                 NumericUpDown th = Shell.Find<NumericUpDown>(s, "sogliaMap1");
                 th.Value = -66;
+                Enter(Shell.Find<TextBox>(s, "txtFreq"), "2500");
                 Shell.Find<TextBox>(s, "txtLabelPreset").Text = "Night";
                 Raise(Shell.Find<Button>(s, "btnPreset5"), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)); // saved to preset 5, then loaded
                 Assert.Equal("Night", Shell.Find<Button>(s, "btnPreset5").Text);
@@ -302,6 +319,7 @@ namespace DralaDex.Tests
                 Raise(Shell.Find<Button>(s, "btnPreset5"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 Assert.Equal(-66m, th.Value);
                 Assert.Equal(-66, GlobalVar.IHC_sogliaMap[1].UiVal);
+                Assert.Equal(2500, GlobalVar.CenterFreqManual.UiVal);
             }
             finally { Stop(main); }
         }
