@@ -171,6 +171,7 @@ namespace DralaDex
             {
                 ProjectSettings(EditType.Edit);
                 this.reffMain.Edit_Project(EditType.Edit, ref GlobalVar.IDloadProject);
+                reffMain.InitControls2();
                 DisableEditPrj();
 
                 CaricaTuttiProgetti();

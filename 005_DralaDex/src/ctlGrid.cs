@@ -1459,9 +1459,8 @@ namespace DralaDex
                 if (comboPrjInLoad) return;
                 long v = Convert.ToInt64(comboSession.SelectedValue);
                 GlobalVar.session_name = comboSession.Text;
-                reffMain.InitControls2();
-
                 LoadDBSessione(v);
+                reffMain.InitControls2();
                 if(GlobalVar.ModePanAllview)
                 {
                     radioAllCH.Checked = true;
@@ -1549,6 +1548,7 @@ namespace DralaDex
                     GlobalVar.session_level = ff.sessionLevel;
                     reffMain.EditMapImage(EditType.Edit, ref GlobalVar.IDloadSessione, ref GlobalVar.IDloadMappa);
                     SetProjectInformationLabel();
+                    InitLoadSessioni();
                 }
                 else if (editType == EditType.Create)
                 {
@@ -2089,6 +2089,7 @@ namespace DralaDex
         private void MenuExpertPan_Click(System.Object sender, System.EventArgs e)
         {
             GlobalVar.PanExpertActive = !GlobalVar.PanExpertActive;
+            GlobalVar.ReloadSession = true;
             LoadDBSessione(GlobalVar.IDloadSessione);
             reffMain.InitControls2();
         }

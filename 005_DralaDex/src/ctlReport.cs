@@ -237,6 +237,7 @@ namespace DralaDex
                     newImage = MainSolution.GlobalVar.OverlayImage(MainSolution.GlobalVar.PointTypeMap, _bMap, _dtPt, "CP", 0, 0);
                     // Copy gives the caller a table independent of _dtPt.
                     dt = _dtPt.Copy();
+                    for (int i = 0; i < dt.Rows.Count; i++) dt.Rows[i]["ID"] = dt.Rows.Count - i;
                 }
                 else //Sub IHC
                 {

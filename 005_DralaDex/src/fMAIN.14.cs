@@ -729,7 +729,7 @@ namespace DralaDex
 
 						dt.Rows.Add(EVTDATA);
 
-						LISTlac.Add(new clsIHCLAC(GlobalVar.IDloadProject, evt + 1, infolaclist, dummylog, _cl, Coordlist[evt]));
+						LISTlac.Add(new clsIHCLAC(GlobalVar.IDloadProject, idEventList.Count - evt, infolaclist, dummylog, _cl, Coordlist[evt]));
 
 					}
 

@@ -885,6 +885,7 @@ namespace DralaDex
         {
             if (uc_P == null)
                 return 1;
+            uc_P.LoadPolarSession(GlobalVar.IDloadSessione);
 
             try
             {

@@ -98,6 +98,7 @@ namespace DralaDex.Tests
                 Assert.Empty(Session(grid, "buttonNew", "North roof"));
                 Assert.Equal("North roof", Shell.Find<ComboBox>(grid, "comboSession").Text);
                 Assert.Empty(Session(grid, "buttonEdit", "South roof"));
+                Assert.Equal("South roof", Shell.Find<ComboBox>(grid, "comboSession").Text);
                 Assert.Equal(new[] { "Warning|Name?" }, Session(grid, "buttonNew", "  "));
                 DataTable t = Shell.Query(Shell.PrjDb("G30"), "SELECT dscSessione, eliminated FROM tblSessioni");
                 Assert.Equal("South roof|0", string.Join(";", t.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1])));
@@ -146,6 +147,8 @@ namespace DralaDex.Tests
                 ImageViewer v = Application.OpenForms.OfType<ImageViewer>().Single();
                 Assert.Equal(1024, Shell.All<PictureBox>(v).Single().Image.Width);
                 v.Close();
+                Assert.Empty(Menu(g, new System.Drawing.Point(h.X + 5, h.Bottom + 5), "FULL SPAN VIEW OFF"));
+                Assert.True(g.Columns.Contains("MAINCH"));
             }
             finally { GlobalVar.AutomaticScreenshot = false; Shell.Stop(main); }
         }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MainSolution;
 using Xunit;
@@ -98,23 +99,43 @@ namespace DralaDex.Tests
             {
                 string temp = Path.Combine(Home, "RENSARA", "OCTA4TEK", "Temp");
                 ctlMappa map = MapSession(main, "R40", out _);
-                Measure(map, 200, 150);
+                foreach (int x in new[] { 100, 200, 300 }) Measure(map, x, 150);
+                DataGridView pts = Shell.Find<DataGridView>(map, "mapGrid");
+                GridMenu(map, pts.Rows[1], "Delete Row", Yes);
+                // the reports number the points as the map labels them
+                string ids = string.Join(";", pts.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ID"].Value));
+                Func<string, string, string> nums = (text, at) => string.Join(";", Regex.Matches(text, at).Cast<Match>().Select(m => m.Groups[1].Value));
                 Shell.Tab(main, "Grid");
                 ComboBox mode = Shell.Find<ComboBox>(Shell.All<ctlGrid>(main).First(), "comboModeGrid");
+                mode.SelectedIndex = mode.FindStringExact("Best Channel Power");
+                Assert.Equal(ids, nums(Report(main, r => { }), @"\n(\d+) \| 3925"));
+                Shell.Tab(main, "Grid");
                 mode.SelectedIndex = mode.FindStringExact("Best Server");
                 string photo = Path.Combine(Home, "R40-photo.jpg");
                 using (Bitmap b = new Bitmap(800, 600)) b.Save(photo, System.Drawing.Imaging.ImageFormat.Jpeg);
                 string report = Report(main, r => Shell.Dialogs(() => Shell.Click(r, "btSetImageIHC"), f => FileDialog(f, photo)));
+                Assert.Equal(ids, nums(report, @"\n1 \| (\d+) \| 1001;"));
                 // the LAC list of the point: its two LACs and placeholders up to ten columns
                 Assert.Contains("| 1001;1002;" + string.Concat(Enumerable.Repeat("-120.0;", 8)) + " | -55;-72;", report);
                 Assert.Equal(700, Image.FromFile(Path.Combine(temp, "R40-plan.png")).Width);
                 Assert.Equal(500, Image.FromFile(Path.Combine(temp, "Survey", "Floor 1", "R40-photo.jpg")).Width);
 
-                Pan(main, Shell.PanSession(main, null), "Omni0dB", 0);
+                ctlGrid grid = Shell.PanSession(main, null);
+                Pan(main, grid, "Omni0dB", 0);
+                Pan(main, grid, "Yagi", 1);
                 report = Report(main, r => { });
                 Assert.Contains("| 392512500 | 10 | 1001 | 3700 |", report);
                 Assert.Contains("| 392812500 | 10 | 1002 | 3712 |", report);
                 Assert.Equal(640, Image.FromFile(Path.Combine(temp, "2temp.png")).Width);
+                // the polar list and image of this session, whose Diagram was not opened
+                Assert.Contains(" | 1001;1002;", report);
+                using (Bitmap p = new Bitmap(Path.Combine(temp, "2temp.png")))
+                    Assert.Contains(Enumerable.Range(0, p.Width * p.Height).Select(i => p.GetPixel(i % p.Width, i / p.Width)), c => c.R != c.B);
+                // a session chosen on the Grid tab heads its report
+                Pan(main, Shell.PanSession(main, null), "Omni0dB", 0);
+                Shell.Tab(main, "Grid");
+                Shell.Find<ComboBox>(Shell.All<ctlGrid>(main).First(), "comboSession").SelectedIndex = 1;
+                Assert.Contains("\n1 | 2 | " + temp, Report(main, r => { }));
             }
             finally { Shell.Stop(main); }
         }

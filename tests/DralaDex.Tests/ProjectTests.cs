@@ -72,6 +72,7 @@ namespace DralaDex.Tests
                 Assert.Equal("After", row["dscProgetto"]);
                 Assert.Equal("second floor", row["note"]);
                 Assert.Equal("Milano", row["luogo"]);
+                Assert.Contains("After", Shell.Find<Label>(main, "lbPrjName").Text);
             }
             finally { Shell.Stop(main); }
         }
