@@ -43,6 +43,8 @@ namespace DralaDex.Tests
                 File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Shell).Assembly.Location), "dbSettings.db"), Path.Combine(DbFolder, "dbSettings.db"), true);
             // as in a new process: GlobalVar's statics start from their initial values
             typeof(GlobalVar).TypeInitializer.Invoke(null, null);
+            // and so does the simulated receiver, which the program loads into its process
+            Type.GetType("Octa4TekDllInterface.SimReceiver, Octa4TekDllInterface").TypeInitializer.Invoke(null, null);
             fMain main = new fMain();
             Assert.Empty(Dialogs(() => { main.Show(); Pump(); }));
             string res = "";
