@@ -1102,10 +1102,13 @@ namespace DralaDex
         /// it sends the queued commands), polling every OCTA_CMD_LOAD_PRESET_CALIB (10) ms, until
         /// statePPMCommand is -1 or 10; only then are the commands queued, so a call made while a
         /// sweep is running (state 1, 2 or 3) waits for that sweep to reach one of those states.
-        /// The loop has no timeout.
+        /// The loop has no timeout. A call made while one waits here (its click handled by
+        /// DoEvents) is only kept in PPMcallsWaiting; the waiting call queues it after its own.
         /// </summary>
         public int SendCommandsPPM(string[] cmds, bool isSweep, bool enStopSweep)
         {
+            if (PPMcallsWaiting != null) { PPMcallsWaiting.Add(Tuple.Create(cmds, isSweep, enStopSweep)); return 0; }
+            List<Tuple<string[], bool, bool>> waiting = new List<Tuple<string[], bool, bool>>();
             bool finish = true;
 
             while (finish)
@@ -1218,8 +1221,20 @@ namespace DralaDex
                 
                 // This sleep also runs once after the commands have been queued, so every call
                 // takes at least 10 ms.
+                PPMcallsWaiting = waiting;
                 Application.DoEvents();
+                PPMcallsWaiting = null;
                 System.Threading.Thread.Sleep(OCTA_CMD_LOAD_PRESET_CALIB);
+
+                // the calls kept while this one waited go out next, in the order they were made
+                if (!finish && waiting.Count > 0)
+                {
+                    cmds = waiting[0].Item1;
+                    isSweep = waiting[0].Item2;
+                    enStopSweep = waiting[0].Item3;
+                    waiting.RemoveAt(0);
+                    finish = true;
+                }
             }
 
             return 0;

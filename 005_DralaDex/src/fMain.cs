@@ -400,6 +400,7 @@ namespace DralaDex
 
         List<string> PPMcommands = new List<string>();
         int PPMcommandsIndex = -1;
+        List<Tuple<string[], bool, bool>> PPMcallsWaiting = null;
         Int64 PPMsweepCount = -1;
         Int64 PPMsweepLockedCount = -1;
 

@@ -131,6 +131,13 @@ namespace DralaDex.Tests
                 Assert.True(Logged(s, "|1111;"));   // ST: locked, power, init, calib
                 Assert.Equal("YES", Text(s, "lbl_SrvPLLlocked"));
                 Assert.Equal("FRAC", Text(s, "lbl_SrvPLLopMode"));
+                // CB1, then three frequencies and a read-back: the first waits for CB1, the rest are clicked in its wait; all go out in click order
+                Log(s).Items.Clear();
+                string[] cmds = { "FA00500000000;", "FA00600000000;", "FA00700000000;", "FA;" };
+                for (int i = 1; i <= 4; i++) { Shell.Find<TextBox>(s, "txtS" + i).Text = cmds[i - 1]; string b = "btnS" + i; s.BeginInvoke((Action)(() => Shell.Click(s, b))); }
+                Shell.Click(s, "btnS5");
+                Func<string> fa = () => string.Join(" ", Log(s).Items.Cast<string>().Where(i => i.StartsWith("FA")).Select(i => i.Substring(0, 13)));
+                Assert.True(Shell.WaitFor(() => fa() == "FA00500000000 FA00600000000 FA00700000000 FA00700000000"), fa());
 
                 Shell.Find<CheckBox>(s, "chkSrv_PLLReference").Checked = true;
                 Enter(s, "txtSrv_PLLreference", "50000000");
