@@ -211,7 +211,7 @@ namespace LorneVanDllInterface
                     d[pos] = PllFwHigh;
                     d[pos + 1] = PllFwLow;
                     return true;
-                case 0xf9: // hardware lines; bit 7 (lock detect) needs power (bit 5), SPI PLL mode (bit 6) and a VCO in band
+                case 0xf9: // hardware lines; bit 7 (lock detect) needs power (bit 5), SPI PLL mode (bit 6) and a VCO in band; power off clears SPI PLL mode
                     if (n < 1) return false;
                     if (recv)
                     {
@@ -219,7 +219,7 @@ namespace LorneVanDllInterface
                         d[pos] = (byte)((SimReceiver.PllLines & 0x7f) | (locked ? 0x80 : 0));
                     }
                     else
-                        SimReceiver.PllLines = (byte)(d[pos] & 0x7f);
+                        SimReceiver.PllLines = (byte)(d[pos] & ((d[pos] & 0x20) != 0 ? 0x7f : 0x3f));
                     return true;
                 case 0xf6: // read register: index = (address | read bit) << 8; value MSB first
                     {

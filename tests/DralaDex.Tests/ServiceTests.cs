@@ -149,6 +149,11 @@ namespace DralaDex.Tests
                 // after the EEPROM operation the commands are still sent
                 Shell.Click(s, "btn_SrvPLLcalibOFF");
                 Assert.True(Shell.WaitFor(() => Text(s, "lbl_SrvPLLcalib") == "OFF"));
+                // power off, then on again: the PLL comes back powered and in SPI mode
+                Shell.Click(s, "btn_SrvPLLregOFF");
+                Assert.True(Shell.WaitFor(() => Text(s, "lbl_SrvPLLpower") == "OFF"));
+                Shell.Click(s, "btn_SrvPLLregON");
+                Assert.True(Logged(s, "RG1;: OK") && Shell.WaitFor(() => Text(s, "lbl_SrvPLLpower") == "ON" && Text(s, "lbl_SrvPLLinit") == "YES"), string.Join("\n", Log(s).Items.Cast<string>()));
             }
             finally { Close(main); }
         }
