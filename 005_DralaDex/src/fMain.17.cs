@@ -24,11 +24,12 @@ namespace DralaDex
             try
             {
                 // The index is stored before the sweep table is rebuilt, because
-                // CheckStartStop_daCenter and SetNewSweepTable read the new bandwidth. An index
-                // outside FilterBwPresetStep throws at the step lookup below, after the sweep has
-                // already been rebuilt.
+                // CheckStartStop_daCenter and SetNewSweepTable read the new bandwidth. On the 25
+                // kHz grid the channel follows the centre first, as at start-up. An index outside
+                // FilterBwPresetStep throws at that step lookup, before the sweep is rebuilt.
                 GlobalVar.BwFilterIdx.UiVal = idx;
                 GlobalVar.RefrechCPtable = true;
+                if (GlobalVar.FilterBwPresetStep[idx] == 25000) GlobalVar.ConvertCh_to_Freq(0);
 
                 GlobalVar.CheckStartStop_daCenter();
                 GlobalVar.SetNewSweepTable();
@@ -38,6 +39,8 @@ namespace DralaDex
                 // GenerateMkString.
                 if (GlobalVar.FilterBwPresetStep[GlobalVar.BwFilterIdx.UiVal] == 25000)
                 {
+                    SetFreqCenterFormCb(GlobalVar.FormatCenterFreq(GlobalVar.CenterFreqManual.UiVal), false, false);
+                    SetChannelCenterForm(GlobalVar.TetraChannel.UiVal);
                     uc_S.lblchannel.Visible = true;
                     uc_S.numCH.Visible = true;
                     uc_S.checFreqCorr.Visible = true;

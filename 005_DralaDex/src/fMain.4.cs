@@ -53,9 +53,9 @@ namespace DralaDex
                     // "_" plus the preset index keeps each preset's values apart.
                     long vIN;
                     // The frequency is held in MHz and stored in Hz as a whole number: 392.5125
-                    // MHz is stored as 392512500, which matches the default. Any fraction below 1
-                    // Hz is dropped.
-                    vIN = (long)(GlobalVar.CenterFreqManual.UiVal * 1000000);
+                    // MHz is stored as 392512500, which matches the default. The product is
+                    // rounded to the Hz, so 512.05 MHz is stored as 512050000.
+                    vIN = (long)Math.Round(GlobalVar.CenterFreqManual.UiVal * 1000000);
                     sS = Convert.ToString(vIN);
                     SetSQLConfigurazioniG(global, "Setup_Freq", "CenterFreq_" + _indexPreset.ToString(), sS, idPr, "", GlobalVar.eParamType.Stringa, "392512500");
                     sS = Convert.ToString(GlobalVar.GloabalSpan.UiVal);
@@ -93,7 +93,7 @@ namespace DralaDex
                         SetSQLConfigurazioniG(global, "Setup_Sub", "Enable" + idR.ToString() + "_" + _indexPreset.ToString(), sS, idPr, "", GlobalVar.eParamType.Booleano, "false");
                         // The sub receiver tuning frequency uses the same MHz to Hz conversion as
                         // the main centre frequency.
-                        vIN = (long)(GlobalVar.SubReciverUi.tuningFreq[idR] * 1000000);
+                        vIN = (long)Math.Round(GlobalVar.SubReciverUi.tuningFreq[idR] * 1000000);
                         sS = Convert.ToString(vIN);
                         SetSQLConfigurazioniG(global, "Setup_Sub", "CenterFreq" + idR.ToString() + "_" + _indexPreset.ToString(), sS, idPr, "", GlobalVar.eParamType.Stringa, "392512500");
                         sS = Convert.ToString(GlobalVar.SubReciverUi.BwIdx[idR]);

@@ -94,6 +94,12 @@ namespace DralaDex.Tests
                 Enter(freq, "393.0125");
                 Assert.Equal(3720m, Shell.Find<NumericUpDown>(s, "numCH").Value);
                 Assert.True(Shell.WaitFor(() => (double)Rx("CentreHz") == 393012500), "receiver centre " + Rx("CentreHz"));
+                // a centre typed at 12.5 kHz gives its channel when TETRA 25 kHz is chosen again
+                ComboBox bw = Shell.Find<ComboBox>(s, "comboCPbw");
+                bw.SelectedIndex = 4;
+                Enter(freq, "393.5125");
+                bw.SelectedIndex = 6;
+                Assert.Equal(3740m, Shell.Find<NumericUpDown>(s, "numCH").Value);
                 // the span combo: a typed text is refused, a listed span reaches the receiver
                 ComboBox span = Shell.Find<ComboBox>(s, "comboSpan");
                 int before = GlobalVar.GloabalSpan.UiVal;
@@ -320,6 +326,16 @@ namespace DralaDex.Tests
                 Assert.Equal(-66m, th.Value);
                 Assert.Equal(-66, GlobalVar.IHC_sogliaMap[1].UiVal);
                 Assert.Equal(2500, GlobalVar.CenterFreqManual.UiVal);
+                // a preset keeps its centre to the Hz, and the channel box follows a loaded centre
+                Enter(Shell.Find<TextBox>(s, "txtFreq"), "512.05");
+                Raise(Shell.Find<Button>(s, "btnPreset4"), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Enter(Shell.Find<TextBox>(s, "txtFreq"), "393.0125");
+                Raise(Shell.Find<Button>(s, "btnPreset3"), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Enter(Shell.Find<TextBox>(s, "txtFreq"), "392.5125");
+                Raise(Shell.Find<Button>(s, "btnPreset4"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.Equal(512.05, GlobalVar.CenterFreqManual.UiVal);
+                Raise(Shell.Find<Button>(s, "btnPreset3"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.Equal(3720m, Shell.Find<NumericUpDown>(s, "numCH").Value);
             }
             finally { Stop(main); }
         }
