@@ -35,7 +35,7 @@ namespace MainSolution
                 mk.OrdinateUnit = "dBm";
                 mk.OrdinateValue = new BasicCplx(0, 0);
                 mk.DisplayString = "";
-                mk.FreqOCTAIdx = new IntParameter(0, 0, 1, 16384, 0, 100, 1);
+                mk.FreqOCTAIdx = new IntParameter(0, 0, 1, 16384, -1, 100, 1);
                 list[i] = mk;
             }
             return list;

@@ -1635,6 +1635,7 @@ namespace DralaDex
                 rc = new System.Drawing.Rectangle();
                 rc = splitContainerAnalyze.Panel1.ClientRectangle;
                 splitContainerAnalyze.Panel1.DrawToBitmap(bp, rc);
+                DrawChildren(splitContainerAnalyze.Panel1, bp, Point.Empty);
 
                 SaveFileDialog ImgSave = new SaveFileDialog();
                 ImgSave.Filter = "JPeg Image|*.jpg|Bitmap Image|*.bmp|Gif Image|*.gif";
@@ -1668,6 +1669,22 @@ namespace DralaDex
                 }
             }
             catch (Exception ex) { string ss = ex.Message; }
+        }
+
+        /// <summary>
+        /// Draws each visible child of parent into bp at its place (offset by at), back to front
+        /// and through its own children: under Mono DrawToBitmap paints a control without them.
+        /// </summary>
+        internal static void DrawChildren(Control parent, Bitmap bp, Point at)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                Control c = parent.Controls[i];
+                if (!c.Visible) continue;
+                Point p = new Point(at.X + c.Left, at.Y + c.Top);
+                c.DrawToBitmap(bp, new Rectangle(p, c.Size));
+                DrawChildren(c, bp, p);
+            }
         }
     }
 }

@@ -444,6 +444,7 @@ namespace DralaDex
                 // Only Panel1, the receiver rows, is captured.
                 Bitmap bp = new Bitmap(splitContainerTetra.Panel1.Width, splitContainerTetra.Panel1.Height);
                 splitContainerTetra.Panel1.DrawToBitmap(bp, splitContainerTetra.Panel1.ClientRectangle);
+                ctlAnalyze.DrawChildren(splitContainerTetra.Panel1, bp, Point.Empty);
 
                 using (SaveFileDialog ImgSave = new SaveFileDialog())
                 {

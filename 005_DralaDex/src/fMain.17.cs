@@ -98,6 +98,7 @@ namespace DralaDex
                     if (uc_M != null)
                     {
                         updatePlotlbl = true;
+                        uc_M.SetLblDivCb(GlobalVar.GloabalSpan.UiVal, GlobalVar.NDivX.UiVal);
                     }
                     if (uc_A != null) 
                     {

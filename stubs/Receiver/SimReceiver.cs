@@ -416,7 +416,7 @@ namespace Octa4TekDllInterface
             int span = SpanStop - SpanStart;
             int rate = span <= 200000 ? 192000 : span <= 1100000 ? 1536000 : 6144000;
             int bw = rate == 192000 ? 150000 : rate == 1536000 ? 1000000 : 5000000;
-            double centre = Rf(CentreHz);
+            double centre = Math.Round(Rf(CentreHz));
             long samples = (long)(rate * durMs / 1000.0);
             int[] words = (int[])HwWords.Clone();
             List<double[]> tones = new List<double[]>();    // offset Hz, amplitude, TETRA flag

@@ -43,7 +43,7 @@ namespace DralaDex.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
         }
 
-        private static void Enter(TextBox box, string text)
+        private static void Enter(Control box, string text)
         {
             box.Text = text;
             Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
@@ -156,6 +156,21 @@ namespace DralaDex.Tests
                 Raise(p, "OnMouseClick", at(393.2625));
                 Shell.Click(m, "btnMKtoCF");
                 Assert.True(Shell.WaitFor(() => Math.Abs(MkLevel() - level + 10) < 3, 5000), GlobalVar.markers[0].DisplayString);
+
+                // MK2 on 392.50 MHz, then a 1 MHz span (392.75-393.78 MHz): the label follows, MK2 is not drawn at the left edge
+                Shell.Find<CheckBox>(m, "chkMK2").CheckState = CheckState.Checked;
+                Enter(Shell.Find<ComboBox>(m, "comboSpan"), "1000000");
+                Assert.Equal("102.5 kHz/div", Shell.Find<Label>(m, "lblKHzDiv").Text);
+                Shell.WaitFor(() => false, 1000);
+                using (Bitmap b = new Bitmap(p.Width, p.Height))
+                {
+                    p.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
+                    int n = 0;
+                    for (int px = p.BorderLeft - 5; px <= p.BorderLeft; px++)
+                        for (int py = p.BorderTop; py < p.Height - p.BorderBottom; py++)
+                            if (b.GetPixel(px, py).ToArgb() == Color.Cyan.ToArgb()) n++;
+                    Assert.Equal(0, n);
+                }
             }
             finally { Shell.Stop(main); }
         }
@@ -329,11 +344,19 @@ namespace DralaDex.Tests
             fMain main = StartOnBand("S29");
             try
             {
-                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
-                string jpg = Path.Combine(Shell.Home, "analyze-S29.jpg");
-                Shell.Dialogs(() => Shell.Click(a, "btnPrintScreen"), FileChoice(jpg));
-                using (Image img = Image.FromFile(jpg))
-                    Assert.Equal(Shell.Find<SplitContainer>(a, "splitContainerAnalyze").Panel1.Width, img.Width);
+                // each tab's image shows its plots and labels, not one flat colour
+                foreach (string tab in new[] { "Analyze", "Tetra" })
+                {
+                    Shell.Tab(main, tab);
+                    SplitContainer a = Shell.Find<SplitContainer>(main, "splitContainer" + tab);
+                    string jpg = Path.Combine(Shell.Home, tab + "-S29.jpg");
+                    Shell.Dialogs(() => Shell.Click(a, "btnPrintScreen"), FileChoice(jpg));
+                    using (Bitmap img = new Bitmap(jpg))
+                    {
+                        Assert.Equal(a.Panel1.Width, img.Width);
+                        Assert.True(Enumerable.Range(0, 400).Select(i => img.GetPixel(i * 37 % img.Width, i * 53 % img.Height).ToArgb()).Distinct().Count() > 1);
+                    }
+                }
             }
             finally { Shell.Stop(main); }
         }
