@@ -416,7 +416,8 @@ namespace Octa4TekDllInterface
             int span = SpanStop - SpanStart;
             int rate = span <= 200000 ? 192000 : span <= 1100000 ? 1536000 : 6144000;
             int bw = rate == 192000 ? 150000 : rate == 1536000 ? 1000000 : 5000000;
-            double centre = Math.Round(Rf(CentreHz));
+            // the carriers' tones are relative to the RF at the centre; the file keeps the centre tuned
+            double centre = Rf(CentreHz), tuned = Math.Round(CentreHz);
             long samples = (long)(rate * durMs / 1000.0);
             int[] words = (int[])HwWords.Clone();
             List<double[]> tones = new List<double[]>();    // offset Hz, amplitude, TETRA flag
@@ -426,10 +427,10 @@ namespace Octa4TekDllInterface
 
             string dir = Path.Combine(BaseDir(), "Recordings");
             Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, string.Format("REC_{0:yyyyMMdd_HHmmss}_{1}Hz.wav", DateTime.Now, (long)centre));
+            string path = Path.Combine(dir, string.Format("REC_{0:yyyyMMdd_HHmmss}_{1}Hz.wav", DateTime.Now, (long)tuned));
             LastRecording = path;
             recEnd = DateTime.Now.AddMilliseconds(durMs);
-            recThread = new Thread(() => WriteWav(path, (ulong)centre, rate, bw, words, samples, tones));
+            recThread = new Thread(() => WriteWav(path, (ulong)tuned, rate, bw, words, samples, tones));
             recThread.IsBackground = true;
             recThread.Start();
         }

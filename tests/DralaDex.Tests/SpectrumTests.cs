@@ -329,6 +329,8 @@ namespace DralaDex.Tests
 
                 Shell.Dialogs(() => Shell.Click(a, "buttonPlayFile"), FileChoice(wav));
                 Assert.Equal((int)_OCTA_DATAXFER_MODE.PLAY_FILE, GlobalVar.dllAcquisitionMode.UiVal);
+                Assert.True(Shell.WaitFor(() => GlobalVar.dllAcquisitionMode.HwVal == (int)_OCTA_DATAXFER_MODE.PLAY_FILE));
+                Assert.Equal(392.5125, GlobalVar.CenterFreqManual.UiVal, 6);   // the centre it was recorded at
                 Assert.False(Shell.Find<ComboBox>(a, "comboSpan").Enabled);
                 // the recorded band plays: its strongest line, the 391 MHz carrier, peaks in the trace
                 Assert.True(Shell.WaitFor(() => Math.Abs(PeakMHz(a.plotterSpectrum.Ydata) - 391.0) < 0.005, 10000));
