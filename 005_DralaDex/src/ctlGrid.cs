@@ -83,7 +83,7 @@ namespace DralaDex
                     CaricaTutteSessioni();
                     if (GlobalVar.IDloadSessione > 0)
                     {
-                        comboSession.Text = GlobalVar.session_name;
+                        comboSession.SelectedValue = (int)GlobalVar.IDloadSessione;
                     }
                 }
             }
@@ -793,7 +793,7 @@ namespace DralaDex
                         int lenToolTip = 44;
                         DataTable dt = reffMain.QrySearchLAConDB(GlobalVar.MCCHsearch);
                         gridPAN.DataSource = dt;
-                        
+                        gridPAN.Columns["MCCH,TCH"].SortMode = DataGridViewColumnSortMode.NotSortable;
                         DataGridViewCheckBoxColumn colCheckbox = new DataGridViewCheckBoxColumn();
                         colCheckbox.ValueType = typeof(bool);
                         colCheckbox.HeaderText = "Scan List";
@@ -1016,6 +1016,7 @@ namespace DralaDex
                         gridPAN.Columns.Clear();
                         gridPAN.Refresh();
                         gridPAN.DataSource = GrdM2;
+                        gridPAN.Columns["MCCH,TCH"].SortMode = DataGridViewColumnSortMode.NotSortable;
                         int  index;
                         int i;
                         if (GlobalVar.SelectedReceiver == 0)

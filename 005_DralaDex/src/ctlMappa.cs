@@ -1840,9 +1840,9 @@ namespace DralaDex
 
                 if (GlobalVar.IDloadSessione > 0)
                 {
-                    // Setting Text to an item's text selects that item. This raises
+                    // Setting SelectedValue to the session's ID selects that item. This raises
                     // comboPrj_SelectedIndexChanged and loads the session.
-                    comboPrj.Text = GlobalVar.session_name;
+                    comboPrj.SelectedValue = (int)GlobalVar.IDloadSessione;
                 }
             }
             catch (Exception)
@@ -2252,7 +2252,7 @@ namespace DralaDex
             try
             {
                 OpenEditProjectWindow(MainSolution.EditType.Edit);
-                // Reloads the list and reselects the session by its possibly changed name.
+                // Reloads the list and reselects the session by its ID.
                 InitLoadSessioni();
             }
             catch (Exception ex)

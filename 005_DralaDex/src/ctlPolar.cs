@@ -90,6 +90,7 @@ namespace DralaDex
                         }
                 }
                 gridDiagram.DataSource = tab;
+                if (tab != null) gridDiagram.Columns["MCCH,TCH"].SortMode = DataGridViewColumnSortMode.NotSortable;
                 polarPlot.Refresh();
             }
             catch (Exception ex)

@@ -102,8 +102,13 @@ namespace DralaDex.Tests
                 Assert.Equal(new[] { "Warning|Name?" }, Session(grid, "buttonNew", "  "));
                 DataTable t = Shell.Query(Shell.PrjDb("G30"), "SELECT dscSessione, eliminated FROM tblSessioni");
                 Assert.Equal("South roof|0", string.Join(";", t.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1])));
+                // renamed to the other session's name, the renamed session stays loaded
+                Assert.Empty(Session(grid, "buttonNew", "Dup"));
+                long id = GlobalVar.IDloadSessione;
+                Assert.Empty(Session(grid, "buttonEdit", "South roof"));
+                Assert.Equal(id, GlobalVar.IDloadSessione);
                 Session(grid, "buttonEdit", null);
-                Assert.Equal("1", Shell.Query(Shell.PrjDb("G30"), "SELECT eliminated FROM tblSessioni").Rows[0][0].ToString());
+                Assert.Equal("1", Shell.Query(Shell.PrjDb("G30"), "SELECT eliminated FROM tblSessioni WHERE idSessione = " + id).Rows[0][0].ToString());
             }
             finally { Shell.Stop(main); }
         }
@@ -142,6 +147,10 @@ namespace DralaDex.Tests
                 DataGridView g = Shell.Find<DataGridView>(grid, "gridPAN");
                 Assert.True(Shell.WaitFor(() => g.Rows.Count > 0));
                 Assert.Equal("3700|1001|-55;3712|1002|-72", Rows(g, "CH", "LAC", "CP" + deg + "°"));
+                // a click on the "MCCH,TCH" header raises nothing (its name holds the sort string's comma)
+                System.Drawing.Rectangle m = g.GetCellDisplayRectangle(g.Columns["MCCH,TCH"].Index, -1, false);
+                Assert.Null(Record.Exception(() => typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Left, 1, m.X + 5, m.Y + 5, 0) })));
                 System.Drawing.Rectangle h = g.GetCellDisplayRectangle(g.Columns["CP" + deg + "°"].Index, -1, false);
                 Assert.Empty(Menu(g, new System.Drawing.Point(h.X + 5, h.Y + 5), "VIEW SCREENSHOT"));
                 ImageViewer v = Application.OpenForms.OfType<ImageViewer>().Single();
