@@ -126,6 +126,10 @@ namespace DataAccessLayer
         {
             if (!this.disposed)
             {
+                if (disposing)
+                {
+                    CloseConnection();
+                }
                 disposed = true;
             }
         }
