@@ -118,6 +118,10 @@ namespace DataAccessLayer
         {
             if (!this.disposed)
             {
+                if (disposing && cn != null)
+                {
+                    cn.Dispose();
+                }
                 disposed = true;
             }
         }
