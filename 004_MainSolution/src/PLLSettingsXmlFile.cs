@@ -95,14 +95,12 @@ namespace MainSolution
             }
             catch (System.Exception)
             {
-                // Any read failure, including a missing file or folder, writes the current state
-                // and reads it again. Clear() has already run, so the rewritten file holds twelve
-                // empty commands unless the exception came after some were read.
+                // Any read failure, including a missing file or folder, writes the current state.
+                // Clear() has already run, so the rewritten file holds twelve empty commands
+                // unless the exception came after some were read.
+                if (reader != null)
+                    reader.Close();
                 SavePLLSettingsToFile();
-                // The recursion only ends when the rewritten file reads without error. If saving
-                // keeps failing (the save shows a message and returns), this call repeats without
-                // limit.
-                LoadPLLSettingsFromFile();
             }
             finally
             {
