@@ -17,8 +17,8 @@ namespace MainSolution
         long _reference; // the frequency of the reference generator
 
         /// <summary>
-        /// Used only in pllMode.cf_var. The constructors that take a mode zero it in that mode, so
-        /// it must be supplied later through CFreq.
+        /// Used only in pllMode.cf_var. The constructors that take a mode zero it outside that
+        /// mode.
         /// </summary>
         long _cf;        // PLL Central frequency (CF)
         /// <summary>
@@ -63,9 +63,9 @@ namespace MainSolution
             _cf = cf;
             _cf_reference = 0;
             _opMode = op_mode;
-            // In cf_var mode the centre frequency comes from cfreference and _cf is cleared, so
+            // Outside cf_var mode the centre frequency comes from cfreference and _cf is cleared, so
             // the cf argument is ignored.
-            if (m == pllMode.cf_var)
+            if (m != pllMode.cf_var)
             {
                 _cf_reference = cfreference;
                 _cf = 0;
@@ -99,7 +99,7 @@ namespace MainSolution
             // cf or cfreference is kept.
             PLLModeString mode = new PLLModeString();
             mode.Set(m);
-            if (mode.Mode == pllMode.cf_var)
+            if (mode.Mode != pllMode.cf_var)
             {
                 _cf_reference = (long)Math.Floor(GlobalVar.FormatToHz(cfreference, unit) + 0.5);
                 _cf = 0;
