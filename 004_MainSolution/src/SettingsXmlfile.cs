@@ -196,8 +196,22 @@ namespace MainSolution
                                 }
                                 break;
 
+                            case "GPSON":
+                                if (Nodes[i].Fields[j].IsNotAssigned == false)
+                                {
+                                    GlobalVar.EnableGpsPowerOn = Nodes[i].Fields[j].BValue;
+                                }
+                                break;
+
                             case "GPSANTENNA":                                                              
-                                GlobalVar.DecodeGpsAntenna(1);                                
+                                if (Nodes[i].Fields[j].IsNotAssigned == false)
+                                {
+                                    GlobalVar.DecodeGpsAntenna((int)Nodes[i].Fields[j].IValue);
+                                }
+                                else
+                                {
+                                    GlobalVar.DecodeGpsAntenna(1);
+                                }
                                 break;
 
                             default: break;
@@ -279,8 +293,8 @@ namespace MainSolution
         }
 
         /// <summary>
-        /// This fills every declared field from the globals before writing. PREFILTERON reads
-        /// FrontendWork without the null check used when loading.
+        /// This fills every declared field from the globals before writing. PREFILTERON is left
+        /// unset when FrontendWork is null, as when loading.
         /// </summary>
         void SaveDataFromGlobals()
         {
@@ -295,7 +309,7 @@ namespace MainSolution
                             case "FRONTENDIDX": Nodes[i].Fields[j].IValue = GlobalVar.EncodePreamplifer(); break;                                                           
                             // Only a UiVal of exactly 1 is stored as true. Any other value is
                             // stored as false.
-                            case "PREFILTERON": Nodes[i].Fields[j].BValue = GlobalVar.FrontendWork.enFrontEnd[9].UiVal == 1 ? true : false; break;
+                            case "PREFILTERON": if (GlobalVar.FrontendWork != null) Nodes[i].Fields[j].BValue = GlobalVar.FrontendWork.enFrontEnd[9].UiVal == 1 ? true : false; break;
                             case "XOSCILLATOR": Nodes[i].Fields[j].IValue = GlobalVar.EncodeXoscilltor(); break;
                             case "GPSON": Nodes[i].Fields[j].BValue = GlobalVar.EnableGpsPowerOn; break;
                             case "GPSANTENNA": Nodes[i].Fields[j].IValue = GlobalVar.EncodeGpsAntenna(); break;
