@@ -32,8 +32,8 @@ namespace MainSolution
         /// </summary>
         public const ushort EEPROM_MAX_TABLE_SIZE = (EEPROM_MAX_SIZE - EEPROM_STARTADDR);
         /// <summary>
-        /// 32704 / 64 = 511, the largest record count the write path lets through, and the same
-        /// limit MAX_ROWS puts on XML row element names.
+        /// 32704 / 64 = 511 slots, the same limit MAX_ROWS puts on XML row element names. The
+        /// header row takes one slot, so the write path lets through at most 510 records.
         /// </summary>
         public const ushort EEPROM_MAX_NROWS = 511;
         public const int MAX_ROWS = 511;
@@ -178,7 +178,7 @@ namespace MainSolution
                 addr += 4;  //next 4 bytes
 
                 //Calculate the number of lines to use per chunck, which limits their size with the external EEPROM size
-                num_rows = (table.Count * EEPROM_ROW_LENGTH) >= EEPROM_MAX_TABLE_SIZE ? (Int32)(EEPROM_MAX_TABLE_SIZE / EEPROM_ROW_LENGTH) : table.Count;
+                num_rows = (table.Count * EEPROM_ROW_LENGTH) >= (EEPROM_MAX_TABLE_SIZE - EEPROM_ROW_LENGTH) ? (Int32)((EEPROM_MAX_TABLE_SIZE - EEPROM_ROW_LENGTH) / EEPROM_ROW_LENGTH) : table.Count;
 
                 newbytes = BitConverter.GetBytes(num_rows); //mapping is number of rows, to 4 bytes, for C# type int
                 Array.Copy(newbytes, 0, btchBuffer, addr, newbytes.Length);
@@ -196,7 +196,7 @@ namespace MainSolution
                 if (writeResult < 0)
                     return (writeResult);
 
-                // One 64-byte slot per record. At most 511 * 64 = 32704 bytes, which still fits
+                // One 64-byte slot per record. At most 510 * 64 = 32640 bytes, which still fits
                 // the UInt16 length the read path uses.
                 buflen = eepmapitemsCount * num_rows;
                 btchHeader = new byte[buflen];
