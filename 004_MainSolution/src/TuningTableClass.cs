@@ -410,11 +410,10 @@ namespace MainSolution
                                         }
                                         counterRows++;
                                     }
-                                    else
+                                    if (prevFilterMainValue != filterMainValue || i == dgv_new.RowCount - 1)
                                     {
-                                        // A run of equal main values is only closed when a
-                                        // different value follows it. A run that reaches the last
-                                        // row is therefore never sorted by the aux column.
+                                        // A run of equal main values is closed when a different
+                                        // value follows it, or when it reaches the last row.
                                         if (counterRows > 1)
                                         {
                                             dgv_copy = CopyDataGridView(dgv_new, counterStart, counterRows);
