@@ -283,6 +283,7 @@ namespace MainSolution
 			set
 			{
 				_if1 = Set(value);
+				Update();
 			}
 
 		}
