@@ -1464,12 +1464,12 @@ namespace DralaDex
                     //level offset
                     int ivalue = (int)dSys_LevOffset;
                     int idecimal = 0;
-                    if(ivalue < 0)
+                    if(dSys_LevOffset < 0)
                     {
                         idecimal = (int)(dSys_LevOffset * 10.0 - 0.5);
                         idecimal -= ivalue * 10;
                         idecimal = Math.Abs(idecimal);
-                        s1 = CAT_CMD__OL + ivalue.ToString("D3") + "." + idecimal.ToString("D1") + CAT_TERMINATOR;
+                        s1 = CAT_CMD__OL + "-" + Math.Abs(ivalue).ToString("D3") + "." + idecimal.ToString("D1") + CAT_TERMINATOR;
                     }
                     else
                     {
