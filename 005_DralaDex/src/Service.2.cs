@@ -89,9 +89,9 @@ namespace DralaDex
             // Each value is read in the unit its ServiceValue already holds, so the labels below
             // need no conversion.
             centerFrequency.Value = formInterface._mainGetCenterFrequency(centerFrequency.Unit);
-            // The span is cut to a whole number in its own unit. For example, 2.75 in MHz is shown
-            // as 2.
-            spanFrequency.Value = (int)formInterface._mainGetSpanFrequency(spanFrequency.Unit);
+            // The span is kept in its own unit, fraction included. For example, 2.75 in MHz stays
+            // 2.75.
+            spanFrequency.Value = formInterface._mainGetSpanFrequency(spanFrequency.Unit);
             mainReferenceLevel.Value = formInterface._mainGetReferenceLevel();
 
             SetLblMainValue1Cb(centerFrequency.Value, centerFrequency.Format, centerFrequency.Unit);
@@ -725,6 +725,7 @@ namespace DralaDex
                                 lblCalibGetUnit.Text = tableFrontEnd[calibIndex].Unit;
                                 lblCalibGetValue.Refresh();
                                 lblCalibGetUnit.Refresh();
+                                EnableBtnCalibEE(true);
                             }
                             break;
 
@@ -741,6 +742,7 @@ namespace DralaDex
                                 lblCalibGetUnit.Text = tableFrontEnd[calibIndex].Unit;
                                 lblCalibGetValue.Refresh();
                                 lblCalibGetUnit.Refresh();
+                                EnableBtnCalibEE(true);
                             }
                             break;
 
