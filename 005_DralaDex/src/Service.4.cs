@@ -777,6 +777,10 @@ namespace DralaDex
             {
                 serviceStatusList.Items.Clear();
                 serviceStatusList.Refresh();
+                // the same checks as on Enter, which writes the stop frequency only when all pass
+                txt_SrvPLLstopFreq.Text = "";
+                CalculateStopFrequency();
+                if (txt_SrvPLLstopFreq.Text == "") return;
                 PLLfrequencyClass pllFreqMinMode = new PLLfrequencyClass(50000000, 392500000, GlobalVar.pll1OpMode.UiVal);
                 PLLfrequencyClass pllFreqStop = new PLLfrequencyClass(50000000, 392500000, GlobalVar.pll1OpMode.UiVal);
                 long initFreq = 0;
@@ -839,8 +843,7 @@ namespace DralaDex
                 string[] cmds = new string[1];
                 long freq = initFreq;
                 // The array has one command per point, so sweepPoints sets how many commands are
-                // sent in one call. This method does not check the range, so a zero or negative
-                // count will throw here, and the exception is shown in a message box.
+                // sent in one call.
                 cmds = new string[sweepPoints];
                 for (int i = 0; i < sweepPoints; i++)
                 {
