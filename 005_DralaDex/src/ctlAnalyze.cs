@@ -585,7 +585,9 @@ namespace DralaDex
             {
                 // Values below 1 become 5, and values above 100 are capped at 100. For example,
                 // 0.5 gives 5 and 150 gives 100.
-                GlobalVar.PercentConstellationError.UiVal = Convert.ToSingle(txtErrorConst.Text.ToString());
+                float errorVal;
+                if (!float.TryParse(txtErrorConst.Text.ToString(), out errorVal)) return;
+                GlobalVar.PercentConstellationError.UiVal = errorVal;
                 if (GlobalVar.PercentConstellationError.UiVal < 1) GlobalVar.PercentConstellationError.UiVal = 5;
                 if (GlobalVar.PercentConstellationError.UiVal > 100) GlobalVar.PercentConstellationError.UiVal = 100;
                 constellationAnalyzer.PercentualeErrore = (float)GlobalVar.PercentConstellationError.UiVal;
@@ -1208,7 +1210,8 @@ namespace DralaDex
                     OriginalSpan = GlobalVar.GloabalSpan.UiVal;
                 }
 
-                int span = Convert.ToInt32(comboSpan.Text);
+                int span;
+                if (!int.TryParse(comboSpan.Text, out span)) return;
                 string strParam = comboSpan.Text;
                 reffMain.ChangeSpanForm(strParam);
 
