@@ -19,7 +19,7 @@ namespace DralaDex
         #region// informazioni di runtime di immagini, immagini e thread
         /// <summary>
         /// inputImage is the map as loaded. outputImage is its zoomed copy from GetOutputImage,
-        /// read by the click bounds check and DisplayTemporaryMessage.
+        /// read by the right-click zoom and DisplayTemporaryMessage.
         /// </summary>
         private Bitmap inputImage;
         private Bitmap outputImage;
@@ -283,7 +283,7 @@ namespace DralaDex
                         {
                             inputImage = reffMain.LoadMappaFromtblMappe(GlobalVar.IDloadMappa, ref GlobalVar.prj_imageName);
 
-                            // GetOutputImage also sets outputImage, which the click bounds check
+                            // GetOutputImage also sets outputImage, which the right-click zoom
                             // needs.
                             pictureBox1.Image = GetOutputImage(inputImage);
                             pictureBox1.Cursor = MainSolution.IHCDef.cursor_select;
@@ -1208,6 +1208,8 @@ namespace DralaDex
                     }
                     else
                     {
+                        inputImage = null;
+                        pictureBox1.Image = null;
                         MainSolution.GlobalVar.prj_imageUsed = false;
                     }
 
@@ -1919,7 +1921,7 @@ namespace DralaDex
                         GetImageCoordinates(X, Y, ref X, ref Y, inputImage);
                         // The whole marker must fit on the image. With pointDimension 30, the
                         // centre must lie at least 15 px from each edge.
-                        if (((X - pointDimension / 2) >= 0) && ((Y - pointDimension / 2) >= 0) && ((X + pointDimension / 2) <= outputImage.Width) && ((Y + pointDimension / 2) <= outputImage.Height))
+                        if (((X - pointDimension / 2) >= 0) && ((Y - pointDimension / 2) >= 0) && ((X + pointDimension / 2) <= inputImage.Width) && ((Y + pointDimension / 2) <= inputImage.Height))
                         {
                             int x1 = X - pointDimension / 2;
                             int y1 = Y - pointDimension / 2;
@@ -2083,7 +2085,7 @@ namespace DralaDex
 
         /// <summary>
         /// Returns a copy of inimage scaled by zoomFactor and keeps it in outputImage, which the
-        /// click bounds check and DisplayTemporaryMessage use. Example: 800×600 at 150% gives
+        /// right-click zoom and DisplayTemporaryMessage use. Example: 800×600 at 150% gives
         /// 1200×900. If the Bitmap cannot be created, for instance at a size of 0 or one too large
         /// to allocate, outputImage becomes a same-size copy and inimage itself is returned.
         /// </summary>
@@ -2517,18 +2519,20 @@ namespace DralaDex
                     }
                     else
                     {
-                        // The crop keeps the panel size and is moved back inside the image.
-                        // Example: with an image 2000 wide, a panel of 600 and a scroll of 1500, x
-                        // becomes 1400.
-                        if ((x + panel1.Size.Width) >= pictureBox1.Width)
+                        // The crop keeps the panel size, cut to the image size, and is moved back
+                        // inside the image. Example: with an image 2000 wide, a panel of 600 and a
+                        // scroll of 1500, x becomes 1400.
+                        int w = Math.Min(panel1.Size.Width, pictureBox1.Width);
+                        int h = Math.Min(panel1.Size.Height, pictureBox1.Height);
+                        if ((x + w) >= pictureBox1.Width)
                         {
-                            x = pictureBox1.Width - panel1.Size.Width;
+                            x = pictureBox1.Width - w;
                         }
-                        if ((y + panel1.Size.Height) >= pictureBox1.Height)
+                        if ((y + h) >= pictureBox1.Height)
                         {
-                            y = pictureBox1.Height - panel1.Size.Height;
+                            y = pictureBox1.Height - h;
                         }
-                        rect = new Rectangle(x, y, panel1.Size.Width, panel1.Size.Height);
+                        rect = new Rectangle(x, y, w, h);
                     }
                     PixelFormat format = MapImageClone.PixelFormat;
                     MapImageOri = MapImageClone.Clone(rect, format);
