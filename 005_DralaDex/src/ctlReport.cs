@@ -321,13 +321,15 @@ namespace DralaDex
                     return;
                 }
 
-                Image s = Image.FromFile(_pathImg + _Img);
-                Bitmap _bMap = (Bitmap)s;
+                Bitmap _bMap;
+                using (Image s = Image.FromFile(_pathImg + _Img))
+                    _bMap = new Bitmap(s);
 
 
                 // The resized output is named after dscMappa from the header row, not after _Img.
                 _Img = reffMain.LISTIHCTstLAC[0].dscMappa;
                 ResizeTempImage(_bMap, _pathImg, _Img);
+                _bMap.Dispose();
             }
         }
 
