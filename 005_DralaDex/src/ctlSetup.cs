@@ -235,6 +235,7 @@ namespace DralaDex
             }
             else if (GlobalVar.dllAcquisitionMode.UiVal == 1)
             {
+                groupMain.Enabled = true;
                 btnDecr.Enabled = false;
                 btnIncr.Enabled = false;
                 txtFreq.Enabled = false;
