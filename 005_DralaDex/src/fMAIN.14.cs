@@ -438,7 +438,7 @@ namespace DralaDex
 					DataTable dtx0 = dalut.GetTbl_From_StringSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, _sql);
 					List<int> LACList = new List<int>();
 					for (int i = 0; i < dtx0.Rows.Count; i++)
-						LACList.Add((int)Convert.ToInt16(dtx0.Rows[i]["lac"]));
+						LACList.Add(Convert.ToInt32(dtx0.Rows[i]["lac"]));
 
 			
 					// Only events with a map position (PointLoc_X and PointLoc_Y above 0) become
@@ -495,7 +495,7 @@ namespace DralaDex
 					foreach (DataRow row in dtx0b.Rows)
 					{
 						pwr = Convert.ToDouble(row["cp"]);
-						int lac = Convert.ToInt16(row["lac"]);
+						int lac = Convert.ToInt32(row["lac"]);
 						int evt = Convert.ToInt32(row["idEvento"]);
 
 						int idxLAC = LACList.FindIndex(a => a == lac);
@@ -644,7 +644,7 @@ namespace DralaDex
 					foreach (DataRow row in dtx.Rows)
 					{
 						pwr = Convert.ToDouble(row["cp"]);
-						int lac = Convert.ToInt16(row["lac"]);
+						int lac = Convert.ToInt32(row["lac"]);
 						int evt = Convert.ToInt32(row["idEvento"]);
 
 						// Rows whose LAC did not make the ranked list or whose event has no map
