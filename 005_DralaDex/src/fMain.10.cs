@@ -699,7 +699,7 @@ namespace DralaDex
                                     PrintMainDebug(strCmd);
 
                                     // skip the command and quit, if there are errors
-                                    strCmd = strCmd.Substring(2, 1);
+                                    strCmd = strCmd.Length > 2 ? strCmd.Substring(2, 1) : "!";
                                     if (strCmd == "?" || strCmd == "!") break;
                                 }
                             }
@@ -723,7 +723,7 @@ namespace DralaDex
                                     if (strCmd.EndsWith("YES;")) PPMsweepLockedCount++;
 
                                     // skip the command and quit, if there are errors
-                                    strCmd = strCmd.Substring(2, 1);
+                                    strCmd = strCmd.Length > 2 ? strCmd.Substring(2, 1) : "!";
                                     // In this case the break leaves the switch, so the index is
                                     // not advanced and the UI state is not reset; the same step
                                     // waits for the next state change.
@@ -747,9 +747,10 @@ namespace DralaDex
                             }
                             else
                             {
-                                // An empty list gives a count of zero here, and the modulo then
-                                // throws a DivideByZeroException.
-                                PPMcommandsIndex %= PPMcommands.Count;
+                                // An empty list gives a count of zero here, so the index goes
+                                // back to zero without the modulo.
+                                if (PPMcommands.Count > 0) PPMcommandsIndex %= PPMcommands.Count;
+                                else PPMcommandsIndex = 0;
                                 // Only HwVal is reset, so the UI value still differs and the next
                                 // call sends the next step.
                                 statePPMCommand.HwVal = OCTA_CMD_LOAD_PRESET_CALIB;
