@@ -220,7 +220,7 @@ namespace DralaDex
         /// </summary>
         public void LoadAntennaInfo(long idAnt)
         {
-            int _offSet = 0;
+            long _offSet = 0;
 
             try
             {
@@ -260,7 +260,7 @@ namespace DralaDex
                             GlobalVar.AntOffset_X[_contor] = Convert.ToInt64(row["Frequency"]);
                             GlobalVar.AntOffset_Y[_contor] = Convert.ToDouble(row["Offset"]);
 
-                            _offSet = Convert.ToInt32(row["Frequency"]);
+                            _offSet = Convert.ToInt64(row["Frequency"]);
 
                             // Every row overwrites refIDPuntiAntenna, so the value left is the one
                             // of the last row read.
