@@ -96,10 +96,9 @@ namespace DralaDex
                         // the per-measurement matching further down depends on.
                         foreach (DataRow r in queryTab.Rows)
                         {
-                            // Convert.ToInt16 throws for LAC values above 32767. That exception is
-                            // caught by the outer handler, which returns a table only partly
-                            // built.
-                            int lac_id = Convert.ToInt16(r["lac"]);
+                            // The LAC is read as a 32-bit value, so values above 32767 are kept
+                            // as they are.
+                            int lac_id = Convert.ToInt32(r["lac"]);
                             if (lac_id > 0 && !lac_leggiti.Exists(x => x == lac_id))
                             {
                                 lac_leggiti.Add(lac_id);
@@ -175,7 +174,7 @@ namespace DralaDex
                             string[] datarow = new string[myTab.Columns.Count];
                             var id = Convert.ToInt32(r["idMisurazione"]);
                             var ang = Convert.ToInt16(r["angle"]);
-                            var lac = Convert.ToInt16(r["lac"]);
+                            var lac = Convert.ToInt32(r["lac"]);
                             var CP = Convert.ToDouble(r["cp"]);
                             var freq = Convert.ToInt64(r["frequency"]);
                             var LO = Convert.ToInt64(r["DLFreq"]);
@@ -653,7 +652,7 @@ namespace DralaDex
                         {
                             string[] datarow = new string[myTab.Columns.Count];
                             var ang = Convert.ToInt16(r["angle"]);
-                            var lac = Convert.ToInt16(r["lac"]);
+                            var lac = Convert.ToInt32(r["lac"]);
                             var CP = Convert.ToDouble(r["cp"]);
                             var freq = Convert.ToInt64(r["frequency"]);
                             var LO = Convert.ToInt64(r["DLFreq"]);
