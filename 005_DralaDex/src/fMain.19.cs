@@ -21,6 +21,7 @@ using System.Data.SQLite;
 using System.ServiceModel;
 using System.Net.NetworkInformation;
 using System.Collections.Concurrent;
+using System.Globalization;
 
 namespace DralaDex
 {
@@ -286,13 +287,13 @@ namespace DralaDex
         }
 
         /// <summary>
-        /// The 32-bit view is tried first. The Wow6432Node path is used only when nothing was found
+        /// The 64-bit view is tried first. The Wow6432Node path is used only when nothing was found
         /// there, and is read through the 64-bit view.
         /// </summary>
         string FindInstalledProgramAndReturnVersion(string name)
         {
             string version = "";
-            string val1 = GetInstalledProgramVersionFromRegistry(Microsoft.Win32.RegistryView.Registry32, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", name);
+            string val1 = GetInstalledProgramVersionFromRegistry(Microsoft.Win32.RegistryView.Registry64, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", name);
             if (string.IsNullOrEmpty(val1))
             {
                 string val2 = GetInstalledProgramVersionFromRegistry(Microsoft.Win32.RegistryView.Registry64, "SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall", name);
@@ -520,9 +521,9 @@ namespace DralaDex
                             // "4530.1234" gives 45° and 30.1234 minutes. A failed parse leaves 0
                             // rather than throwing.
                             int.TryParse(latitud.Substring(0, 2), out deg);
-                            double.TryParse(latitud.Substring(2), out min);
+                            double.TryParse(latitud.Substring(2), NumberStyles.Float, CultureInfo.InvariantCulture, out min);
                             int.TryParse(longitude.Substring(0, 3), out deg2);
-                            double.TryParse(longitude.Substring(3), out min2);
+                            double.TryParse(longitude.Substring(3), NumberStyles.Float, CultureInfo.InvariantCulture, out min2);
                             // The position is stored only when the GPS is powered. In every other
                             // case, only the raw sentence is shown in the label.
                             if (min <= 60 && min2 <= 60 && isGpsPowerOn)
@@ -574,9 +575,8 @@ namespace DralaDex
             }
         }
         /// <summary>
-        /// Only visible columns become table columns, but values are read from the first nbCol
-        /// cells by index. When a hidden column comes before a visible one, the values shift under
-        /// the wrong headers.
+        /// Only visible columns become table columns, and values are read from the cells of those
+        /// same visible columns, in the same order.
         /// </summary>
         public DataTable GetDataTableFromDGV(DataGridView dgv)
         {
@@ -596,9 +596,10 @@ namespace DralaDex
             object[] cellValues = new object[nbCol];
             foreach (DataGridViewRow row in dgv.Rows)
             {
-                for (int i = 0; i < nbCol; i++)
+                int i = 0;
+                foreach (DataGridViewColumn column in dgv.Columns)
                 {
-                    cellValues[i] = row.Cells[i].Value;
+                    if (column.Visible == true) cellValues[i++] = row.Cells[column.Index].Value;
                 }
                 dt.Rows.Add(cellValues);
             }
