@@ -13,6 +13,7 @@ using System.Management;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
+using System.Globalization;
 
 using System.Security.AccessControl;
 using System.Diagnostics;
@@ -191,12 +192,14 @@ namespace DralaDex
                                         // removed from DBlist, and the scripts for it stop.
                                         MessageBox.Show(Traduci("Bakup Error, Project ", "msg_0052") + GlobalVar.DBlist[i]._path + " " + Traduci(" not aligned! Removed from Project List", "msg_0053"));
                                         GlobalVar.DBlist.Remove(GlobalVar.DBlist[i]);
+                                        i--;
                                         break;
                                     }
                                 }
-                                // The result only records whether the last script rolled back. It
-                                // does not stop the scripts that follow.
+                                // A script that rolls back stops the scripts that follow for this
+                                // project, so it is tried again at the next start.
                                 upDateBKp = UpadateDBWCurScript(i, file, fileName, ref dbVersionDB, ref dbVersionScript);
+                                if (upDateBKp) break;
                             }
                         }
                     }
@@ -415,7 +418,7 @@ namespace DralaDex
                                 {
                                     long freq = Convert.ToInt64(rw["Frequency"].ToString());
                                     double offset = Convert.ToDouble(rw["Offset"].ToString());
-                                    sql = "INSERT INTO tblPuntiAntenne (idAntenna,Frequency,Offset,guidAntenna,refPuntiAntenna,enable) VALUES (" + idAnt.ToString() + ", " + freq + ", " + offset + ", '" + guidAnt + "'," + refPuntiAnt.ToString() + " , True);";
+                                    sql = "INSERT INTO tblPuntiAntenne (idAntenna,Frequency,Offset,guidAntenna,refPuntiAntenna,enable) VALUES (" + idAnt.ToString() + ", " + freq + ", " + offset.ToString(CultureInfo.InvariantCulture) + ", '" + guidAnt + "'," + refPuntiAnt.ToString() + " , True);";
                                     util.SaveDataToDbSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, sql);
                                 }
                             }
@@ -537,12 +540,12 @@ namespace DralaDex
         /// </summary>
         private void InitGuidProject()
         {
+            int oldGlobalvav = GlobalVar._idxDBlist;
             try
             {
                 // GetSQLConfigurazioni, SetSQLConfigurazioni and the helpers below act on project
                 // _idxDBlist, so the index is moved to each project in turn and put back at the
                 // end.
-                int oldGlobalvav = GlobalVar._idxDBlist;
                 for (int i = 0; i < GlobalVar.DBlist.Count; i++)
                 {
                     GlobalVar._idxDBlist = i;
@@ -624,7 +627,7 @@ namespace DralaDex
                                                 {
                                                     long freq = Convert.ToInt64(row["Frequency"].ToString());
                                                     double offset = Convert.ToDouble(row["Offset"].ToString());
-                                                    sql = "INSERT INTO tblPuntiAntenne (idAntenna,Frequency,Offset,refPuntiAntenna,enable) VALUES (" + idAntennaOut.ToString() + ", " + freq + ", " + offset + ", " + refPuntiAnt.ToString() + " , True);";
+                                                    sql = "INSERT INTO tblPuntiAntenne (idAntenna,Frequency,Offset,refPuntiAntenna,enable) VALUES (" + idAntennaOut.ToString() + ", " + freq + ", " + offset.ToString(CultureInfo.InvariantCulture) + ", " + refPuntiAnt.ToString() + " , True);";
                                                     util.SaveDataToDbSQLite(GlobalVar.path_dBsettings, sql);
                                                 }
                                                 idpuntAntennaOut = refPuntiAnt;
@@ -662,6 +665,7 @@ namespace DralaDex
             {
                 string msg = "main (InitGuidProject): " + e1.Message + "\n" + e1.StackTrace;
                 Log(msg, "Main");
+                GlobalVar._idxDBlist = oldGlobalvav;
             }
 
         }
