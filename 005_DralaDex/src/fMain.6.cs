@@ -1488,6 +1488,7 @@ namespace DralaDex
 						case 17: dbgStr = "SweepMode: end-loop exception: " + ex.Message; break;
 					}
 					Log(dbgStr, "M-EXC");
+					Thread.Sleep(GlobalVar.UIResfreshTime.UiVal);
 				}
 			}
 			// The loop left while still asked to run, so the thread was stopped some other way
