@@ -935,9 +935,9 @@ namespace DralaDex
 
                         for (int j = 0; j < MeasData.Length; j++)
                         {
-                            // Points that fall near the end of the buffer are left at 0 rather
-                            // than read past it.
-                            if (stInd + 8 < pts.Length)
+                            // Points that would fall past the end of the buffer are left at 0
+                            // rather than read past it.
+                            if (stInd + 4 <= pts.Length)
                             {
                                 MeasData[j] = BitConverter.ToSingle(pts, stInd);
                             }
