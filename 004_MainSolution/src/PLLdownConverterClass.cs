@@ -457,8 +457,8 @@ namespace MainSolution
                     volf = volf * ph;
                     volf = volf * k;
                     volf = volf / _reference;
-                    // This step is fixed and does not follow _reference.
-                    retVal = 15625;
+                    // This step follows _reference and the divider of 62.
+                    retVal = _reference / ph / k;
                 }
                 else
                 {
