@@ -438,5 +438,47 @@ namespace DralaDex.Tests
             }
         }
 
+        [Fact]
+        public void PllDownConverter_ConstructorTunesAtOnceFromTheFrequencyOfItsMode()
+        {
+            // as the Service tuning view reads it: cf_var from the centre frequency
+            PLLdownConverterClass v = new PLLdownConverterClass(50.0, 392.5, 0.0, 1102.5, 1, "cf_var", "MHz", GlobalVar.PLL_INTEGER);
+            Assert.Equal(1495000000, v.OLFreq);
+            Assert.Equal(2990u, v.Reg3);
+
+            // cf_fixed from the reference centre, as the PPM decoder gets it
+            PLLdownConverterClass f = new PLLdownConverterClass(50000000, 392500000, 400000000, 1102500000, -1, pllMode.cf_fixed, GlobalVar.PLL_INTEGER);
+            Assert.Equal(702500000, f.OLFreq);
+            Assert.Equal(2810u, f.Reg3);
+        }
+
+        [Fact]
+        public void PllInteger_StepOfDivider62FollowsTheReference()
+        {
+            // 30 MHz takes the divider 62: step 40 MHz / 50 / 62
+            PLLfrequencyClass p = new PLLfrequencyClass(40000000, 30000000, GlobalVar.PLL_INTEGER);
+            Assert.Equal((byte)62, p.K);
+            Assert.Equal(12903, p.StepFreqMin);
+
+            PLLdownConverterClass dc = new PLLdownConverterClass(40000000, 1132500000, 0, 1102500000, -1, pllMode.cf_var, GlobalVar.PLL_INTEGER);
+            Assert.Equal(30000000, dc.OLFreq);
+            Assert.Equal(12903, dc.StepFreqMin);
+        }
+
+        [Fact]
+        public void PllSettings_MalformedFile_IsRewrittenWithTheCommandsRead()
+        {
+            string file = Path.Combine(dir, "SERVICE", "SN1_PLLSettings.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<PLL><cmd0>FA01118000000;</cmd0><cmd1>");
+
+            PLLSettingsXmlFile p = new PLLSettingsXmlFile();
+            NoMessageBox(() => p.LoadPLLSettingsFromFile());
+            Assert.Equal("FA01118000000;", p.Commands[0]);
+
+            PLLSettingsXmlFile q = new PLLSettingsXmlFile();
+            NoMessageBox(() => q.LoadPLLSettingsFromFile());
+            Assert.Equal(p.Commands, q.Commands);
+        }
     }
 }
