@@ -469,6 +469,7 @@ namespace MainSolution
                 // shows a message and the recursion stops after one retry.
                 if (SaveOnLoadException == true)
                 {
+                    if (reader != null) reader.Close();
                     // The culture is passed as false because this method has already switched to
                     // en-us. The finally of the nested load restores the culture that method saw,
                     // which is still en-us, and this outer finally then restores the real one.

@@ -873,6 +873,7 @@ namespace MainSolution
                     // them out, then reload once. The nested call passes false, so a second
                     // failure shows a message instead of recursing again.
                     if (DefaultFlg) DefaultData();
+                    if (reader != null) reader.Close();
 
                     // Passing true makes the save skip SaveDataFromGlobals, so it writes
                     // TuningRows as they are, whether the default line or rows read before the
