@@ -480,5 +480,18 @@ namespace DralaDex.Tests
             NoMessageBox(() => q.LoadPLLSettingsFromFile());
             Assert.Equal(p.Commands, q.Commands);
         }
+
+        [Fact]
+        public void TuningXml_MalformedFile_IsRewrittenWithTheDefaultRow()
+        {
+            string file = Path.Combine(dir, "SERVICE", "SN1_TuningTable.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<TuningTable><row0>");
+
+            NoMessageBox(() => GlobalVar.tuningXml.LoadTuningTableFromFile(true, true));
+
+            Assert.Single(GlobalVar.tuningTable.Table);
+            Assert.True(GlobalVar.tuningTable.Table[0].IsEqual(new TuningTableRecord()));
+        }
     }
 }
