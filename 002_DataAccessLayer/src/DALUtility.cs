@@ -285,7 +285,7 @@ namespace DataAccessLayer
                     dbLite.OpenConnection();
                     SQLiteCommand cmd = new SQLiteCommand(sqlStr, dbLite.cn);
                     cmd.CommandType = CommandType.Text;
-                    SQLiteDataReader dr = cmd.ExecuteReader();
+                    using SQLiteDataReader dr = cmd.ExecuteReader();
                     if (El_0)
                     {
                         using (BELItemCombo item = new BELItemCombo(0, sel))
@@ -322,7 +322,7 @@ namespace DataAccessLayer
                     using (SQLiteCommand cmd = new SQLiteCommand(strSQL, dbLite.cn))
                     {
                         cmd.CommandType = CommandType.Text;
-                        SQLiteDataReader dr = cmd.ExecuteReader();
+                        using SQLiteDataReader dr = cmd.ExecuteReader();
                         using (DataTable dt = new DataTable())
                         {
                             // Load reads the whole reader, so the connection is closed only after
