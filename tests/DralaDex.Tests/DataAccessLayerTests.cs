@@ -113,5 +113,13 @@ namespace DralaDex.Tests
             Assert.Throws<SQLiteException>(() => dal.GetValuesForComboSQLite(missing, "SELECT idAntenna, codAntenna FROM tblAntenne"));
             Assert.True(File.Exists(missing));
         }
+
+        [Fact]
+        public void FailedReadLeavesTheDatabaseWritable()
+        {
+            // a combo read that fails on a row (no integer ID) must not keep the file locked
+            Assert.ThrowsAny<InvalidCastException>(() => dal.GetValuesForComboSQLite(db, "SELECT NULL, codAntenna FROM tblAntenne"));
+            Assert.True(dal.SaveDataToDbSQLite(db, "INSERT INTO tblSysConfigurazioni (TipoOggetto,IDOggetti,Proprieta,Valore) VALUES ('PRESET',1,'Index','2')") > 0);
+        }
     }
 }
