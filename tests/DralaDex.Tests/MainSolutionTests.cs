@@ -493,5 +493,63 @@ namespace DralaDex.Tests
             Assert.Single(GlobalVar.tuningTable.Table);
             Assert.True(GlobalVar.tuningTable.Table[0].IsEqual(new TuningTableRecord()));
         }
+
+        [Fact]
+        public void Sort_TiesInTheLastRows_AreOrderedByAuxColumn()
+        {
+            TuningTableClass t = GlobalVar.tuningTable;
+            using (Form form = new Form())
+            {
+                DataGridView grid = new DataGridView { AllowUserToAddRows = false };
+                form.Controls.Add(grid);
+                t.GridTable = grid;
+                t.Table.Add(Band(400, 600));
+                t.Table.Add(Band(100, 200));
+                t.Table.Add(Band(400, 500));
+                t.GridBinding();
+                form.Show();
+
+                t.Sort(1, "CFStart", "CFStop", false);
+                Assert.Equal(new[] { 200.0, 500.0, 600.0 }, t.Table.Select(r => r.CFStop));
+            }
+        }
+
+        [Fact]
+        public void TuningEEprom_Write511Records_EndsInsideTheEeprom()
+        {
+            int end = 0;
+            GlobalVar.HwCommandIntrf = new HwCommandInterface(f => 0, null, null,
+                (n, cs, bx, addr, data) => { end = Math.Max(end, addr + data.Length); return 0; }, null);
+            List<TuningTableRecord> table = Enumerable.Range(0, 511).Select(i => Band(100 + i, 101 + i)).ToList();
+
+            Assert.Equal(0, GlobalVar.tuningXml.ConvertTableToEEpromBytesAndWrite(table, 12));
+            Assert.True(end <= TuningFreqXmlfile.EEPROM_MAX_SIZE, "last byte written at " + end);
+        }
+
+        [Fact]
+        public void SettingsXml_SaveAndLoad_RestoresGpsPowerAndAntenna()
+        {
+            bool oldGps = GlobalVar.EnableGpsPowerOn;
+            try
+            {
+                GlobalVar.FrontendWork = FrontEnd();
+                GlobalVar.EnableGpsPowerOn = true;
+                GlobalVar.DecodeGpsAntenna(2);
+                SettingsXmlfile s = new SettingsXmlfile();
+                s.SettingFilePath = dir;
+                NoMessageBox(() => s.SaveSettingsToFile(true, true));
+
+                GlobalVar.EnableGpsPowerOn = false;
+                GlobalVar.DecodeGpsAntenna(1);
+                NoMessageBox(() => new SettingsXmlfile().LoadSettingsFromFile(dir, false));
+
+                Assert.True(GlobalVar.EnableGpsPowerOn);
+                Assert.Equal(2, GlobalVar.EncodeGpsAntenna());
+            }
+            finally
+            {
+                GlobalVar.EnableGpsPowerOn = oldGps;
+            }
+        }
     }
 }
