@@ -224,6 +224,22 @@ namespace DralaDex.Tests
             finally { Close(main); }
         }
 
+        [Fact]
+        public void ASweepStartedWithoutEnterChecksItsFields()
+        {
+            Service s = OpenService("S46", out fMain main);
+            try
+            {
+                Tab(s, "tabServicePLL");
+                Shell.Find<CheckBox>(s, "chkPLL").Checked = true;
+                Shell.Find<TextBox>(s, "txt_SrvPLLstartFreq").Text = "10";
+                Shell.Find<TextBox>(s, "txt_SrvPLLstepFreq").Text = "1";
+                Shell.Find<TextBox>(s, "txt_SrvPLLpoints").Text = "3";
+                Assert.Equal(new[] { "Sweep|Frequency start must be > 25.000000MHz" }, Shell.Dialogs(() => Shell.Click(s, "btn_SrvPLLstartSweep")));
+            }
+            finally { Close(main); }
+        }
+
         // Mono's file dialog: the file name (when given) typed in its name box, then Save or Open
         private static bool FileDialog(Form f, string file)
         {
