@@ -240,6 +240,24 @@ namespace DralaDex.Tests
             finally { Close(main); }
         }
 
+        [Fact]
+        public void ANegativeLevelOffsetBelowOneIsReportedWithItsSign()
+        {
+            Service s = OpenService("S47", out fMain main);
+            try
+            {
+                Tab(s, "tabServicePLL");
+                Shell.Find<CheckBox>(s, "chkPLL").Checked = true;
+                Shell.Find<TextBox>(s, "txtS1").Text = "EE2-000.3;";
+                Shell.Click(s, "btnS1");
+                Assert.True(Logged(s, "OL-000.3;"));
+                Shell.Find<TextBox>(s, "txtS1").Text = "EE2+000.0;";
+                Shell.Click(s, "btnS1");
+                Assert.True(Logged(s, "OL+000.0;"));
+            }
+            finally { Close(main); }
+        }
+
         // Mono's file dialog: the file name (when given) typed in its name box, then Save or Open
         private static bool FileDialog(Form f, string file)
         {
