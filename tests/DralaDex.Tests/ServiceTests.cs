@@ -258,6 +258,26 @@ namespace DralaDex.Tests
             finally { Close(main); }
         }
 
+        [Fact]
+        public void PllCommandsStillGoOutAfterAOneLetterCommand()
+        {
+            Service s = OpenService("S48", out fMain main);
+            try
+            {
+                Tab(s, "tabServicePLL");
+                Shell.Find<CheckBox>(s, "chkPLL").Checked = true;
+                Shell.Find<TextBox>(s, "txtS1").Text = "S";
+                Shell.Click(s, "btnS1");
+                Assert.True(Logged(s, "!"));
+                // a window that stops answering is interrupted after 20 s
+                System.Threading.Thread ui = System.Threading.Thread.CurrentThread;
+                using (new System.Threading.Timer(_ => ui.Interrupt(), null, 20000, -1))
+                    Assert.Empty(Shell.Dialogs(() => Shell.Click(s, "btn_SrvPLLGetState")));
+                Assert.True(Logged(s, "ST02|"));
+            }
+            finally { Close(main); }
+        }
+
         // Mono's file dialog: the file name (when given) typed in its name box, then Save or Open
         private static bool FileDialog(Form f, string file)
         {
