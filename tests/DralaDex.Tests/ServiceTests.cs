@@ -278,6 +278,22 @@ namespace DralaDex.Tests
             finally { Close(main); }
         }
 
+        [Fact]
+        public void AMarkerOffsetCanBeSet()
+        {
+            Service s = OpenService("S49", out fMain main);
+            try
+            {
+                Shell.Find<CheckBox>(s, "chkCalibration").Checked = true;
+                Assert.True(Logged(s, "Initialize front end in calibration mode"));
+                Shell.Find<CheckBox>(s, "chkCalibEnable2").Checked = true;
+                Shell.Find<CheckBox>(s, "chkUseMk0").Checked = true;
+                Shell.Click(s, "btnCalibGet");
+                Assert.True(Shell.Find<Button>(s, "btnCalibSet").Enabled);
+            }
+            finally { Close(main); }
+        }
+
         // Mono's file dialog: the file name (when given) typed in its name box, then Save or Open
         private static bool FileDialog(Form f, string file)
         {
