@@ -1845,7 +1845,9 @@ namespace DralaDex
             GlobalVar.HandleNumeric(sender, e);
             if (e.KeyChar == '\r')
             {
-                GlobalVar.IHCcoveragedB = Convert.ToDouble(txt_dBcoverage.Text);
+                double dB;
+                if (!double.TryParse(txt_dBcoverage.Text, out dB)) return;
+                GlobalVar.IHCcoveragedB = dB;
                 IHCbestServer();
             }
         }

@@ -2450,7 +2450,8 @@ namespace DralaDex
             if (e.KeyChar == '\r')
             {
                 string zm = combozoom.Text.Replace("%", "");
-                zoomFactor = Convert.ToDouble(zm) / 100;
+                double zv;
+                if (double.TryParse(zm, out zv)) zoomFactor = zv / 100;
             }
         }
 

@@ -398,7 +398,9 @@ namespace DralaDex
             if (e.KeyCode == Keys.Enter)
             {
                 // Values below 1 become 5, values above 100 are capped at 100.
-                GlobalVar.PercentConstellationError.UiVal = Convert.ToSingle(txtErrorConst.Text.ToString());
+                float errorVal;
+                if (!float.TryParse(txtErrorConst.Text.ToString(), out errorVal)) return;
+                GlobalVar.PercentConstellationError.UiVal = errorVal;
                 if (GlobalVar.PercentConstellationError.UiVal < 1) GlobalVar.PercentConstellationError.UiVal = 5;
                 if (GlobalVar.PercentConstellationError.UiVal > 100) GlobalVar.PercentConstellationError.UiVal = 100;
                 foreach (RxView v in rxViews)
