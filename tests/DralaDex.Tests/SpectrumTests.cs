@@ -362,5 +362,23 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
+
+        [Fact]
+        public void EmptyErrorBoxOrSpanIsIgnoredOnEnter()
+        {
+            fMain main = StartOnBand("S30");
+            try
+            {
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
+                double span = GlobalVar.GloabalSpan.UiVal, error = GlobalVar.PercentConstellationError.UiVal;
+                Enter(Shell.Find<TextBox>(a, "txtErrorConst"), "");
+                Enter(Shell.Find<TextBox>(a, "txtErrorConst"), ".");
+                Enter(Shell.Find<ComboBox>(a, "comboSpan"), "");
+                Enter(Shell.Find<TextBox>(Shell.Tab<ctlTetra>(main, "Tetra"), "txtErrorConst"), "");
+                Assert.Equal(span, GlobalVar.GloabalSpan.UiVal);
+                Assert.Equal(error, GlobalVar.PercentConstellationError.UiVal);
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }
