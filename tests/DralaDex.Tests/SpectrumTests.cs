@@ -380,5 +380,24 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
+
+        [Fact]
+        public void AnalyzeConstellationKeepsTheLastPointOfTheReply()
+        {
+            fMain main = StartOnBand("S31");
+            try
+            {
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
+                Shell.Find<CheckBox>(a, "chkCHFreq").Checked = true;
+                Shell.Find<TextBox>(a, "txtFreqAnalyze").Text = "3700";
+                Shell.Click(a, "btnWrite");
+                EvrivexPlotter c = Shell.Find<EvrivexPlotter>(a, "constellationAnalyzer");
+                // the carrier's points lie about the unit circle, none at the origin
+                Assert.True(Shell.WaitFor(() => c.ConstellationXdata[0] != 0, 10000));
+                Shell.WaitFor(() => false, 1500);
+                Assert.NotEqual(0f, c.ConstellationYdata[400]);
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }
