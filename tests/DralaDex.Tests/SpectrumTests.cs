@@ -399,5 +399,24 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
+
+        [Fact]
+        public void LeftLeftRightStepTheAnalyzedChannelInSweepTowardMode()
+        {
+            fMain main = StartOnBand("S32");
+            try
+            {
+                GlobalVar.ModeSweepSearch = Sweep_Mode.Sweep_TowardInfo;
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
+                Shell.Find<CheckBox>(a, "chkCHFreq").Checked = true;
+                Shell.Find<TextBox>(a, "txtFreqAnalyze").Text = "3700";
+                Shell.Click(a, "btnWrite");
+                MethodInfo key = typeof(fMain).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (Keys k in new[] { Keys.Left, Keys.Left, Keys.Right })
+                    key.Invoke(main, new object[] { new Message(), k });
+                Assert.Equal(3699, GlobalVar.CalculateChannel(GlobalVar.tetraFormInfoUi.tuningFreq[0] * 1e-6));
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }
