@@ -272,5 +272,22 @@ namespace DralaDex.Tests
             return new Point((int)Math.Round(ox + x * k), (int)Math.Round(oy + y * k));
         }
 
+        [Fact]
+        public void MapZoomedTo50PercentTakesAClickNearTheImageEdge()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlMappa map = MapSession(main, "M41", out _);
+                ComboBox zoom = Shell.Find<ComboBox>(map, "combozoom");
+                zoom.SelectedIndex = zoom.FindStringExact("50%");
+                Measure(map, 100, 150);     // the redraw after it shows the map at 200x150
+                Measure(map, 150, 75);      // plan pixel (300, 150)
+                DataTable ev = Shell.Query(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT PointLoc_X FROM tblEventi WHERE eliminated = 0 ORDER BY idEvento");
+                Assert.Equal(2, ev.Rows.Count);
+                Assert.InRange(Convert.ToInt32(ev.Rows[1][0]), 296, 304);
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }
