@@ -418,5 +418,33 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
+
+        [Fact]
+        public void SetupMainGroupIsUsableAgainWhenAPlaybackFollowsARecording()
+        {
+            fMain main = StartOnBand("S33");
+            try
+            {
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
+                string dir = Path.Combine(Shell.Home, "RENSARA", "OCTA4TEK", "Recordings");
+                string[] before = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.wav") : new string[0];
+                Shell.Find<ComboBox>(a, "comboRecTime").SelectedIndex = 0;
+                Assert.Empty(Shell.Dialogs(() => Shell.Click(a, "buttonStartRec")));
+                ctlSetup s = Shell.Tab<ctlSetup>(main, "Setup");
+                GroupBox group = Shell.Find<GroupBox>(s, "groupMain");
+                Assert.False(group.Enabled);
+                Assert.True(Shell.WaitFor(() => GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.STD_XFER, 30000));
+                string wav = Directory.GetFiles(dir, "*.wav").Except(before).Single();
+                Shell.Tab(main, "Analyze");
+                Shell.Dialogs(() => Shell.Click(a, "buttonPlayFile"), FileChoice(wav));
+                Shell.Tab(main, "Setup");
+                // playback disables only the tuning controls
+                Assert.True(group.Enabled);
+                Assert.False(Shell.Find<ComboBox>(s, "comboSpan").Enabled);
+                Shell.Tab(main, "Analyze");
+                Shell.Click(a, "buttonStopFile");
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }
