@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -317,9 +318,9 @@ public partial class fMain : Form
                 sSQL += ", " + angle + ", " + posHant;
                 sSQL += ", " + PointX + ", " + PointY + ", " + PointDim + ", '" + pointColor.Name + "' ";
                 sSQL += ", " + MainSolution.GlobalVar.LatitudeDEG + ", " + MainSolution.GlobalVar.LatitudeMIN;
-                sSQL += ", " + MainSolution.GlobalVar.LatitudeSEC + ", '" + MainSolution.GlobalVar.LatitudeDir + "'";
+                sSQL += ", " + MainSolution.GlobalVar.LatitudeSEC.ToString(CultureInfo.InvariantCulture) + ", '" + MainSolution.GlobalVar.LatitudeDir + "'";
                 sSQL += ", " + MainSolution.GlobalVar.LongitudeDEG + ", " + MainSolution.GlobalVar.LongitudeMIN;
-                sSQL += ", " + MainSolution.GlobalVar.LongitudeSEC + ", '" + MainSolution.GlobalVar.LongitudeDir +
+                sSQL += ", " + MainSolution.GlobalVar.LongitudeSEC.ToString(CultureInfo.InvariantCulture) + ", '" + MainSolution.GlobalVar.LongitudeDir +
                         "'";
                 // The GPS text, setup, screenshot path, spectrum levels and map label are free
                 // text, so they are quoted and escaped. The numeric fields are written as they
@@ -363,7 +364,7 @@ public partial class fMain : Form
 
                     sSQL += ", " + MainSolution.GlobalVar.IDlastPosizione;
                     sSQL += ", " + freq;
-                    sSQL += ", " + tinfo.LEV.ToString("0.00");
+                    sSQL += ", " + tinfo.LEV.ToString("0.00", CultureInfo.InvariantCulture);
                     sSQL += ", " + tinfo.main._dl_freq;
                     sSQL += ", " + tinfo.main._ul_freq;
                     sSQL += ", " + tinfo.main._mnc;
@@ -374,7 +375,7 @@ public partial class fMain : Form
                     sSQL += ", " + tinfo.main._mn;
 
                     // The BER keeps three decimals here, while the batched path below keeps two.
-                    sSQL += ", " + ber.ToString("0.000");
+                    sSQL += ", " + ber.ToString("0.000", CultureInfo.InvariantCulture);
 
                     // Stores the main carrier of all 32 neighbour slots as N1 to N32, so the array
                     // must hold at least 32 entries.
@@ -412,7 +413,7 @@ public partial class fMain : Form
                 "(idEvento,idPosizione,frequency,cp,BER) VALUES (" + MainSolution.GlobalVar.IDlastEvento + ", " +
                 MainSolution.GlobalVar.IDlastPosizione;
             retQry += ", " + freq;
-            retQry += ", " + CP.ToString("0.00") + "," + ber.ToString("0.00");
+            retQry += ", " + CP.ToString("0.00", CultureInfo.InvariantCulture) + "," + ber.ToString("0.00", CultureInfo.InvariantCulture);
 
             retQry += ");";
         }
@@ -552,13 +553,13 @@ public partial class fMain : Form
                     sSQL += ") VALUES (" + idSub + ", " + MainSolution.GlobalVar.IDlastEvento + ", " +
                             MainSolution.GlobalVar.IDlastPosizione;
                     // The sub index is stored 1-based, while CPsub is indexed 0-based by counter.
-                    sSQL += ", " + (counter + 1) + ", " + MainSolution.GlobalVar.CPsub[counter].CPmax.ToString("0.00");
-                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPmin.ToString("0.00");
-                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg.ToString("0.00");
-                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg2.ToString("0.00");
-                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg8.ToString("0.00");
-                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg16.ToString("0.00");
-                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg32.ToString("0.00");
+                    sSQL += ", " + (counter + 1) + ", " + MainSolution.GlobalVar.CPsub[counter].CPmax.ToString("0.00", CultureInfo.InvariantCulture);
+                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPmin.ToString("0.00", CultureInfo.InvariantCulture);
+                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg.ToString("0.00", CultureInfo.InvariantCulture);
+                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg2.ToString("0.00", CultureInfo.InvariantCulture);
+                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg8.ToString("0.00", CultureInfo.InvariantCulture);
+                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg16.ToString("0.00", CultureInfo.InvariantCulture);
+                    sSQL += "," + MainSolution.GlobalVar.CPsub[counter].CPavg32.ToString("0.00", CultureInfo.InvariantCulture);
                     sSQL += "," + MainSolution.GlobalVar.CPsub[counter].countcp;
                     sSQL += "," + cptime + "";
                     sSQL += ");";
@@ -894,7 +895,7 @@ public partial class fMain : Form
                     sSQL += ",refPuntiAntenna";
                     sSQL +=
                         ", enable) VALUES (" + idAnend + ", '" + guidA + "', " + MainSolution.GlobalVar.AntOffset_X[i];
-                    sSQL += "," + MainSolution.GlobalVar.AntOffset_Y[i].ToString("0.00");
+                    sSQL += "," + MainSolution.GlobalVar.AntOffset_Y[i].ToString("0.00", CultureInfo.InvariantCulture);
                     sSQL += "," + MainSolution.GlobalVar.refIDPuntiAntenna.ToString();
                     sSQL += " , True);";
 
@@ -903,7 +904,7 @@ public partial class fMain : Form
                     sSQL = "INSERT INTO tblPuntiAntenne(idAntenna, guidAntenna, Frequency, Offset";
                     sSQL += ",refPuntiAntenna";
                     sSQL += ", enable) VALUES (" + idant + ", '" + guidA + "', " + MainSolution.GlobalVar.AntOffset_X[i];
-                    sSQL += "," + MainSolution.GlobalVar.AntOffset_Y[i].ToString("0.00");
+                    sSQL += "," + MainSolution.GlobalVar.AntOffset_Y[i].ToString("0.00", CultureInfo.InvariantCulture);
                     sSQL += "," + refRemPuntiAnt;
                     sSQL += " , True);";
                     idPunto = (long)dalu.SaveDataToDbSQLite(MainSolution.GlobalVar.path_dBsettings, sSQL);

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
@@ -107,7 +108,7 @@ namespace DralaDex
                             _query = "INSERT INTO tblPuntiAntenne(idAntenna,Frequency,Offset,refPuntiAntenna, enable) VALUES (" +
                                     idAntenna.ToString() + ", " +
                                     GlobalVar.AntOffset_X[x].ToString() + "," +
-                                    GlobalVar.AntOffset_Y[x].ToString("0.00") + "," +
+                                    GlobalVar.AntOffset_Y[x].ToString("0.00", CultureInfo.InvariantCulture) + "," +
                                     GlobalVar.refIDPuntiAntenna.ToString() + " , True);";
 
 
@@ -131,7 +132,7 @@ namespace DralaDex
                                     idAntenna.ToString() + ", '" +
                                     GlobalVar.AntennaGuid + "', " +
                                     GlobalVar.AntOffset_X[x].ToString() + "," +
-                                    GlobalVar.AntOffset_Y[x].ToString("0.00") + "," +
+                                    GlobalVar.AntOffset_Y[x].ToString("0.00", CultureInfo.InvariantCulture) + "," +
                                     GlobalVar.refIDPuntiAntenna.ToString() + " , True);";
 
 
@@ -146,7 +147,7 @@ namespace DralaDex
                                     result.ToString() + ", '" +
                                     GlobalVar.AntennaGuid + "', " +
                                     GlobalVar.AntOffset_X[x].ToString() + "," +
-                                    GlobalVar.AntOffset_Y[x].ToString("0.00") + "," +
+                                    GlobalVar.AntOffset_Y[x].ToString("0.00", CultureInfo.InvariantCulture) + "," +
                                     myIDnext2.ToString() + " , True);";
 
 

@@ -469,7 +469,7 @@ namespace DralaDex
                                 {
                                     long freq = Convert.ToInt64(rw["Frequency"].ToString());
                                     double offset = Convert.ToDouble(rw["Offset"].ToString());
-                                    sql = "INSERT INTO tblPuntiAntenne (idAntenna,Frequency,Offset,guidAntenna,refPuntiAntenna,enable) VALUES (" + idAnt.ToString() + ", " + freq + ", " + offset + ", '" + guidAnt + "'," + refPuntiAnt.ToString() + " , True);";
+                                    sql = "INSERT INTO tblPuntiAntenne (idAntenna,Frequency,Offset,guidAntenna,refPuntiAntenna,enable) VALUES (" + idAnt.ToString() + ", " + freq + ", " + offset.ToString(CultureInfo.InvariantCulture) + ", '" + guidAnt + "'," + refPuntiAnt.ToString() + " , True);";
                                     util.SaveDataToDbSQLite(GlobalVar.path_dBsettings, sql);
                                 }
                             }
@@ -517,7 +517,7 @@ namespace DralaDex
                                     // Offsets are written with two decimals, so for example 1.237
                                     // is stored as 1.24. These rows have no idAntenna and are
                                     // linked by guidAntenna only.
-                                    sql = "INSERT INTO tblPuntiAntenne(guidAntenna,Frequency,Offset,refPuntiAntenna,enable) VALUES ('" + guidAnt + "', " + freqVect[y2].ToString() + "," + offVect[y2].ToString("0.00") + "," + refPuntiAnt.ToString() + " , True);";
+                                    sql = "INSERT INTO tblPuntiAntenne(guidAntenna,Frequency,Offset,refPuntiAntenna,enable) VALUES ('" + guidAnt + "', " + freqVect[y2].ToString() + "," + offVect[y2].ToString("0.00", CultureInfo.InvariantCulture) + "," + refPuntiAnt.ToString() + " , True);";
                                     util.SaveDataToDbSQLite(GlobalVar.path_dBsettings, sql);
                                 }
                             }
@@ -705,7 +705,7 @@ namespace DralaDex
                 {
                     long freq = Convert.ToInt64(row["Frequency"].ToString());
                     double offset = Convert.ToDouble(row["Offset"].ToString());
-                    sql = "INSERT INTO tblPuntiAntenne (idAntenna,Frequency,Offset,refPuntiAntenna,enable) VALUES (" + idAntennaNew.ToString() + ", " + freq + ", " + offset + ", " + refPuntiAnt.ToString() + " , True);";
+                    sql = "INSERT INTO tblPuntiAntenne (idAntenna,Frequency,Offset,refPuntiAntenna,enable) VALUES (" + idAntennaNew.ToString() + ", " + freq + ", " + offset.ToString(CultureInfo.InvariantCulture) + ", " + refPuntiAnt.ToString() + " , True);";
                     util.SaveDataToDbSQLite(GlobalVar.path_dBsettings, sql);
                 }
                 if (tbl2.Rows.Count > 0)
