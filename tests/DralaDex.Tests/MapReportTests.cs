@@ -289,5 +289,35 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
+
+        [Fact]
+        public void ALacAbove32767IsKeptInTheDiagramAndThePanoramaReport()
+        {
+            fMain main = Shell.Start(Shell.Carriers.Replace("LA=1002", "LA=40002"));
+            try
+            {
+                Pan(main, Shell.PanSession(main, "LP37"), "Omni0dB", 0);
+                Shell.Tab(main, "Diagram");
+                DataTable diagram = (DataTable)Shell.Find<DataGridView>(Shell.All<ctlPolar>(main).First(), "gridDiagram").DataSource;
+                Assert.Equal("1001;40002", string.Join(";", diagram.Rows.Cast<DataRow>().Select(r => r["LAC"])));
+                Assert.Contains("| 392812500 | 10 | 40002 | 3712 |", Report(main, r => { }));
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void ALacAbove32767IsListedInTheIhcReport()
+        {
+            fMain main = Shell.Start(Shell.Carriers.Replace("LA=1002", "LA=40002"));
+            try
+            {
+                Measure(MapSession(main, "LI37", out _), 200, 150);
+                Shell.Tab(main, "Grid");
+                ComboBox mode = Shell.Find<ComboBox>(Shell.All<ctlGrid>(main).First(), "comboModeGrid");
+                mode.SelectedIndex = mode.FindStringExact("Best Server");
+                Assert.Contains("| 1001;40002;", Report(main, r => { }));
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }
