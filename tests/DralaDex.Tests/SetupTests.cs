@@ -442,5 +442,34 @@ namespace DralaDex.Tests
                 Stop(main);
             }
         }
+
+        [Fact]
+        public void AntennaPointsAbove2GHzAreAllLoaded()
+        {
+            fMain main = Start();
+            try
+            {
+                ctlSetup s = OpenSetup(main, "ANT37");
+                Shell.Dialogs(() => Shell.Click(s, "buttonAddAnt"), f =>
+                {
+                    if (!(f is EditAntenna)) return false;
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        Shell.Find<TextBox>(f, "textBoxName").Text = "Horn ANT37";
+                        foreach (var p in new[] { new[] { 2200000000m, 1m }, new[] { 2300000000m, 2m } })
+                        {
+                            Shell.Find<NumericUpDown>(f, "numPointF").Value = p[0];
+                            Shell.Find<NumericUpDown>(f, "numPointL").Value = p[1];
+                            Shell.Click(f, "btnAddPoint");
+                        }
+                        Shell.Click(f, "buttonApply");
+                    }));
+                    return true;
+                });
+                Assert.Equal("Horn ANT37", Shell.Find<ComboBox>(s, "comboAnt").Text);
+                Assert.Equal(new long[] { 2200000000, 2300000000 }, GlobalVar.AntOffset_X);
+            }
+            finally { Stop(main); }
+        }
     }
 }
