@@ -39,5 +39,24 @@ namespace DralaDex.Tests
                 main.Close();
             }
         }
+
+        [Fact]
+        public void AnUpgradeScriptThatRollsBackStopsTheLaterScripts()
+        {
+            fMain main = Shell.Start();
+            try { Assert.Empty(Shell.NewProject(main, "UPG37")); }
+            finally { Shell.Stop(main); }
+            Shell.Query(Shell.PrjDb("UPG37"), "UPDATE tblSysConfigurazioni SET valore = '1.23' WHERE Proprieta = 'VersioneDB'");
+            string dir = Path.Combine(Application.StartupPath, "Script");
+            Directory.CreateDirectory(dir);
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "001024_a.sql"), "CREATE TABLE tblUpg24 (x INTEGER);\nGO\nINSERT INTO tblNoSuchTable VALUES (1);\n");
+                File.WriteAllText(Path.Combine(dir, "001025_b.sql"), "CREATE TABLE tblUpg25 (x INTEGER);\n");
+                Shell.Stop(Shell.Start());
+                Assert.Equal("1.23", Shell.Query(Shell.PrjDb("UPG37"), "SELECT valore FROM tblSysConfigurazioni WHERE Proprieta = 'VersioneDB'").Rows[0][0]);
+            }
+            finally { Directory.Delete(dir, true); }
+        }
     }
 }
