@@ -438,5 +438,118 @@ namespace DralaDex.Tests
             }
         }
 
+        [Fact]
+        public void PllDownConverter_ConstructorTunesAtOnceFromTheFrequencyOfItsMode()
+        {
+            // as the Service tuning view reads it: cf_var from the centre frequency
+            PLLdownConverterClass v = new PLLdownConverterClass(50.0, 392.5, 0.0, 1102.5, 1, "cf_var", "MHz", GlobalVar.PLL_INTEGER);
+            Assert.Equal(1495000000, v.OLFreq);
+            Assert.Equal(2990u, v.Reg3);
+
+            // cf_fixed from the reference centre, as the PPM decoder gets it
+            PLLdownConverterClass f = new PLLdownConverterClass(50000000, 392500000, 400000000, 1102500000, -1, pllMode.cf_fixed, GlobalVar.PLL_INTEGER);
+            Assert.Equal(702500000, f.OLFreq);
+            Assert.Equal(2810u, f.Reg3);
+        }
+
+        [Fact]
+        public void PllInteger_StepOfDivider62FollowsTheReference()
+        {
+            // 30 MHz takes the divider 62: step 40 MHz / 50 / 62
+            PLLfrequencyClass p = new PLLfrequencyClass(40000000, 30000000, GlobalVar.PLL_INTEGER);
+            Assert.Equal((byte)62, p.K);
+            Assert.Equal(12903, p.StepFreqMin);
+
+            PLLdownConverterClass dc = new PLLdownConverterClass(40000000, 1132500000, 0, 1102500000, -1, pllMode.cf_var, GlobalVar.PLL_INTEGER);
+            Assert.Equal(30000000, dc.OLFreq);
+            Assert.Equal(12903, dc.StepFreqMin);
+        }
+
+        [Fact]
+        public void PllSettings_MalformedFile_IsRewrittenWithTheCommandsRead()
+        {
+            string file = Path.Combine(dir, "SERVICE", "SN1_PLLSettings.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<PLL><cmd0>FA01118000000;</cmd0><cmd1>");
+
+            PLLSettingsXmlFile p = new PLLSettingsXmlFile();
+            NoMessageBox(() => p.LoadPLLSettingsFromFile());
+            Assert.Equal("FA01118000000;", p.Commands[0]);
+
+            PLLSettingsXmlFile q = new PLLSettingsXmlFile();
+            NoMessageBox(() => q.LoadPLLSettingsFromFile());
+            Assert.Equal(p.Commands, q.Commands);
+        }
+
+        [Fact]
+        public void TuningXml_MalformedFile_IsRewrittenWithTheDefaultRow()
+        {
+            string file = Path.Combine(dir, "SERVICE", "SN1_TuningTable.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<TuningTable><row0>");
+
+            NoMessageBox(() => GlobalVar.tuningXml.LoadTuningTableFromFile(true, true));
+
+            Assert.Single(GlobalVar.tuningTable.Table);
+            Assert.True(GlobalVar.tuningTable.Table[0].IsEqual(new TuningTableRecord()));
+        }
+
+        [Fact]
+        public void Sort_TiesInTheLastRows_AreOrderedByAuxColumn()
+        {
+            TuningTableClass t = GlobalVar.tuningTable;
+            using (Form form = new Form())
+            {
+                DataGridView grid = new DataGridView { AllowUserToAddRows = false };
+                form.Controls.Add(grid);
+                t.GridTable = grid;
+                t.Table.Add(Band(400, 600));
+                t.Table.Add(Band(100, 200));
+                t.Table.Add(Band(400, 500));
+                t.GridBinding();
+                form.Show();
+
+                t.Sort(1, "CFStart", "CFStop", false);
+                Assert.Equal(new[] { 200.0, 500.0, 600.0 }, t.Table.Select(r => r.CFStop));
+            }
+        }
+
+        [Fact]
+        public void TuningEEprom_Write511Records_EndsInsideTheEeprom()
+        {
+            int end = 0;
+            GlobalVar.HwCommandIntrf = new HwCommandInterface(f => 0, null, null,
+                (n, cs, bx, addr, data) => { end = Math.Max(end, addr + data.Length); return 0; }, null);
+            List<TuningTableRecord> table = Enumerable.Range(0, 511).Select(i => Band(100 + i, 101 + i)).ToList();
+
+            Assert.Equal(0, GlobalVar.tuningXml.ConvertTableToEEpromBytesAndWrite(table, 12));
+            Assert.True(end <= TuningFreqXmlfile.EEPROM_MAX_SIZE, "last byte written at " + end);
+        }
+
+        [Fact]
+        public void SettingsXml_SaveAndLoad_RestoresGpsPowerAndAntenna()
+        {
+            bool oldGps = GlobalVar.EnableGpsPowerOn;
+            try
+            {
+                GlobalVar.FrontendWork = FrontEnd();
+                GlobalVar.EnableGpsPowerOn = true;
+                GlobalVar.DecodeGpsAntenna(2);
+                SettingsXmlfile s = new SettingsXmlfile();
+                s.SettingFilePath = dir;
+                NoMessageBox(() => s.SaveSettingsToFile(true, true));
+
+                GlobalVar.EnableGpsPowerOn = false;
+                GlobalVar.DecodeGpsAntenna(1);
+                NoMessageBox(() => new SettingsXmlfile().LoadSettingsFromFile(dir, false));
+
+                Assert.True(GlobalVar.EnableGpsPowerOn);
+                Assert.Equal(2, GlobalVar.EncodeGpsAntenna());
+            }
+            finally
+            {
+                GlobalVar.EnableGpsPowerOn = oldGps;
+            }
+        }
     }
 }

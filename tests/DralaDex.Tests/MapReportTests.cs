@@ -272,5 +272,52 @@ namespace DralaDex.Tests
             return new Point((int)Math.Round(ox + x * k), (int)Math.Round(oy + y * k));
         }
 
+        [Fact]
+        public void MapZoomedTo50PercentTakesAClickNearTheImageEdge()
+        {
+            fMain main = Shell.Start();
+            try
+            {
+                ctlMappa map = MapSession(main, "M41", out _);
+                ComboBox zoom = Shell.Find<ComboBox>(map, "combozoom");
+                zoom.SelectedIndex = zoom.FindStringExact("50%");
+                Measure(map, 100, 150);     // the redraw after it shows the map at 200x150
+                Measure(map, 150, 75);      // plan pixel (300, 150)
+                DataTable ev = Shell.Query(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, "SELECT PointLoc_X FROM tblEventi WHERE eliminated = 0 ORDER BY idEvento");
+                Assert.Equal(2, ev.Rows.Count);
+                Assert.InRange(Convert.ToInt32(ev.Rows[1][0]), 296, 304);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void ALacAbove32767IsKeptInTheDiagramAndThePanoramaReport()
+        {
+            fMain main = Shell.Start(Shell.Carriers.Replace("LA=1002", "LA=40002"));
+            try
+            {
+                Pan(main, Shell.PanSession(main, "LP37"), "Omni0dB", 0);
+                Shell.Tab(main, "Diagram");
+                DataTable diagram = (DataTable)Shell.Find<DataGridView>(Shell.All<ctlPolar>(main).First(), "gridDiagram").DataSource;
+                Assert.Equal("1001;40002", string.Join(";", diagram.Rows.Cast<DataRow>().Select(r => r["LAC"])));
+                Assert.Contains("| 392812500 | 10 | 40002 | 3712 |", Report(main, r => { }));
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void ALacAbove32767IsListedInTheIhcReport()
+        {
+            fMain main = Shell.Start(Shell.Carriers.Replace("LA=1002", "LA=40002"));
+            try
+            {
+                Measure(MapSession(main, "LI37", out _), 200, 150);
+                Shell.Tab(main, "Grid");
+                ComboBox mode = Shell.Find<ComboBox>(Shell.All<ctlGrid>(main).First(), "comboModeGrid");
+                mode.SelectedIndex = mode.FindStringExact("Best Server");
+                Assert.Contains("| 1001;40002;", Report(main, r => { }));
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }

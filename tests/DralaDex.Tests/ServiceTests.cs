@@ -224,6 +224,76 @@ namespace DralaDex.Tests
             finally { Close(main); }
         }
 
+        [Fact]
+        public void ASweepStartedWithoutEnterChecksItsFields()
+        {
+            Service s = OpenService("S46", out fMain main);
+            try
+            {
+                Tab(s, "tabServicePLL");
+                Shell.Find<CheckBox>(s, "chkPLL").Checked = true;
+                Shell.Find<TextBox>(s, "txt_SrvPLLstartFreq").Text = "10";
+                Shell.Find<TextBox>(s, "txt_SrvPLLstepFreq").Text = "1";
+                Shell.Find<TextBox>(s, "txt_SrvPLLpoints").Text = "3";
+                Assert.Equal(new[] { "Sweep|Frequency start must be > 25.000000MHz" }, Shell.Dialogs(() => Shell.Click(s, "btn_SrvPLLstartSweep")));
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void ANegativeLevelOffsetBelowOneIsReportedWithItsSign()
+        {
+            Service s = OpenService("S47", out fMain main);
+            try
+            {
+                Tab(s, "tabServicePLL");
+                Shell.Find<CheckBox>(s, "chkPLL").Checked = true;
+                Shell.Find<TextBox>(s, "txtS1").Text = "EE2-000.3;";
+                Shell.Click(s, "btnS1");
+                Assert.True(Logged(s, "OL-000.3;"));
+                Shell.Find<TextBox>(s, "txtS1").Text = "EE2+000.0;";
+                Shell.Click(s, "btnS1");
+                Assert.True(Logged(s, "OL+000.0;"));
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void PllCommandsStillGoOutAfterAOneLetterCommand()
+        {
+            Service s = OpenService("S48", out fMain main);
+            try
+            {
+                Tab(s, "tabServicePLL");
+                Shell.Find<CheckBox>(s, "chkPLL").Checked = true;
+                Shell.Find<TextBox>(s, "txtS1").Text = "S";
+                Shell.Click(s, "btnS1");
+                Assert.True(Logged(s, "!"));
+                // a window that stops answering is interrupted after 20 s
+                System.Threading.Thread ui = System.Threading.Thread.CurrentThread;
+                using (new System.Threading.Timer(_ => ui.Interrupt(), null, 20000, -1))
+                    Assert.Empty(Shell.Dialogs(() => Shell.Click(s, "btn_SrvPLLGetState")));
+                Assert.True(Logged(s, "ST02|"));
+            }
+            finally { Close(main); }
+        }
+
+        [Fact]
+        public void AMarkerOffsetCanBeSet()
+        {
+            Service s = OpenService("S49", out fMain main);
+            try
+            {
+                Shell.Find<CheckBox>(s, "chkCalibration").Checked = true;
+                Assert.True(Logged(s, "Initialize front end in calibration mode"));
+                Shell.Find<CheckBox>(s, "chkCalibEnable2").Checked = true;
+                Shell.Find<CheckBox>(s, "chkUseMk0").Checked = true;
+                Shell.Click(s, "btnCalibGet");
+                Assert.True(Shell.Find<Button>(s, "btnCalibSet").Enabled);
+            }
+            finally { Close(main); }
+        }
+
         // Mono's file dialog: the file name (when given) typed in its name box, then Save or Open
         private static bool FileDialog(Form f, string file)
         {

@@ -362,5 +362,89 @@ namespace DralaDex.Tests
             }
             finally { Shell.Stop(main); }
         }
+
+        [Fact]
+        public void EmptyErrorBoxOrSpanIsIgnoredOnEnter()
+        {
+            fMain main = StartOnBand("S30");
+            try
+            {
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
+                double span = GlobalVar.GloabalSpan.UiVal, error = GlobalVar.PercentConstellationError.UiVal;
+                Enter(Shell.Find<TextBox>(a, "txtErrorConst"), "");
+                Enter(Shell.Find<TextBox>(a, "txtErrorConst"), ".");
+                Enter(Shell.Find<ComboBox>(a, "comboSpan"), "");
+                Enter(Shell.Find<TextBox>(Shell.Tab<ctlTetra>(main, "Tetra"), "txtErrorConst"), "");
+                Assert.Equal(span, GlobalVar.GloabalSpan.UiVal);
+                Assert.Equal(error, GlobalVar.PercentConstellationError.UiVal);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void AnalyzeConstellationKeepsTheLastPointOfTheReply()
+        {
+            fMain main = StartOnBand("S31");
+            try
+            {
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
+                Shell.Find<CheckBox>(a, "chkCHFreq").Checked = true;
+                Shell.Find<TextBox>(a, "txtFreqAnalyze").Text = "3700";
+                Shell.Click(a, "btnWrite");
+                EvrivexPlotter c = Shell.Find<EvrivexPlotter>(a, "constellationAnalyzer");
+                // the carrier's points lie about the unit circle, none at the origin
+                Assert.True(Shell.WaitFor(() => c.ConstellationXdata[0] != 0, 10000));
+                Shell.WaitFor(() => false, 1500);
+                Assert.NotEqual(0f, c.ConstellationYdata[400]);
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void LeftLeftRightStepTheAnalyzedChannelInSweepTowardMode()
+        {
+            fMain main = StartOnBand("S32");
+            try
+            {
+                GlobalVar.ModeSweepSearch = Sweep_Mode.Sweep_TowardInfo;
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
+                Shell.Find<CheckBox>(a, "chkCHFreq").Checked = true;
+                Shell.Find<TextBox>(a, "txtFreqAnalyze").Text = "3700";
+                Shell.Click(a, "btnWrite");
+                MethodInfo key = typeof(fMain).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (Keys k in new[] { Keys.Left, Keys.Left, Keys.Right })
+                    key.Invoke(main, new object[] { new Message(), k });
+                Assert.Equal(3699, GlobalVar.CalculateChannel(GlobalVar.tetraFormInfoUi.tuningFreq[0] * 1e-6));
+            }
+            finally { Shell.Stop(main); }
+        }
+
+        [Fact]
+        public void SetupMainGroupIsUsableAgainWhenAPlaybackFollowsARecording()
+        {
+            fMain main = StartOnBand("S33");
+            try
+            {
+                ctlAnalyze a = Shell.Tab<ctlAnalyze>(main, "Analyze");
+                string dir = Path.Combine(Shell.Home, "RENSARA", "OCTA4TEK", "Recordings");
+                string[] before = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.wav") : new string[0];
+                Shell.Find<ComboBox>(a, "comboRecTime").SelectedIndex = 0;
+                Assert.Empty(Shell.Dialogs(() => Shell.Click(a, "buttonStartRec")));
+                ctlSetup s = Shell.Tab<ctlSetup>(main, "Setup");
+                GroupBox group = Shell.Find<GroupBox>(s, "groupMain");
+                Assert.False(group.Enabled);
+                Assert.True(Shell.WaitFor(() => GlobalVar.dllAcquisitionMode.UiVal == (int)_OCTA_DATAXFER_MODE.STD_XFER, 30000));
+                string wav = Directory.GetFiles(dir, "*.wav").Except(before).Single();
+                Shell.Tab(main, "Analyze");
+                Shell.Dialogs(() => Shell.Click(a, "buttonPlayFile"), FileChoice(wav));
+                Shell.Tab(main, "Setup");
+                // playback disables only the tuning controls
+                Assert.True(group.Enabled);
+                Assert.False(Shell.Find<ComboBox>(s, "comboSpan").Enabled);
+                Shell.Tab(main, "Analyze");
+                Shell.Click(a, "buttonStopFile");
+            }
+            finally { Shell.Stop(main); }
+        }
     }
 }
