@@ -22,7 +22,7 @@ namespace MainSolution
 
     /// <summary>
     /// Parameter codes of CmdSetHwParamsToHwsFile, the same codes as _OCTA_HWFILE_CODES: the
-    /// acquisition mode is code 6 (fMain.11.cs sends CmdSetHwParamsToHwsFile(6, 1) for file play)
+    /// acquisition mode is code 6 (fMain.SettingsAndChannelPower.cs sends CmdSetHwParamsToHwsFile(6, 1) for file play)
     /// and the recording time code 8.
     /// </summary>
     public enum _OCTA_FW_PARAMS_HWS

@@ -20,7 +20,7 @@ namespace MainSolution
         S12,
         S22,
         Z,
-        // spectrum trace modes (fMain.7.cs sends tmMax/tmMedia/tmAverage/tmClear as trace bits)
+        // spectrum trace modes (fMain.SpectrumCommands.cs sends tmMax/tmMedia/tmAverage/tmClear as trace bits)
         TraceMeasContinuous,
         TRACE_MIN,
         tmMax,
@@ -54,7 +54,7 @@ namespace MainSolution
     {
         CPsearch,
         LISTsearch,
-        Sweep_TowardInfo      // tunes the channels around TetraChannel (fMain.20.cs)
+        Sweep_TowardInfo      // tunes the channels around TetraChannel (fMain.ManualTetra.cs)
     };
     public enum TracePwrUnits
     {
@@ -154,7 +154,7 @@ namespace MainSolution
         Control,
         Reserved,
         Traffic,
-        // usage codes of the decoded cell, in the order of the FLAGS bits 4..64 (fMain.6.cs)
+        // usage codes of the decoded cell, in the order of the FLAGS bits 4..64 (fMain.VnaThreadLoop.cs)
         T_MOBILE_VOICE,
         T_MOBILE_DATA,
         T_TMO,

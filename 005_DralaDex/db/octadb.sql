@@ -41,7 +41,7 @@ CREATE TABLE tblSysApplicazioni (
 );
 
 -- Tabs: [tblSysControlli] + [tblSysAppXControlli] are invented backing tables
--- for viewAppXControlli (only the view is referenced, fMain.2.cs:402/406).
+-- for viewAppXControlli (only the view is referenced, fMain.AppLoading.cs:402/406).
 CREATE TABLE tblSysControlli (
     idSysControllo INTEGER PRIMARY KEY AUTOINCREMENT,
     Controllo      TEXT NOT NULL UNIQUE,   -- alias = TabPage Tag/Name, LoadUC switch: Project, Main, Grid, Setup,
@@ -261,7 +261,7 @@ FROM tblEventi;
 
 -- Column list shared by viewIHC / viewIHC_LAC / viewIHCEXP.  The first 44
 -- columns are the visible grid (GPS is inserted at ordinal 44 by
--- fMain.13.cs:809, so >= 44 columns must precede it); exact C# names
+-- fMain.AntennaQueries.cs:809, so >= 44 columns must precede it); exact C# names
 -- matter: ID, Frequency, CP, VER, LAC, MainCH (compared case-sensitively).
 CREATE VIEW viewIHC AS
 SELECT e.counter AS ID, m.frequency AS Frequency, MAX(m.cp) AS CP, m.BER AS VER,
@@ -370,7 +370,7 @@ INSERT INTO tblSysApplicazioni (idSysApplicazione, Codice, Descrizione, Sequenza
  (4, 'PM',  'Panorama Measure',       4, 7),
  (5, 'SV',  'Spectrum View',          5, 7);
 
--- Tab aliases understood by fMain.LoadUC (fMain.2.cs:716-750).
+-- Tab aliases understood by fMain.LoadUC (fMain.AppLoading.cs:716-750).
 INSERT INTO tblSysControlli (idSysControllo, Controllo, Descrizione) VALUES
  (1,  'Project',  'Project'),
  (2,  'Main',     'Spectrum'),
@@ -406,6 +406,6 @@ INSERT INTO tblCPBandwidths (idCPBandwidth, dsc) VALUES
  (0, '1 kHz'), (1, '3 kHz'), (2, '6.25 kHz'), (3, '8.33 kHz'),
  (4, '12.5 kHz'), (5, '20 kHz'), (6, 'TETRA 25 kHz'), (7, '200 kHz');
 
--- Default antenna looked up by code in GetDefaultAntenna (fMain.12.cs:825).
+-- Default antenna looked up by code in GetDefaultAntenna (fMain.MeasurementsDb.cs:825).
 INSERT INTO tblAntenne (guidAntenna, codAntenna, dscAntenna, omni)
 VALUES ('', 'Omni0dB', 'Omnidirectional 0 dB', 1);

@@ -1,6 +1,6 @@
 // Stand-in for the LorneVan device driver interface (I2C, EEPROM, Cypress control transfers of the
 // PLL dongle, GPS, TETRA spectrum/constellation/statistics/decode): answers each command with the
-// byte layout that fMain.8.cs and PPMClass.cs pack and unpack, from the simulated receiver
+// byte layout that fMain.DeviceCommands.cs and PPMClass.cs pack and unpack, from the simulated receiver
 // (Octa4TekDllInterface/SimReceiver.cs). Not a device driver.
 // TETRA statistics reply (6 x Int32): channel; symbols measured (VER points) x 10000; sum of the
 // per-symbol vector errors in 1/10000 of the symbol amplitude (so verr % = 100 x sum / count);

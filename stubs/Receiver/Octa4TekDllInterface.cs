@@ -1,5 +1,5 @@
 // Stand-in for the Octa4Tek device driver interface: answers each command of the program with the
-// byte layout that fMain.7.cs / fMain.9.cs pack and unpack, from the simulated receiver
+// byte layout that fMain.SpectrumCommands.cs / fMain.FrontEndCommands.cs pack and unpack, from the simulated receiver
 // (SimReceiver.cs: input file, tuning, EEPROM, recordings). Not a device driver.
 // Return values: < 0 error; otherwise as each caller checks it (0, or the bytes of the reply).
 // HWS parameter codes (commands 7/8) follow _OCTA_HWFILE_CODES: 6 = data-transfer mode

@@ -47,7 +47,7 @@ namespace DralaDex.Tests
         [Fact]
         public void RecordStatusFilterMatchesTheSchema()
         {
-            // the language combo of the Setup tab and the tab list of an application (fMain.2.cs)
+            // the language combo of the Setup tab and the tab list of an application (fMain.AppLoading.cs)
             var lang = dal.GetValuesForComboSQLite(db, "SELECT idTrad_Lingue, Lang FROM tblTrad_Lingue WHERE " + GlobalVar.fRecStatus(GlobalVar.eRecStatus.ACTIVE), false);
             DataTable prod = dal.GetTbl_From_StringSQLite(db, "Select * from viewAppXControlli WHERE Codice = 'IHC' AND " + GlobalVar.fRecStatus(GlobalVar.eRecStatus.STD_PROD_VIS) + " ORDER BY Sequenza ASC");
             DataTable test = dal.GetTbl_From_StringSQLite(db, "Select * from viewAppXControlli WHERE Codice = 'IHC' AND " + GlobalVar.fRecStatus(GlobalVar.eRecStatus.STD_TEST_VIS) + " ORDER BY Sequenza ASC");
