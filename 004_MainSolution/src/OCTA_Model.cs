@@ -84,7 +84,7 @@ namespace MainSolution
     {
         MAX,
         AVG2,
-        Rotor = 1             // 0 not selected, 1 rotor, 2 stepper (ctlSetup.3.cs)
+        Rotor = 1             // 0 not selected, 1 rotor, 2 stepper (ctlSetup.PresetsAndRotor.cs)
     }
     public enum CP_Table
     {
