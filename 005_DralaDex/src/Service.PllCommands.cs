@@ -438,13 +438,13 @@ namespace DralaDex
             if (chkPLL.Checked == false) return;
             try
             {
-                string[] l__cmd = new string[2];
-                l__cmd[0] = "RG1;";
+                string[] cmds = new string[2];
+                cmds[0] = "RG1;";
                 // This sleep runs before anything has been sent, so it only delays the click by
                 // 300 ms. Both commands still go out together in the single call below.
                 System.Threading.Thread.Sleep(300);
-                l__cmd[1] = "ST;";
-                formInterface._commandsPPM(l__cmd, false, false);
+                cmds[1] = "ST;";
+                formInterface._commandsPPM(cmds, false, false);
             }
             catch (Exception ex)
             {
@@ -458,11 +458,11 @@ namespace DralaDex
             if (chkPLL.Checked == false) return;
             try
             {
-                string[] l__cmd = new string[2];
-                l__cmd[0] = "RG0;";
+                string[] cmds = new string[2];
+                cmds[0] = "RG0;";
                 System.Threading.Thread.Sleep(300);
-                l__cmd[1] = "ST;";
-                formInterface._commandsPPM(l__cmd, false, false);
+                cmds[1] = "ST;";
+                formInterface._commandsPPM(cmds, false, false);
             }
             catch (Exception ex)
             {
@@ -826,18 +826,18 @@ namespace DralaDex
                 stopFreq = initFreq + stepFreq * (sweepPoints - 1);
                 pllFreqStop.OLFreq = stopFreq;
 
-                bool l__stopSweepEnable = chk_SrvPLLcountinuosSweepEnable.Checked;
-                String l__s = "Sweep will be started with these data :\n";
-                l__s += " - start frequency : " + GlobalVar.FormatFromHz(initFreq, "MHz").ToString("###0.000000") + " MHz\n";
-                l__s += " - step value : " + GlobalVar.FormatFromHz(stepFreq, "MHz").ToString("###0.000000") + " MHz\n";
-                l__s += " - number of points : " + sweepPoints.ToString() + "\n";
-                l__s += " - stop frequency : " + GlobalVar.FormatFromHz(stopFreq, "MHz").ToString("###0.000000") + " MHz\n";
-                l__s += "\n";
-                if (l__stopSweepEnable == true)
-                    l__s += " - enable stop sweep : yes\n";
+                bool stopSweepEnable = chk_SrvPLLcountinuosSweepEnable.Checked;
+                String message = "Sweep will be started with these data :\n";
+                message += " - start frequency : " + GlobalVar.FormatFromHz(initFreq, "MHz").ToString("###0.000000") + " MHz\n";
+                message += " - step value : " + GlobalVar.FormatFromHz(stepFreq, "MHz").ToString("###0.000000") + " MHz\n";
+                message += " - number of points : " + sweepPoints.ToString() + "\n";
+                message += " - stop frequency : " + GlobalVar.FormatFromHz(stopFreq, "MHz").ToString("###0.000000") + " MHz\n";
+                message += "\n";
+                if (stopSweepEnable == true)
+                    message += " - enable stop sweep : yes\n";
                 else
-                    l__s += " - enable stop sweep : no\n";
-                if (DialogResult.OK != (MessageBox.Show(l__s, "Sweep", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning)))
+                    message += " - enable stop sweep : no\n";
+                if (DialogResult.OK != (MessageBox.Show(message, "Sweep", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning)))
                     return;
 
                 string[] cmds = new string[1];
@@ -857,7 +857,7 @@ namespace DralaDex
                 // The second argument is true only on this sweep path; every other send passes
                 // false. The third argument carries the "enable stop sweep" choice that was shown
                 // in the confirmation box.
-                formInterface._commandsPPM(cmds, true, l__stopSweepEnable);
+                formInterface._commandsPPM(cmds, true, stopSweepEnable);
             }
             catch (Exception ex)
             {
