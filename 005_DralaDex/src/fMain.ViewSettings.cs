@@ -480,52 +480,52 @@ namespace DralaDex
             return str;
         }
 
-        public void AntennaInformationLabel(ref string str1, ref string str2)
+        public void AntennaInformationLabel(ref string captions, ref string values)
         {
-            str1 += Traduci("Antenna", "key_0100") + "\n";
-            str1 += Traduci("Type", "key_0101") + "\n";
-            // str1 is appended to, while str2 is overwritten, so the caller's str2 content is
+            captions += Traduci("Antenna", "key_0100") + "\n";
+            captions += Traduci("Type", "key_0101") + "\n";
+            // captions is appended to, while values is overwritten, so the caller's values content is
             // replaced. The third line ends with ": " and nothing after it when antenna factors
             // are enabled.
             if (GlobalVar.IDantennaSelected > 0)
             {
-                str2 = ": " + GlobalVar.AntennaName + "\n";
-                str2 += ": ";
+                values = ": " + GlobalVar.AntennaName + "\n";
+                values += ": ";
                 if (GlobalVar.AntennaOmni)
-                    str2 += Traduci("Omni Antenna", "key_0001") + "\n";
+                    values += Traduci("Omni Antenna", "key_0001") + "\n";
                 else
-                    str2 += Traduci("Directional Antenna", "key_0003") + "\n";
-                str2 += ": ";
+                    values += Traduci("Directional Antenna", "key_0003") + "\n";
+                values += ": ";
                 if (!GlobalVar.EnableAntennaFact)
                 {
-                    str2 += Traduci("NOT ENABLED", "msg_0004");
+                    values += Traduci("NOT ENABLED", "msg_0004");
                 }
             }
             else
-                str2 = Traduci("NOT SELECTED", "msg_0005");
+                values = Traduci("NOT SELECTED", "msg_0005");
         }
-        public void ProjectInformationLabel(ref string str1, ref string str2)
+        public void ProjectInformationLabel(ref string captions, ref string values)
         {
             string prj = ": ";
-            str1 += Traduci("Project", "Project") + "\n";
-            str1 += Traduci("Place", "lbl_0103") + "\n";
-            str1 += Traduci("Level", "msg_0016") + "\n";
-            str1 += Traduci("Company", "lbl_0104") + "\n";
-            str1 += Traduci("Operator", "lbl_0105") + "\n";
-            str1 += Traduci("Note", "lbl_0106");
+            captions += Traduci("Project", "Project") + "\n";
+            captions += Traduci("Place", "lbl_0103") + "\n";
+            captions += Traduci("Level", "msg_0016") + "\n";
+            captions += Traduci("Company", "lbl_0104") + "\n";
+            captions += Traduci("Operator", "lbl_0105") + "\n";
+            captions += Traduci("Note", "lbl_0106");
 
             if (!GlobalVar.UseHW)
-                str1 += "\nDemo mode.";
-            // str2 is appended only when a session is loaded. With no session the values column
+                captions += "\nDemo mode.";
+            // values is appended only when a session is loaded. With no session the values column
             // stays as the caller passed it.
             if (GlobalVar.IDloadSessione > 0)
             {
-                str2 += prj + GlobalVar.prj_name + "\n";
-                str2 += prj + GlobalVar.prj_place + "\n";
-                str2 += prj + GlobalVar.session_level + "\n";
-                str2 += prj + GlobalVar.prj_company + "\n";
-                str2 += prj + GlobalVar.prj_operator + "\n";
-                str2 += prj + GlobalVar.prj_note;
+                values += prj + GlobalVar.prj_name + "\n";
+                values += prj + GlobalVar.prj_place + "\n";
+                values += prj + GlobalVar.session_level + "\n";
+                values += prj + GlobalVar.prj_company + "\n";
+                values += prj + GlobalVar.prj_operator + "\n";
+                values += prj + GlobalVar.prj_note;
             }
         }
 
