@@ -3,7 +3,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	[Serializable]
 	public class ModuleLoadException : Exception
