@@ -1,5 +1,5 @@
 // Stand-in for the C++/CLI runtime's ModuleLoadException, the base of the wrapper's
-// ModuleLoadExceptionHandlerException (001_Zalrotor/src/b).
+// ModuleLoadExceptionHandlerException (001_Zalrotor/src/CrtImplementationDetails).
 using System;
 using System.Runtime.Serialization;
 
