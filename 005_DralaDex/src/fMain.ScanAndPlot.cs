@@ -773,11 +773,11 @@ namespace DralaDex
             {
                 // Move reference plytter
                 plotter = uc_M.plotter_scan;
-                plotter.BorderTop = OCTA_CMD_SET_STRINGS_INFO;
+                plotter.BorderTop = 50;
                 plotter.Width = w;
                 plotter.Height = h;
                 plotter.DisplayDateTime = true;
-                plotter.LabelBorder = OCTA_CMD_LOAD_PRESET_CALIB;
+                plotter.LabelBorder = 10;
                 SetPrintColors(plotter);
                 CalculateCPLine(GlobalPowerValues.Length, plotter);
 
@@ -790,8 +790,8 @@ namespace DralaDex
 
                 // The span label is placed about one third across and the centre frequency label
                 // two thirds across, both near the bottom edge.
-                System.Drawing.PointF L1_IN_START = new PointF(w / 3 - OCTA_CMD_EXTIO_SET_BBANDLEV_OFF, h - OCTA_CMD_SET_INIT_PARAMS);
-                System.Drawing.PointF L1_IN_STOP = new PointF(2 * (w / 3), h - OCTA_CMD_SET_INIT_PARAMS);
+                System.Drawing.PointF L1_IN_START = new PointF(w / 3 - 30, h - 20);
+                System.Drawing.PointF L1_IN_STOP = new PointF(2 * (w / 3), h - 20);
 
                 using (Graphics g = Graphics.FromImage(_bmp))
                 {
@@ -845,11 +845,11 @@ namespace DralaDex
             {
                 // Move reference plytter
                 plotter = uc_M.plotter_scan;
-                plotter.BorderTop = OCTA_CMD_SET_STRINGS_INFO;
+                plotter.BorderTop = 50;
                 plotter.Width = w;
                 plotter.Height = h;
                 plotter.DisplayDateTime = true;
-                plotter.LabelBorder = OCTA_CMD_LOAD_PRESET_CALIB;
+                plotter.LabelBorder = 10;
                 SetPrintColors(plotter);
                 CalculateCPLine(GlobalPowerValues.Length, plotter);
 
@@ -915,7 +915,7 @@ namespace DralaDex
                     polarclone.Height = dimx;
                 }
 
-                polarclone.BorderTop = OCTA_CMD_SET_INIT_PARAMS;
+                polarclone.BorderTop = 20;
                 uc_P.InitPlotDeg(ref polarclone);
 
                 // clone maxhold
