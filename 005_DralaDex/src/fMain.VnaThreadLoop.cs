@@ -70,7 +70,7 @@ namespace DralaDex
 				// half-initialised configuration.
 				while (ctlOnload)
 				{
-					Thread.Sleep(OCTA_CMD_LOAD_PRESET_CALIB);
+					Thread.Sleep(10);
 				}
 				try
 				{
@@ -139,9 +139,9 @@ namespace DralaDex
 					{
 						cmdResult = 0;
 						// Rotator commands are rate-limited. One command runs every
-						// OCTA_CMD_SET_INIT_PARAMS+1 passes. For example, with a limit of 2, a
+						// 20+1 passes. For example, with a limit of 2, a
 						// command runs on every third pass.
-						if (rotPeriod > OCTA_CMD_SET_INIT_PARAMS)
+						if (rotPeriod > 20)
 						{
 							switch (GlobalVar.rotor._nextcmd)
 							{
@@ -993,7 +993,7 @@ namespace DralaDex
 								{
 									if (uc_T != null && GlobalVar.refCtl == _CTLkind.Tetra.ToString()) uc_T.SetDataConstellation(tetraidx, fd_constValues, constValues);
 									if (uc_A != null && GlobalVar.refCtl == _CTLkind.Analyze.ToString() && tetraidx == 0) uc_A.SetDataConstellation(tetraidx, fd_constValues, constValues);
-									dbgTetraEvt = OCTA_CMD_LOAD_PRESET_CALIB;
+									dbgTetraEvt = 10;
 								}
 								#endregion
 
@@ -1008,15 +1008,15 @@ namespace DralaDex
 								if (cmdResult == 0)
 								{
 									if (FreqPtr >= 0 && FreqPtr < VectorErr.Length) VectorErr[FreqPtr] = (float)tempS._verr_perc;
-									dbgTetraEvt = OCTA_CMD_GET_MIN_MEAS_TIME;
+									dbgTetraEvt = 11;
 									lastgood_statistic[tetraidx] = tempS;
 									GlobalVar.Tetra_statistic[tetraidx].Value = (double)lastgood_statistic[tetraidx]._verr_perc;
-									GlobalVar.TetraInfoStr3[tetraidx] = (GlobalVar.Tetra_statistic[tetraidx].Value.ToString("0.00") + "%").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-										+ (GlobalVar.Tetra_statistic[tetraidx].MinVal.ToString("0.00") + "%").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-										+ (GlobalVar.Tetra_statistic[tetraidx].MaxVal.ToString("0.00") + "%").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-										+ (GlobalVar.Tetra_statistic[tetraidx].AVG.ToString("0.00") + "%").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-										+ GlobalVar.Tetra_statistic[tetraidx].Counter.ToString().PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-										+ GlobalVar.Tetra_statistic[tetraidx]._timer.Elapsed.ToString("d\\.hh\\:mm\\:ss").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB);
+									GlobalVar.TetraInfoStr3[tetraidx] = (GlobalVar.Tetra_statistic[tetraidx].Value.ToString("0.00") + "%").PadLeft(10) + "\n"
+										+ (GlobalVar.Tetra_statistic[tetraidx].MinVal.ToString("0.00") + "%").PadLeft(10) + "\n"
+										+ (GlobalVar.Tetra_statistic[tetraidx].MaxVal.ToString("0.00") + "%").PadLeft(10) + "\n"
+										+ (GlobalVar.Tetra_statistic[tetraidx].AVG.ToString("0.00") + "%").PadLeft(10) + "\n"
+										+ GlobalVar.Tetra_statistic[tetraidx].Counter.ToString().PadLeft(10) + "\n"
+										+ GlobalVar.Tetra_statistic[tetraidx]._timer.Elapsed.ToString("d\\.hh\\:mm\\:ss").PadLeft(10);
 									GlobalVar.VerAnalyzePlot = GlobalVar.Tetra_statistic[tetraidx].Value;
 									if (uc_A != null)
 									{
@@ -1039,15 +1039,15 @@ namespace DralaDex
 										double elamin = (GlobalVar.Tetra_statistic[tetraidx]._timer.ElapsedMilliseconds) / 60000.0;
 										double nmes = (double)(GlobalVar.Tetra_statistic[tetraidx].Counter) / elamin;
 
-										GlobalVar.TetraInfoStrVER = (GlobalVar.Tetra_statistic[tetraidx].Value.ToString("0.00") + "%").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-											+ (GlobalVar.Tetra_statistic[tetraidx].MinVal.ToString("0.00") + "%").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-											+ (GlobalVar.Tetra_statistic[tetraidx].MaxVal.ToString("0.00") + "%").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-											+ (GlobalVar.Tetra_statistic[tetraidx].AVG.ToString("0.00") + "%").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-											+ (GlobalVar.Tetra_statistic[tetraidx].Disp.ToString("0.00") + "%").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-											+ GlobalVar.Tetra_statistic[tetraidx].Standard_Deviation().ToString("0.00").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-											+ GlobalVar.Tetra_statistic[tetraidx].Counter.ToString().PadLeft(OCTA_CMD_LOAD_PRESET_CALIB) + "\n"
-											+ nmes.ToString("##").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB, ' ') + "\n"
-											+ GlobalVar.Tetra_statistic[tetraidx]._timer.Elapsed.ToString("d\\.hh\\:mm\\:ss").PadLeft(OCTA_CMD_LOAD_PRESET_CALIB);
+										GlobalVar.TetraInfoStrVER = (GlobalVar.Tetra_statistic[tetraidx].Value.ToString("0.00") + "%").PadLeft(10) + "\n"
+											+ (GlobalVar.Tetra_statistic[tetraidx].MinVal.ToString("0.00") + "%").PadLeft(10) + "\n"
+											+ (GlobalVar.Tetra_statistic[tetraidx].MaxVal.ToString("0.00") + "%").PadLeft(10) + "\n"
+											+ (GlobalVar.Tetra_statistic[tetraidx].AVG.ToString("0.00") + "%").PadLeft(10) + "\n"
+											+ (GlobalVar.Tetra_statistic[tetraidx].Disp.ToString("0.00") + "%").PadLeft(10) + "\n"
+											+ GlobalVar.Tetra_statistic[tetraidx].Standard_Deviation().ToString("0.00").PadLeft(10) + "\n"
+											+ GlobalVar.Tetra_statistic[tetraidx].Counter.ToString().PadLeft(10) + "\n"
+											+ nmes.ToString("##").PadLeft(10, ' ') + "\n"
+											+ GlobalVar.Tetra_statistic[tetraidx]._timer.Elapsed.ToString("d\\.hh\\:mm\\:ss").PadLeft(10);
 									}
 								}
 								#endregion
@@ -1057,7 +1057,7 @@ namespace DralaDex
 
 								TetraInfo decoded_t_info = new TetraInfo();
 								cmdResult = CmdReadTetraDecode(tetraidx, GlobalVar.isSweepMode.HwVal, GlobalVar.tetraFormInfoHw.tuningFreq[tetraidx], ref decoded_t_info);
-								dbgTetraEvt = OCTA_CMD_EXTIO_SEND_I2C;
+								dbgTetraEvt = 12;
 								if (cmdResult == 0)
 								{
 									TetraInfo _tinf_inf = new TetraInfo();
@@ -1109,10 +1109,10 @@ namespace DralaDex
 
 										if (FreqPtr >= 0 && FreqPtr < GlobalVar.NETtable.Length)
 											_tinf_inf.NET = GlobalVar.NETtable[FreqPtr];
-										dbgTetraEvt = OCTA_CMD_EXTIO_RECV_I2C;
+										dbgTetraEvt = 13;
 
 										string _ferr_ch = lastgood_statistic[tetraidx]._ferr_Hz.ToString() + "Hz";
-										dbgTetraEvt = OCTA_CMD_EXTIO_SENDRECV_I2C;
+										dbgTetraEvt = 14;
 
 										GlobalVar.TetraNeig[tetraidx] = CalculateNeighList(GlobalVar.TetraNeig[tetraidx], _tinf_inf);
 										GlobalVar.TetraInfoStr[tetraidx] =
@@ -1181,7 +1181,7 @@ namespace DralaDex
 								if (cmdResult >= 0 && constValues > 0)
 								{
 									if (uc_T != null && GlobalVar.refCtl == _CTLkind.Tetra.ToString()) uc_T.SetDataConstellation(iChTtb, fd_constValues, constValues);
-									dbgTetraEvt = OCTA_CMD_LOAD_PRESET_CALIB;
+									dbgTetraEvt = 10;
 								}
 								#endregion
 
@@ -1193,7 +1193,7 @@ namespace DralaDex
 								int freqPtr = Array.IndexOf(GlobalVar.FreqTable, freqHz);
 								if (cmdResult == 0)
 								{
-									dbgTetraEvt = OCTA_CMD_GET_SPECTRUM;
+									dbgTetraEvt = 15;
 									if (freqPtr >= 0 && freqPtr < VectorErr.Length)
 									{
 										lastgood_statistic[iChTtb] = tempStat;
@@ -1263,7 +1263,7 @@ namespace DralaDex
 										if (freqPtr >= 0 && freqPtr < GlobalVar.NETtable.Length)
 											_tinf_inf.NET = GlobalVar.NETtable[freqPtr];
 
-										dbgTetraEvt = OCTA_GET_TETRA_DECODE;
+										dbgTetraEvt = 17;
 										
 										// verr
 										string verr = tempStat._verr_perc.ToString() + "%";
@@ -1369,7 +1369,7 @@ namespace DralaDex
 							SignalIndicatorAVG = 0;
 							float[] powSort = GlobalPowerValues.OrderByDescending(c => c).ToArray();
 							// The signal indicator is the mean of the strongest channel powers.
-							int minLen = Math.Min(OCTA_CMD_LOAD_PRESET_CALIB, powSort.Length);
+							int minLen = Math.Min(10, powSort.Length);
 							if (minLen > 0)
 							{
 								for (int i = 0; i < minLen; i++)
