@@ -75,11 +75,11 @@ namespace DralaDex
                     Array.Copy(tx_buff, di + 1, data, 0, data.Length);
                     hs = Encoding.ASCII.GetString(data);
 
-                    // The first OCTA_CMD_GET_MIN_MEAS_TIME characters (11) are the header; the
+                    // The first 11 characters are the header; the
                     // rest is NMEA-style text split on '\n'. A reply shorter than 11 characters
                     // throws here.
-                    string st_header = hs.Substring(0, OCTA_CMD_GET_MIN_MEAS_TIME);
-                    string st_received = hs.Substring(OCTA_CMD_GET_MIN_MEAS_TIME);
+                    string st_header = hs.Substring(0, 11);
+                    string st_received = hs.Substring(11);
                     // Sentences are decoded only when the header differs from the last one seen,
                     // so a repeated reply is not decoded twice; the caller keeps the previous
                     // header in gpsh between calls.
