@@ -807,7 +807,7 @@ namespace DralaDex
                 DataColumn newColumn = tmp.Columns.Add("GPS", typeof(string));
                 // The new GPS column is moved to the ordinal given by this constant rather than
                 // left at the end.
-                newColumn.SetOrdinal(OCTA_CMD_EXTIO_EE_WR);
+                newColumn.SetOrdinal(44);
 
                 foreach (DataRow row in tmp.Rows)
                 {
