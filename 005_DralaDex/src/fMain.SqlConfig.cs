@@ -39,7 +39,7 @@ namespace DralaDex
 					DataTable dt = dalut.GetTbl_From_StringSQLite(GlobalVar.DBlist[GlobalVar._idxDBlist]._path, _sql);
 					// One slot per angle bucket plus the header; slots never filled are written as
 					// empty lines.
-					string[] dataLine = new string[OCTA_CMD_EXTIO_SET_BBANDLEV_OFF];
+					string[] dataLine = new string[30];
 					int varX = 0;
 					int _centerFreq = -1;
 					int _span = -1;
@@ -95,7 +95,7 @@ namespace DralaDex
 								if (angle < 0)
 									varX = 1;
 								else
-									varX = (angle / OCTA_CMD_GET_SPECTRUM) + 1;
+									varX = (angle / 15) + 1;
 
 								// Rows come newest first (idEvento DESC), so each slot keeps the
 								// most recent event for that angle and later duplicates are
@@ -419,7 +419,7 @@ namespace DralaDex
 			DataTable dt = null;
 			try
 			{
-                int _XCol = OCTA_CMD_LOAD_PRESET_CALIB;
+                int _XCol = 10;
 				// select session 
 				if (GlobalVar.IDloadSessione <= 0)
 					return null;
