@@ -745,24 +745,23 @@ namespace DralaDex
         }
 
         /// <summary>
-        /// This slot index is OCTA_CMD_GET_SPECTRUM (15), a command constant used only for its
-        /// value. Changing the constant moves the slot.
+        /// Uses calibration slot 15.
         /// </summary>
         public int EnableIf1PllFreqCalib(bool flag)
         {
             if (flag)
             {
                 //forcing calibration mode
-                MainSolution.GlobalVar.FrontendWork.enCalibration[OCTA_CMD_GET_SPECTRUM].UiVal = 1;
+                MainSolution.GlobalVar.FrontendWork.enCalibration[15].UiVal = 1;
 
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_SPECTRUM].UiVal = 0;
+                MainSolution.GlobalVar.FrontendWork.state[15].UiVal = 0;
             }
             else
             {
                 //forcing calibration mode
-                MainSolution.GlobalVar.FrontendWork.enCalibration[OCTA_CMD_GET_SPECTRUM].UiVal = 0;
+                MainSolution.GlobalVar.FrontendWork.enCalibration[15].UiVal = 0;
 
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_SPECTRUM].UiVal = -1;
+                MainSolution.GlobalVar.FrontendWork.state[15].UiVal = -1;
             }
 
             return 0;
@@ -770,12 +769,12 @@ namespace DralaDex
 
         public double GetIf1PllFreqOffset()
         {
-            return MainSolution.GlobalVar.FrontendWork.frontEndInfo[OCTA_CMD_GET_SPECTRUM].Value;
+            return MainSolution.GlobalVar.FrontendWork.frontEndInfo[15].Value;
         }
 
         public string GetIf1PllFreqOffsetUnit()
         {
-            return MainSolution.GlobalVar.FrontendWork.frontEndInfo[OCTA_CMD_GET_SPECTRUM].Unit;
+            return MainSolution.GlobalVar.FrontendWork.frontEndInfo[15].Unit;
         }
 
         public int SetIf1PllFreqOffset(string txt, bool isDeltaFreq)
@@ -793,8 +792,8 @@ namespace DralaDex
                     digit -= MainSolution.GlobalVar.CenterFreqManual.UiVal * 1000000;
                 }
 
-                MainSolution.GlobalVar.FrontendWork.frontEndInfo[OCTA_CMD_GET_SPECTRUM].Value = digit;
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_SPECTRUM].UiVal = 1;
+                MainSolution.GlobalVar.FrontendWork.frontEndInfo[15].Value = digit;
+                MainSolution.GlobalVar.FrontendWork.state[15].UiVal = 1;
             }
             else
                 res = -1;
@@ -816,8 +815,8 @@ namespace DralaDex
                     digit -= MainSolution.GlobalVar.CenterFreqManual.UiVal * 1000000;
                 }
 
-                MainSolution.GlobalVar.FrontendWork.frontEndInfo[OCTA_CMD_GET_SPECTRUM].Value = digit;
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_SPECTRUM].UiVal = 2;
+                MainSolution.GlobalVar.FrontendWork.frontEndInfo[15].Value = digit;
+                MainSolution.GlobalVar.FrontendWork.state[15].UiVal = 2;
             }
             else
                 res = -1;
@@ -827,7 +826,7 @@ namespace DralaDex
 
         public int ReadIf1PllFreqOffset()
         {
-            MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_SPECTRUM].UiVal = 3;
+            MainSolution.GlobalVar.FrontendWork.state[15].UiVal = 3;
             return 0;
         }
 
@@ -908,25 +907,23 @@ namespace DralaDex
             return 0;
         }
         /// <summary>
-        /// Atten-on uses slot OCTA_CMD_GET_MAIN_SPECTRUM (19) and atten-off uses
-        /// OCTA_SET_EXTIO_SERVICE (18). These constants are used only for their values, as slot
-        /// numbers.
+        /// Atten-on uses calibration slot 19 and atten-off uses slot 18.
         /// </summary>
         public int EnableAttenOnLevCalib(bool flag)
         {
             if (flag)
             {
                 //forcing calibration mode
-                MainSolution.GlobalVar.FrontendWork.enCalibration[OCTA_CMD_GET_MAIN_SPECTRUM].UiVal = 1;
+                MainSolution.GlobalVar.FrontendWork.enCalibration[19].UiVal = 1;
 
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_MAIN_SPECTRUM].UiVal = 0;
+                MainSolution.GlobalVar.FrontendWork.state[19].UiVal = 0;
             }
             else
             {
                 //forcing calibration mode
-                MainSolution.GlobalVar.FrontendWork.enCalibration[OCTA_CMD_GET_MAIN_SPECTRUM].UiVal = 0;
+                MainSolution.GlobalVar.FrontendWork.enCalibration[19].UiVal = 0;
 
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_MAIN_SPECTRUM].UiVal = -1;
+                MainSolution.GlobalVar.FrontendWork.state[19].UiVal = -1;
             }
 
             return 0;
@@ -937,16 +934,16 @@ namespace DralaDex
             if (flag)
             {
                 //forcing calibration mode
-                MainSolution.GlobalVar.FrontendWork.enCalibration[OCTA_SET_EXTIO_SERVICE].UiVal = 1;
+                MainSolution.GlobalVar.FrontendWork.enCalibration[18].UiVal = 1;
 
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_SET_EXTIO_SERVICE].UiVal = 0;
+                MainSolution.GlobalVar.FrontendWork.state[18].UiVal = 0;
             }
             else
             {
                 //forcing calibration mode
-                MainSolution.GlobalVar.FrontendWork.enCalibration[OCTA_SET_EXTIO_SERVICE].UiVal = 0;
+                MainSolution.GlobalVar.FrontendWork.enCalibration[18].UiVal = 0;
 
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_SET_EXTIO_SERVICE].UiVal = -1;
+                MainSolution.GlobalVar.FrontendWork.state[18].UiVal = -1;
             }
 
             return 0;
@@ -954,12 +951,12 @@ namespace DralaDex
 
         public double GetAttenOnLevOffset()
         {
-            return MainSolution.GlobalVar.FrontendWork.frontEndInfo[OCTA_CMD_GET_MAIN_SPECTRUM].Value;
+            return MainSolution.GlobalVar.FrontendWork.frontEndInfo[19].Value;
         }
 
         public string GetAttenOnLevOffsetUnit()
         {
-            return MainSolution.GlobalVar.FrontendWork.frontEndInfo[OCTA_CMD_GET_MAIN_SPECTRUM].Unit;
+            return MainSolution.GlobalVar.FrontendWork.frontEndInfo[19].Unit;
         }
 
         public int SetAttenOnLevOffset(string txt)
@@ -972,8 +969,8 @@ namespace DralaDex
                 double digit = Convert.ToDouble(res1);
                 double.TryParse(digit.ToString(), out digit);
 
-                MainSolution.GlobalVar.FrontendWork.frontEndInfo[OCTA_CMD_GET_MAIN_SPECTRUM].Value = digit;
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_MAIN_SPECTRUM].UiVal = 1;
+                MainSolution.GlobalVar.FrontendWork.frontEndInfo[19].Value = digit;
+                MainSolution.GlobalVar.FrontendWork.state[19].UiVal = 1;
             }
             else
                 res = -1;
@@ -991,8 +988,8 @@ namespace DralaDex
                 double digit = Convert.ToDouble(res1);
                 double.TryParse(digit.ToString(), out digit);
 
-                MainSolution.GlobalVar.FrontendWork.frontEndInfo[OCTA_CMD_GET_MAIN_SPECTRUM].Value = digit;
-                MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_MAIN_SPECTRUM].UiVal = 2;
+                MainSolution.GlobalVar.FrontendWork.frontEndInfo[19].Value = digit;
+                MainSolution.GlobalVar.FrontendWork.state[19].UiVal = 2;
             }
             else
                 res = -1;
@@ -1002,7 +999,7 @@ namespace DralaDex
 
         public int ReadAttenOnLevOffset()
         {
-            MainSolution.GlobalVar.FrontendWork.state[OCTA_CMD_GET_MAIN_SPECTRUM].UiVal = 3;
+            MainSolution.GlobalVar.FrontendWork.state[19].UiVal = 3;
             return 0;
         }
 
@@ -1099,7 +1096,7 @@ namespace DralaDex
 
         /// <summary>
         /// Waits, handling the window's messages (the receiver thread logs onto the window while
-        /// it sends the queued commands), polling every OCTA_CMD_LOAD_PRESET_CALIB (10) ms, until
+        /// it sends the queued commands), polling every 10 ms, until
         /// statePPMCommand is -1 or 10; only then are the commands queued, so a call made while a
         /// sweep is running (state 1, 2 or 3) waits for that sweep to reach one of those states.
         /// The loop has no timeout. A call made while one waits here (its click handled by
@@ -1113,7 +1110,7 @@ namespace DralaDex
 
             while (finish)
             {
-                if (statePPMCommand.UiVal == -1 || statePPMCommand.UiVal == OCTA_CMD_LOAD_PRESET_CALIB)
+                if (statePPMCommand.UiVal == -1 || statePPMCommand.UiVal == 10)
                 {
                     for (int i = 0; i < cmds.Length; i++)
                     {
@@ -1121,13 +1118,13 @@ namespace DralaDex
                         // a null entry in cmds throws here.
                         if (cmds[i] != "") PPMcommands.Add(cmds[i]);
                         // An "FM" command also retunes locally: character 2 is the sign flag and
-                        // the next OCTA_CMD_GET_MIN_MEAS_TIME (11) characters hold the frequency
+                        // the next 11 characters hold the frequency
                         // in Hz. A command shorter than 14 characters makes Substring throw, and
                         // that exception is not caught by the try below.
                         if (cmds[i].StartsWith("FM"))
                         {
                             string sign_fsh = cmds[i].Substring(2, 1);
-                            string freq_part = cmds[i].Substring(3, OCTA_CMD_GET_MIN_MEAS_TIME);
+                            string freq_part = cmds[i].Substring(3, 11);
                             if (ppmDecoder != null)
                             {
                                 // Only "1" gives a positive sign; any other character gives -1.
@@ -1224,7 +1221,7 @@ namespace DralaDex
                 PPMcallsWaiting = waiting;
                 Application.DoEvents();
                 PPMcallsWaiting = null;
-                System.Threading.Thread.Sleep(OCTA_CMD_LOAD_PRESET_CALIB);
+                System.Threading.Thread.Sleep(10);
 
                 // the calls kept while this one waited go out next, in the order they were made
                 if (!finish && waiting.Count > 0)
