@@ -34,7 +34,7 @@ namespace DralaDex
         int CmdGetWavFileInfo(ref WavFileInfo pwinfo )
         {
             int ret = 0;
-            byte[] odata = new byte[OCTA_CMD_EXTIO_TOGGLE_GPS_OFF];
+            byte[] odata = new byte[48];
 
             int lodata = odata.Length;
             int count = 0;
@@ -167,7 +167,7 @@ namespace DralaDex
 
             // Buffer layout: 4-byte total length, 4-byte strtype, 4-byte strenc, the encoded
             // string, then one terminating zero byte.
-            byte[] odata = new byte[OCTA_CMD_EXTIO_SEND_I2C + mystr.Length + 1]; // length + strtype + strenc + string of bytes + null terminated
+            byte[] odata = new byte[12 + mystr.Length + 1]; // length + strtype + strenc + string of bytes + null terminated
 
             int ldata = 0;
             int count = 0;
@@ -287,7 +287,7 @@ namespace DralaDex
         int CmdSetTekRsaRefLevel(double refLevel )
         {
             int ret = 0;
-            byte[] odata = new byte[OCTA_CMD_EXTIO_SEND_I2C];
+            byte[] odata = new byte[12];
             string nameMethod;
 
             int loutput = 0;
