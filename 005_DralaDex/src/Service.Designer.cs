@@ -821,7 +821,7 @@ namespace DralaDex
             {
                 List<MainSolution.TuningTableRecord> _tmptable = new List<MainSolution.TuningTableRecord>();
 
-                int result = MainSolution.GlobalVar.tuningXml.ReadAndConvertEEpromBytesToTable(12, ref _tmptable);
+                int result = MainSolution.GlobalVar.tuningXml.ReadAndConvertEEpromBytesToTable(MainSolution.TuningFreqXmlfile.MAX_FIELDS, ref _tmptable);
 
                 if (result < 0)
                 {
@@ -872,7 +872,7 @@ namespace DralaDex
                     _tmptable.Add(MainSolution.GlobalVar.tuningTable.Table[i]);
                 }
 
-                int result = MainSolution.GlobalVar.tuningXml.ConvertTableToEEpromBytesAndWrite(_tmptable, 12);
+                int result = MainSolution.GlobalVar.tuningXml.ConvertTableToEEpromBytesAndWrite(_tmptable, MainSolution.TuningFreqXmlfile.MAX_FIELDS);
 
                 if (result < 0)
                 {

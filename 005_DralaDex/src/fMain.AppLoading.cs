@@ -896,7 +896,7 @@ namespace DralaDex
                     List<TuningTableRecord> _listTuningCurrentOnEeprom = new List<TuningTableRecord>();
 
                     //Read table ready to use in eeprom
-                    int countHeader = MainSolution.GlobalVar.tuningXml.ReadAndConvertEEpromBytesToTable(12, ref _listTuningCurrentOnEeprom);
+                    int countHeader = MainSolution.GlobalVar.tuningXml.ReadAndConvertEEpromBytesToTable(MainSolution.TuningFreqXmlfile.MAX_FIELDS, ref _listTuningCurrentOnEeprom);
 
                     // Every error code falls back to the XML tuning table. -2, an uninitialised
                     // header, is shown only as a warning.
