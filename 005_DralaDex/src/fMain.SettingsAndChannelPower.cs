@@ -54,7 +54,7 @@ namespace DralaDex
 
         private void InitVarLocal()
         {
-            CwStopPointIdx = new MainSolution.UshortParameter((ushort)50, 0, 1, 1000, 0, 100, 1);
+            CwStopPointIdx = new MainSolution.UshortParameter(50, 0, 1, 1000, 0, 100, 1);
         }
 
         /// <summary>
