@@ -163,8 +163,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btnSxClickAction");
+                MessageBox.Show(ex.Message, "btnSxClickAction");
             }
         }
 
@@ -292,8 +291,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLSendAll_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLSendAll_Click");
             }
         }
 
@@ -329,8 +327,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLLoad_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLLoad_Click");
             }
         }
 
@@ -361,8 +358,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLSave_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLSave_Click");
             }
         }
 
@@ -396,8 +392,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_crc0_Click");
+                MessageBox.Show(ex.Message, "btn_crc0_Click");
             }
         }
 
@@ -413,8 +408,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string strError = ex.Message;
-                MessageBox.Show(strError, "btn_SrvPLLcalibON_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLcalibON_Click");
             }
         }
 
@@ -428,8 +422,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string strError = ex.Message;
-                MessageBox.Show(strError, "btn_SrvPLLcalibOFF_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLcalibOFF_Click");
             }
         }
 
@@ -448,8 +441,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLregON_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLregON_Click");
             }
         }
 
@@ -466,8 +458,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLregOFF_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLregOFF_Click");
             }
         }
 
@@ -539,8 +530,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLrefLoadEE_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLrefLoadEE_Click");
             }
         }
 
@@ -576,8 +566,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLrefLoadEE_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLrefLoadEE_Click");
             }
         }
 
@@ -592,8 +581,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLIntMode_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLIntMode_Click");
             }
         }
 
@@ -605,8 +593,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLFracMode_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLFracMode_Click");
             }
         }
 
@@ -618,8 +605,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLfreqLOvarMode_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLfreqLOvarMode_Click");
             }
         }
 
@@ -631,8 +617,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLfixLOvarMode_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLfixLOvarMode_Click");
             }    
         }
 
@@ -861,8 +846,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLstartSweep_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLstartSweep_Click");
             }
         }
 
