@@ -776,8 +776,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string exp = ex.Message;
-                System.Windows.Forms.MessageBox.Show(exp, "btn_SrvTuningLoad_Click");
+                System.Windows.Forms.MessageBox.Show(ex.Message, "btn_SrvTuningLoad_Click");
             }
         }
         #endregion
@@ -808,8 +807,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string exp = ex.Message;
-                System.Windows.Forms.MessageBox.Show(exp, "btn_SrvPLLSave_Click");
+                System.Windows.Forms.MessageBox.Show(ex.Message, "btn_SrvPLLSave_Click");
             }
         }
         #endregion
@@ -854,8 +852,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string exp = ex.Message;
-                System.Windows.Forms.MessageBox.Show(exp, "btn_SrvTuningLoadEE_Click");
+                System.Windows.Forms.MessageBox.Show(ex.Message, "btn_SrvTuningLoadEE_Click");
             }
         }
         #endregion
@@ -891,8 +888,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string exp = ex.Message;
-                System.Windows.Forms.MessageBox.Show(exp, "btn_SrvTuningSaveEE_Click");
+                System.Windows.Forms.MessageBox.Show(ex.Message, "btn_SrvTuningSaveEE_Click");
             }
         }
         #endregion
