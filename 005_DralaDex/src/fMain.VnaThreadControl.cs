@@ -305,8 +305,7 @@ namespace DralaDex
             {
                 // Failures are shown to the user and the status so far is returned; 0 if the send
                 // itself threw.
-                string errMsg = ex.Message;
-                MessageBox.Show(errMsg);
+                MessageBox.Show(ex.Message);
             }
 
             return hwStatus;
