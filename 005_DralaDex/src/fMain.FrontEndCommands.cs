@@ -364,17 +364,17 @@ namespace DralaDex
                         case FrontEndIndex.If1Xosc1FreqOffset:
                             ofsFrequenciesTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
-                            GlobalVar.CenterFreqManual.HwVal = (int)0;  // @SPECIAL CASE : This parameter comes from EEPROM field
+                            GlobalVar.CenterFreqManual.HwVal = 0;  // @SPECIAL CASE : This parameter comes from EEPROM field
                             break;
                         case FrontEndIndex.If1Xosc2FreqOffset:
                             ofsFrequenciesTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = false;
-                            GlobalVar.CenterFreqManual.HwVal = (int)0;  // @SPECIAL CASE : This parameter comes from EEPROM field
+                            GlobalVar.CenterFreqManual.HwVal = 0;  // @SPECIAL CASE : This parameter comes from EEPROM field
                             break;
                         case FrontEndIndex.If1PllFreqOffset:
                             ofsFrequenciesTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
                             ppmDecoder.Enabled = true;
-                            GlobalVar.CenterFreqManual.HwVal = (int)0;  // @SPECIAL CASE : This parameter comes from EEPROM field
+                            GlobalVar.CenterFreqManual.HwVal = 0;  // @SPECIAL CASE : This parameter comes from EEPROM field
                             break;
                         case FrontEndIndex.If1Xosc1LevOffset:
                             ofsLevelTmp = GlobalVar.FrontendWork.frontEndInfo[i].Value;
