@@ -126,7 +126,7 @@ namespace DralaDex
             {
                 odata[0] = flag ? (byte)0x01 : (byte)0x00;
                 lodata++;
-                string nameMethod = "";
+                string msg = "";
 
                 // count goes in as 0 and is expected to come back equal to lodata (1). Any other
                 // value is reported as -1.
@@ -136,20 +136,20 @@ namespace DralaDex
                     if (count != lodata)
                     {
                         ret = -1;
-                        nameMethod = "CmdExtIOServiceMode() error: data must be " + lodata.ToString() + " bytes length";
-                        PrintDebug(nameMethod);
+                        msg = "CmdExtIOServiceMode() error: data must be " + lodata.ToString() + " bytes length";
+                        PrintDebug(msg);
                         return ret;
                     }
                     if (flag)
-                        nameMethod = "CmdExtIOServiceMode() fw service ON ";
+                        msg = "CmdExtIOServiceMode() fw service ON ";
                     else
-                        nameMethod = "CmdExtIOServiceMode() fw service OFF (fw normal)";
-                    PrintDebug(nameMethod);
+                        msg = "CmdExtIOServiceMode() fw service OFF (fw normal)";
+                    PrintDebug(msg);
                 }
                 else
                 {
-                    nameMethod = "CmdExtIOServiceMode() failed: unknown error on dll";
-                    PrintDebug(nameMethod);
+                    msg = "CmdExtIOServiceMode() failed: unknown error on dll";
+                    PrintDebug(msg);
                 }
             }
             return ret;
@@ -248,14 +248,14 @@ namespace DralaDex
             // count ends at 4, which is the offset where the status is read back.
             count += b.Length;
 
-            string nameMethod;
+            string msg;
             if (GlobalVar.UseHW)
             {
                 ret = Octa4TekDllInterfaceClass.DecodeCmdVNALib(TEKRSA_CMD_GET_DLL_STATUS, ref odata, ref loutput);
                 if ( ret < 0)
                 {
-                    nameMethod = "CmdGetExtIODllStatus() failed: unknown error on dll";
-                    PrintDebug(nameMethod);
+                    msg = "CmdGetExtIODllStatus() failed: unknown error on dll";
+                    PrintDebug(msg);
                     ret = -1;
                 }
                 else
@@ -265,13 +265,13 @@ namespace DralaDex
                     if (loutput == odata.Length)
                     {
                         dllStatus = BitConverter.ToInt32(odata, count);
-                        nameMethod = "CmdGetExtIODllStatus() OK, extIO dll status (hex) " + dllStatus.ToString("X8");
-                        PrintDebug(nameMethod);
+                        msg = "CmdGetExtIODllStatus() OK, extIO dll status (hex) " + dllStatus.ToString("X8");
+                        PrintDebug(msg);
                     }
                     else
                     {
-                        nameMethod = "CmdGetExtIODllStatus() error: data must be " + count.ToString() + " byte length";
-                        PrintDebug(nameMethod);
+                        msg = "CmdGetExtIODllStatus() error: data must be " + count.ToString() + " byte length";
+                        PrintDebug(msg);
                         ret = -1;
                     }
                 }
@@ -288,15 +288,15 @@ namespace DralaDex
         {
             int ret = 0;
             byte[] odata = new byte[12];
-            string nameMethod;
+            string msg;
 
             int loutput = 0;
             int count = 0;
 
             if (GlobalVar.DeviceInfoHw.Name != "RSA306B")
             {
-                nameMethod = "CmdSetTekRsaRefLevel(): command disabled";
-                PrintDebug(nameMethod);
+                msg = "CmdSetTekRsaRefLevel(): command disabled";
+                PrintDebug(msg);
                 return -1;
             }
 
@@ -317,21 +317,21 @@ namespace DralaDex
                 ret = Octa4TekDllInterfaceClass.DecodeCmdVNALib(TEKRSA_CMD_SET_REFLEVEL, ref odata, ref loutput);
                 if (ret < 0)
                 {
-                    nameMethod = "CmdSetTekRsaRefLevel() failed: unknown error on dll";
-                    PrintDebug(nameMethod);
+                    msg = "CmdSetTekRsaRefLevel() failed: unknown error on dll";
+                    PrintDebug(msg);
                     ret = -1;
                 }
                 else
                 {
                     if (loutput == odata.Length)
                     {
-                        nameMethod = "CmdSetTekRsaRefLevel() OK";
-                        PrintDebug(nameMethod);
+                        msg = "CmdSetTekRsaRefLevel() OK";
+                        PrintDebug(msg);
                     }
                     else
                     {
-                        nameMethod = "CmdSetTekRsaRefLevel() error: data must be " + count.ToString() + " byte length";
-                        PrintDebug(nameMethod);
+                        msg = "CmdSetTekRsaRefLevel() error: data must be " + count.ToString() + " byte length";
+                        PrintDebug(msg);
                         ret = -1;
                     }
                 }
