@@ -1110,7 +1110,7 @@ namespace DralaDex
 
             while (finish)
             {
-                if (statePPMCommand.UiVal == -1 || statePPMCommand.UiVal == 10)
+                if (statePPMCommand.UiVal == -1 || statePPMCommand.UiVal == (int)pllStatus.end_op)
                 {
                     for (int i = 0; i < cmds.Length; i++)
                     {

@@ -342,8 +342,8 @@ namespace DralaDex
                                     // Setting both UiVal and HwVal to the preset value keeps the
                                     // entry from firing again, and triggers the UI refresh and
                                     // Calibrate call after the switch.
-                                    GlobalVar.FrontendWork.state[i].UiVal = 10;
-                                    GlobalVar.FrontendWork.state[i].HwVal = 10;
+                                    GlobalVar.FrontendWork.state[i].UiVal = (int)calibStatus.end_op;
+                                    GlobalVar.FrontendWork.state[i].HwVal = (int)calibStatus.end_op;
                                     printComment = true;
                                     break;
 
@@ -418,8 +418,8 @@ namespace DralaDex
                                         }
                                     }
                                                                                                             
-                                    GlobalVar.FrontendWork.state[i].UiVal = 10;
-                                    GlobalVar.FrontendWork.state[i].HwVal = 10;
+                                    GlobalVar.FrontendWork.state[i].UiVal = (int)calibStatus.end_op;
+                                    GlobalVar.FrontendWork.state[i].HwVal = (int)calibStatus.end_op;
                                     printComment = true;
                                     break;
 
@@ -499,8 +499,8 @@ namespace DralaDex
                                         }
                                     }
 
-                                    GlobalVar.FrontendWork.state[i].UiVal = 10;
-                                    GlobalVar.FrontendWork.state[i].HwVal = 10;
+                                    GlobalVar.FrontendWork.state[i].UiVal = (int)calibStatus.end_op;
+                                    GlobalVar.FrontendWork.state[i].HwVal = (int)calibStatus.end_op;
                                     printComment = true;
                                     break;
 
@@ -511,7 +511,7 @@ namespace DralaDex
                             // After any EE access the service form is refreshed and the shared
                             // calibration is pushed again, so the screen and the receiver use the
                             // values just read or written.
-                            if (GlobalVar.FrontendWork.state[i].HwVal == 10) 
+                            if (GlobalVar.FrontendWork.state[i].HwVal == (int)calibStatus.end_op) 
                             {
                                 uc_D.ServiceForm.UpdateCalibration();
                                 // Update common calibration to the OCTA dll
@@ -705,8 +705,8 @@ namespace DralaDex
                             }
                             PPMcommands.Clear();
 
-                            statePPMCommand.UiVal = 10;
-                            statePPMCommand.HwVal = 10;
+                            statePPMCommand.UiVal = (int)pllStatus.end_op;
+                            statePPMCommand.HwVal = (int)pllStatus.end_op;
                             break;
 
                         case pllStatus.enable_continuos_pll_sweep:
@@ -741,8 +741,8 @@ namespace DralaDex
 
                                 PPMcommands.Clear();
 
-                                statePPMCommand.UiVal = 10;
-                                statePPMCommand.HwVal = 10;
+                                statePPMCommand.UiVal = (int)pllStatus.end_op;
+                                statePPMCommand.HwVal = (int)pllStatus.end_op;
                                 PPMcommandsIndex = 0;
                             }
                             else
@@ -753,7 +753,7 @@ namespace DralaDex
                                 else PPMcommandsIndex = 0;
                                 // Only HwVal is reset, so the UI value still differs and the next
                                 // call sends the next step.
-                                statePPMCommand.HwVal = 10;
+                                statePPMCommand.HwVal = (int)pllStatus.end_op;
                             }
                             break;
                         case pllStatus.disable_pll_sweep:
@@ -762,15 +762,15 @@ namespace DralaDex
 
                                 PPMcommands.Clear();
 
-                                statePPMCommand.UiVal = 10;
-                                statePPMCommand.HwVal = 10;
+                                statePPMCommand.UiVal = (int)pllStatus.end_op;
+                                statePPMCommand.HwVal = (int)pllStatus.end_op;
                                 PPMcommandsIndex = 0;
                             }
                             break;
                     }
 
                     // comment from the hardware for user
-                    if (statePPMCommand.UiVal == 10) 
+                    if (statePPMCommand.UiVal == (int)pllStatus.end_op) 
                     {
                         uc_D.ServiceForm.UpdatePLLstate(PPMsweepCount, PPMsweepLockedCount);
                     }
