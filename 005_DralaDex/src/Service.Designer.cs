@@ -776,8 +776,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string exp = ex.Message;
-                System.Windows.Forms.MessageBox.Show(exp, "btn_SrvTuningLoad_Click");
+                System.Windows.Forms.MessageBox.Show(ex.Message, "btn_SrvTuningLoad_Click");
             }
         }
         #endregion
@@ -808,8 +807,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string exp = ex.Message;
-                System.Windows.Forms.MessageBox.Show(exp, "btn_SrvPLLSave_Click");
+                System.Windows.Forms.MessageBox.Show(ex.Message, "btn_SrvPLLSave_Click");
             }
         }
         #endregion
@@ -821,7 +819,7 @@ namespace DralaDex
             {
                 List<MainSolution.TuningTableRecord> _tmptable = new List<MainSolution.TuningTableRecord>();
 
-                int result = MainSolution.GlobalVar.tuningXml.ReadAndConvertEEpromBytesToTable(12, ref _tmptable);
+                int result = MainSolution.GlobalVar.tuningXml.ReadAndConvertEEpromBytesToTable(MainSolution.TuningFreqXmlfile.MAX_FIELDS, ref _tmptable);
 
                 if (result < 0)
                 {
@@ -854,8 +852,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string exp = ex.Message;
-                System.Windows.Forms.MessageBox.Show(exp, "btn_SrvTuningLoadEE_Click");
+                System.Windows.Forms.MessageBox.Show(ex.Message, "btn_SrvTuningLoadEE_Click");
             }
         }
         #endregion
@@ -872,7 +869,7 @@ namespace DralaDex
                     _tmptable.Add(MainSolution.GlobalVar.tuningTable.Table[i]);
                 }
 
-                int result = MainSolution.GlobalVar.tuningXml.ConvertTableToEEpromBytesAndWrite(_tmptable, 12);
+                int result = MainSolution.GlobalVar.tuningXml.ConvertTableToEEpromBytesAndWrite(_tmptable, MainSolution.TuningFreqXmlfile.MAX_FIELDS);
 
                 if (result < 0)
                 {
@@ -891,8 +888,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string exp = ex.Message;
-                System.Windows.Forms.MessageBox.Show(exp, "btn_SrvTuningSaveEE_Click");
+                System.Windows.Forms.MessageBox.Show(ex.Message, "btn_SrvTuningSaveEE_Click");
             }
         }
         #endregion

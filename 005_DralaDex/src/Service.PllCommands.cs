@@ -163,8 +163,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btnSxClickAction");
+                MessageBox.Show(ex.Message, "btnSxClickAction");
             }
         }
 
@@ -292,8 +291,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLSendAll_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLSendAll_Click");
             }
         }
 
@@ -329,8 +327,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLLoad_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLLoad_Click");
             }
         }
 
@@ -361,8 +358,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLSave_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLSave_Click");
             }
         }
 
@@ -396,8 +392,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_crc0_Click");
+                MessageBox.Show(ex.Message, "btn_crc0_Click");
             }
         }
 
@@ -413,8 +408,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string strError = ex.Message;
-                MessageBox.Show(strError, "btn_SrvPLLcalibON_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLcalibON_Click");
             }
         }
 
@@ -428,8 +422,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string strError = ex.Message;
-                MessageBox.Show(strError, "btn_SrvPLLcalibOFF_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLcalibOFF_Click");
             }
         }
 
@@ -438,18 +431,17 @@ namespace DralaDex
             if (chkPLL.Checked == false) return;
             try
             {
-                string[] l__cmd = new string[2];
-                l__cmd[0] = "RG1;";
+                string[] cmds = new string[2];
+                cmds[0] = "RG1;";
                 // This sleep runs before anything has been sent, so it only delays the click by
                 // 300 ms. Both commands still go out together in the single call below.
                 System.Threading.Thread.Sleep(300);
-                l__cmd[1] = "ST;";
-                formInterface._commandsPPM(l__cmd, false, false);
+                cmds[1] = "ST;";
+                formInterface._commandsPPM(cmds, false, false);
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLregON_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLregON_Click");
             }
         }
 
@@ -458,16 +450,15 @@ namespace DralaDex
             if (chkPLL.Checked == false) return;
             try
             {
-                string[] l__cmd = new string[2];
-                l__cmd[0] = "RG0;";
+                string[] cmds = new string[2];
+                cmds[0] = "RG0;";
                 System.Threading.Thread.Sleep(300);
-                l__cmd[1] = "ST;";
-                formInterface._commandsPPM(l__cmd, false, false);
+                cmds[1] = "ST;";
+                formInterface._commandsPPM(cmds, false, false);
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLregOFF_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLregOFF_Click");
             }
         }
 
@@ -539,8 +530,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLrefLoadEE_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLrefLoadEE_Click");
             }
         }
 
@@ -576,8 +566,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLrefLoadEE_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLrefLoadEE_Click");
             }
         }
 
@@ -592,8 +581,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLIntMode_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLIntMode_Click");
             }
         }
 
@@ -605,8 +593,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLFracMode_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLFracMode_Click");
             }
         }
 
@@ -618,8 +605,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLfreqLOvarMode_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLfreqLOvarMode_Click");
             }
         }
 
@@ -631,8 +617,7 @@ namespace DralaDex
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLfixLOvarMode_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLfixLOvarMode_Click");
             }    
         }
 
@@ -826,18 +811,18 @@ namespace DralaDex
                 stopFreq = initFreq + stepFreq * (sweepPoints - 1);
                 pllFreqStop.OLFreq = stopFreq;
 
-                bool l__stopSweepEnable = chk_SrvPLLcountinuosSweepEnable.Checked;
-                String l__s = "Sweep will be started with these data :\n";
-                l__s += " - start frequency : " + GlobalVar.FormatFromHz(initFreq, "MHz").ToString("###0.000000") + " MHz\n";
-                l__s += " - step value : " + GlobalVar.FormatFromHz(stepFreq, "MHz").ToString("###0.000000") + " MHz\n";
-                l__s += " - number of points : " + sweepPoints.ToString() + "\n";
-                l__s += " - stop frequency : " + GlobalVar.FormatFromHz(stopFreq, "MHz").ToString("###0.000000") + " MHz\n";
-                l__s += "\n";
-                if (l__stopSweepEnable == true)
-                    l__s += " - enable stop sweep : yes\n";
+                bool stopSweepEnable = chk_SrvPLLcountinuosSweepEnable.Checked;
+                String message = "Sweep will be started with these data :\n";
+                message += " - start frequency : " + GlobalVar.FormatFromHz(initFreq, "MHz").ToString("###0.000000") + " MHz\n";
+                message += " - step value : " + GlobalVar.FormatFromHz(stepFreq, "MHz").ToString("###0.000000") + " MHz\n";
+                message += " - number of points : " + sweepPoints.ToString() + "\n";
+                message += " - stop frequency : " + GlobalVar.FormatFromHz(stopFreq, "MHz").ToString("###0.000000") + " MHz\n";
+                message += "\n";
+                if (stopSweepEnable == true)
+                    message += " - enable stop sweep : yes\n";
                 else
-                    l__s += " - enable stop sweep : no\n";
-                if (DialogResult.OK != (MessageBox.Show(l__s, "Sweep", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning)))
+                    message += " - enable stop sweep : no\n";
+                if (DialogResult.OK != (MessageBox.Show(message, "Sweep", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning)))
                     return;
 
                 string[] cmds = new string[1];
@@ -857,12 +842,11 @@ namespace DralaDex
                 // The second argument is true only on this sweep path; every other send passes
                 // false. The third argument carries the "enable stop sweep" choice that was shown
                 // in the confirmation box.
-                formInterface._commandsPPM(cmds, true, l__stopSweepEnable);
+                formInterface._commandsPPM(cmds, true, stopSweepEnable);
             }
             catch (Exception ex)
             {
-                string errorMsg = ex.Message;
-                MessageBox.Show(errorMsg, "btn_SrvPLLstartSweep_Click");
+                MessageBox.Show(ex.Message, "btn_SrvPLLstartSweep_Click");
             }
         }
 
