@@ -342,10 +342,8 @@ namespace MainSolution
                 // On -1 (wrong mode or out of range), StepFreq, CoarseOLFreq and DeltaOLFreq keep
                 // their previous values, although OLFreq was already updated.
                 if (StepFreqMin == -1) return;   // error return
-                // StepFreq only ever grows in integer mode. It is raised to the minimum but never
-                // lowered, so a smaller StepFreqMin from a new frequency keeps the older, larger
-                // step.
-                if (StepFreq < StepFreqMin)
+                // StepFreq follows the minimum step of the current frequency.
+                if (StepFreq != StepFreqMin)
                 {
                     StepFreq = StepFreqMin;
                 }

@@ -183,9 +183,8 @@ namespace MainSolution
                 StepFreqMin = CalcIntegerRegs(_freq);
                 // On -1 the step and coarse/delta values keep their previous contents.
                 if (StepFreqMin == -1) return;   // error return
-                // StepFreq is only ever raised here. A later frequency with a smaller minimum step
-                // keeps the larger step.
-                if (StepFreq < StepFreqMin)
+                // StepFreq follows the minimum step of the current frequency.
+                if (StepFreq != StepFreqMin)
                 {
                     StepFreq = StepFreqMin;
                 }

@@ -236,6 +236,13 @@ namespace DralaDex.Tests
                 Shell.Find<TextBox>(s, "txt_SrvPLLstepFreq").Text = "1";
                 Shell.Find<TextBox>(s, "txt_SrvPLLpoints").Text = "3";
                 Assert.Equal(new[] { "Sweep|Frequency start must be > 25.000000MHz" }, Shell.Dialogs(() => Shell.Click(s, "btn_SrvPLLstartSweep")));
+                // integer mode, as the settings file sets it: 100 MHz takes a step of 62.5 kHz,
+                // smaller than at the 392.5 MHz the checks are built at
+                GlobalVar.pll1OpMode.UiVal = GlobalVar.PLL_INTEGER;
+                Shell.Find<TextBox>(s, "txt_SrvPLLstartFreq").Text = "100";
+                Shell.Find<TextBox>(s, "txt_SrvPLLstepFreq").Text = "0.1";
+                Assert.Empty(Shell.Dialogs(() => Enter(s, "txt_SrvPLLpoints", "3")));
+                Assert.Equal("100.200000", Text(s, "txt_SrvPLLstopFreq"));
             }
             finally { Close(main); }
         }
