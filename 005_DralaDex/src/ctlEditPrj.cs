@@ -79,6 +79,7 @@ namespace DralaDex
                     {
                         string sql = "SELECT idProgetti AS ID, dscProgetto AS valore FROM tblProgetti";
                         DataTable dtt = dB.GetTbl_From_StringSQLite(DBlist[i]._path, sql);
+                        DBlist[i]._prjlist.Clear();
                         foreach (DataRow row in dtt.Rows)
                         {
                             PrjInfo p;

@@ -105,6 +105,14 @@ namespace DralaDex.Tests
                 });
                 Assert.Equal("Warning|No Project selected", refused.Single());
                 Assert.False(Shell.AppButton(main, "IHC").Enabled);
+
+                // the database before one that holds two projects is deleted: each keeps its own entry
+                Shell.NewProject(main, "TWO8", "Two eight");
+                Shell.Query(Shell.PrjDb("TWO8"), "INSERT INTO tblProgetti(dscProgetto) VALUES ('Three eight')");
+                Select(Shell.Find<ComboBox>(prj, "comboPrj"), "Kept eight");
+                Shell.Dialogs(() => Shell.Click(prj, "buttonDelete"), f => { f.DialogResult = DialogResult.Yes; return true; });
+                Select(Shell.Find<ComboBox>(prj, "comboPrj"), "Three eight");
+                Assert.Equal("Three eight", Shell.Find<TextBox>(prj, "textBoxName").Text);
             }
             finally { Shell.Stop(main); }
         }
