@@ -756,6 +756,9 @@ namespace DralaDex
         {
             Bitmap _bmp = null;
 
+            if (uc_M == null)
+                return _bmp;
+
             FastPlotter plotter = new FastPlotter();
             int Width_backup = uc_M.plotter_scan.Width;
             int Height_backup = uc_M.plotter_scan.Height;
@@ -763,9 +766,6 @@ namespace DralaDex
             bool DisplayDateTimeFile = uc_M.plotter_scan.DisplayDateTime;
             int backupLabelBorder = uc_M.plotter_scan.LabelBorder;
             int backupBorderTop = uc_M.plotter_scan.BorderTop;
-
-            if (uc_M == null)
-                return _bmp;
 
             // The live plotter is resized and recoloured only for the capture. The finally block
             // puts it back even when drawing or saving fails.
@@ -830,6 +830,9 @@ namespace DralaDex
         {
             Bitmap _bmp = null;
 
+            if (uc_M == null)
+                return _bmp;
+
             FastPlotter plotter = new FastPlotter();
             int Width_backup = uc_M.plotter_scan.Width;
             int Height_backup = uc_M.plotter_scan.Height;
@@ -837,9 +840,6 @@ namespace DralaDex
             bool DisplayDateTimeFile = uc_M.plotter_scan.DisplayDateTime;
             int backupLabelBorder = uc_M.plotter_scan.LabelBorder;
             int backupBorderTop = uc_M.plotter_scan.BorderTop;
-
-            if (uc_M == null)
-                return _bmp;
 
             try
             {
