@@ -327,8 +327,8 @@ namespace DralaDex
                     if (idx >= 0)
                     {
                         int ii = 3;
-                        gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._ul_freq.ToString(); ii++;
                         gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._dl_freq.ToString(); ii++;
+                        gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._ul_freq.ToString(); ii++;
                         gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._main_carrier.ToString(); ii++;
                         gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._mcc.ToString(); ii++;
                         gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._mnc.ToString(); ii++;
@@ -375,8 +375,8 @@ namespace DralaDex
                     int ii = 3;
                     if (idx >= 0)
                     {
-                        gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._ul_freq.ToString(); ii++;
                         gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._dl_freq.ToString(); ii++;
+                        gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._ul_freq.ToString(); ii++;
                         gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._main_carrier.ToString(); ii++;
                         gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._mcc.ToString(); ii++;
                         gridPAN.Rows[idx].Cells[ii].Value = tetraInf.main._mnc.ToString(); ii++;
@@ -2098,7 +2098,7 @@ namespace DralaDex
         }
         /// <summary>
         /// Opens the newest image in the session folder whose full path contains
-        /// &lt;project&gt;_&lt;session&gt;_omni or _deg&lt;N&gt;, as written by btnStartPan_Click.
+        /// &lt;project&gt;_&lt;session&gt;_omni or _deg&lt;N&gt;_, as written by btnStartPan_Click.
         /// Files are sorted by creation time, so the last match is the most recent. GetFiles lists
         /// only this folder, so the smaller copies in Report are not searched.
         /// </summary>
@@ -2122,7 +2122,7 @@ namespace DralaDex
                     }
                     else
                     {
-                        namefile = namefile + "_deg" + GlobalVar.ViewScreenshot.ToString();
+                        namefile = namefile + "_deg" + GlobalVar.ViewScreenshot.ToString() + "_";
                         idxtmp = (Convert.ToInt32(GlobalVar.ViewScreenshot) / GlobalVar.CP_StepDeg.UiVal) + 1;
                     }
                     FileInfo[] FileToView=Array.FindAll(myfiles, s => s.FullName.Contains(namefile));

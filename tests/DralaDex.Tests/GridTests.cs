@@ -156,6 +156,13 @@ namespace DralaDex.Tests
                 ImageViewer v = Application.OpenForms.OfType<ImageViewer>().Single();
                 Assert.Equal(1024, Shell.All<PictureBox>(v).Single().Image.Width);
                 v.Close();
+                // a later image of a bearing that starts with the same digits is not this bearing's
+                using (var b = new System.Drawing.Bitmap(8, 8))
+                    b.Save((main._pDocuments + GlobalVar.ScreenshotPath).Replace("_deg" + deg + "_", "_deg" + deg + "0_"));
+                Assert.Empty(Menu(g, new System.Drawing.Point(h.X + 5, h.Y + 5), "VIEW SCREENSHOT"));
+                v = Application.OpenForms.OfType<ImageViewer>().Single();
+                Assert.Equal(1024, Shell.All<PictureBox>(v).Single().Image.Width);
+                v.Close();
                 Assert.Empty(Menu(g, new System.Drawing.Point(h.X + 5, h.Bottom + 5), "FULL SPAN VIEW OFF"));
                 Assert.True(g.Columns.Contains("MAINCH"));
             }
