@@ -343,10 +343,7 @@ namespace MainSolution
                 // their previous values, although OLFreq was already updated.
                 if (StepFreqMin == -1) return;   // error return
                 // StepFreq follows the minimum step of the current frequency.
-                if (StepFreq != StepFreqMin)
-                {
-                    StepFreq = StepFreqMin;
-                }
+                StepFreq = StepFreqMin;
                 ErrorFreq = 0d;
                 FineOLFreq = 0d;
                 // Integer division floors to a multiple of the step. Example: 1495000000 with a

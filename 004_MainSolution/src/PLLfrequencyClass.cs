@@ -184,10 +184,7 @@ namespace MainSolution
                 // On -1 the step and coarse/delta values keep their previous contents.
                 if (StepFreqMin == -1) return;   // error return
                 // StepFreq follows the minimum step of the current frequency.
-                if (StepFreq != StepFreqMin)
-                {
-                    StepFreq = StepFreqMin;
-                }
+                StepFreq = StepFreqMin;
                 ErrorFreq = 0d;
                 FineOLFreq = 0d;
                 // Example: 1495000000 with a 500000 step gives Coarse = 1495000000 and Delta = 0.
